@@ -1610,13 +1610,13 @@ namespace AlnoNo
         /// <remarks/>
         public void PrintMultilineText(string FontName, float FontSize, float X, float Y, float Width, float Height, string Text, short Alignment, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_PrintMultilineText(ToolkitPointer(), false, FontName, FontSize, X, Y, Width, Height, Text, (int)Alignment, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_PrintMultilineText(ToolkitPointer(), false, FontName, FontSize, X, Y, Width, Height, Text, Alignment, (int)PageNumber);
         }
 
         /// <remarks/>
         public void PrintMultilineText(string FontName, float FontSize, float X, float Y, float Width, float Height, string Text, short Alignment)
         {
-            m_InternalWrapper.Int_APTK_PrintMultilineText(ToolkitPointer(), false, FontName, FontSize, X, Y, Width, Height, Text, (int)Alignment, (int)0);
+            m_InternalWrapper.Int_APTK_PrintMultilineText(ToolkitPointer(), false, FontName, FontSize, X, Y, Width, Height, Text, Alignment, (int)0);
         }
 
         /// <remarks/>
@@ -1784,7 +1784,7 @@ namespace AlnoNo
         /// <remarks/>
         public void SetHeaderMultilineText(string FontName, float FontSize, float X, float Y, float Width, float Height, string Text, short Alignment)
         {
-            m_InternalWrapper.Int_APTK_SetHeaderMultilineText((IntPtr)ToolkitPointer(), false, FontName, (float)FontSize, (float)X, (float)Y, (float)Width, (float)Height, Text, (int)Alignment);
+            m_InternalWrapper.Int_APTK_SetHeaderMultilineText((IntPtr)ToolkitPointer(), false, FontName, (float)FontSize, (float)X, (float)Y, (float)Width, (float)Height, Text, Alignment);
         }
 
         /// <remarks/>

@@ -219,210 +219,261 @@ namespace AlnoNo
         #region Delegate declarations & variables
 
         /// <summary>
-        /// None of these delegates has an UnmanagedFunctionPointer attribute. Each therefore uses
-        /// the platform default calling convention (stdcall on 32-bit Windows), and its string
-        /// parameters are marshaled as ANSI char pointers. The native exports must match both, and
-        /// parameter order and width must stay exactly as exported.
+        /// Each delegate has the form its Int_APTK_* wrapper calls. Those marked with
+        /// UnmanagedFunctionPointer use the C calling convention and pass strings as UTF-16; the
+        /// others use the platform default. Parameter order and width must stay exactly as exported.
         /// </summary>
-        private delegate int fpAPTK_AddPolygon(IntPtr zToolkit, int pg, int Count, float[] hPts, float[] vPts, string interiorColor, string color,
-                           int style, float width, string border, string dashInfo, string myData, string popupTitle, string popupMsg, int popupOpen, int printable, int boundary);
-        private delegate int fpAPTK_AddPolyline(IntPtr zToolkit, int pg, int Count, float[] hPts, float[] vPts, float lineSt, float lineEnd, 
-                                                string interiorColor, string color, int style, float width, string border, string dashInfo, string myData, 
-                                                string popupTitle, string popupMsg, int popupOpen, int printable, int boundary);
-        private delegate int fpAPTK_AddLine(IntPtr zToolkit, int pg, float x1, float y1, float x2, float y2, float lineSt, float lineEnd, 
-                                            string interiorColor, string color, string opacity, int style, float width, 
-                                            string border, string dashInfo, string myData, string popupTitle, string popupMsg, int popupOpen, int printable);
-        private delegate int fpAPTK_AddHighlight(IntPtr zToolkit, int pg, float x1, float y1, float x2, float y2, float x3, float y3, float x4, float y4, 
-                                                 string color, string opacity, string myData, string popupTitle, string popupMsg, int popupOpen, int printable);
-        private delegate int fpAPTK_AddStrikeout(IntPtr zToolkit, int pg, float x1, float y1, float x2, float y2, 
-                                                 string color, string opacity, string myData, string popupTitle, string popupMsg, int popupOpen, int printable);
-        private delegate int fpAPTK_AddUnderline(IntPtr zToolkit, int pg, float x1, float y1, float x2, float y2, float x3, float y3, float x4, float y4, 
-                                                 string color, string opacity, string myData, string popupTitle, string popupMsg, int popupOpen, int printable);
-        private delegate int fpAPTK_AddCircle(IntPtr zToolkit, int pg, float x1, float y1, float clearX, float clearY, float clearWidth, float clearHeight, 
-                                              string interiorColor, string color, string opacity, int style, float borderWidth, string border, 
-                                              string dashInfo, string myData, string popupTitle, string popupMsg, int popupOpen, int printable);
-        private delegate int fpAPTK_AddSquare(IntPtr zToolkit, int pg, float x1, float y1, float clearX, float clearY, float clearWidth, float clearHeight, 
-                                              string interiorColor, string color, string opacity, int style, float borderWidth, string border, 
-                                              string dashInfo, string myData, string popupTitle, string popupMsg, int popupOpen, int printable);
-        private delegate int fpAPTK_AddCaret(IntPtr zToolkit, int pg, float x1, float y1, float clearX, float clearY, float clearWidth, 
-                                             float clearHeight, string controlChar, string color, string myData, string popupTitle, string popupMsg, 
-                                             int popupOpen, int printable);
-        private delegate int fpAPTK_AddFreeText(IntPtr zToolkit, int pg, float x1, float y1, float clearX, float clearY, float clearWidth, 
-                                                float clearHeight, string interiorColor, string color, int style, float borderWidth, 
-                                                string border, string dashInfo, string myData, string popupTitle, string popupMsg, int popupOpen, int printable);
-        private delegate int fpAPTK_Connect(IntPtr zToolkit, string Name1, string Name2);
-        private delegate int fpAPTK_AddComment(IntPtr zToolkit, int pg, float x1, float y1, float clearX, float clearY, float clearWidth, 
-                                               float clearHeight, string color, string controlChar, string myData, string popupTitle, string popupMsg, 
-                                               int popupOpen, string contents, int printable);
-        private delegate int fpAPTK_EmbedAnyFile(IntPtr zToolkit, string filePath, string title, string desc, string cFlag, string modified, string f);
-        private delegate int fpAPTK_AddExternalLink(IntPtr zToolkit, int pg, float x1, float y1, float x2, float y2, string file, 
-                                                    string interiorColor, string color, int style, float width, string border);
-        private delegate int fpAPTK_AddExternalLinkBookmark(IntPtr zToolkit, string fileName, string displayName, int page, float x, float y);
-        private delegate int fpAPTK_AddField(IntPtr zToolkit, string name, string fieldType, float x, float y, float x2, float y2);
-        private delegate void fpAPTK_AddHyperlink(IntPtr zToolkit, int pg, float ulLeft, float ulBottom, float lrRight, float lrTop, string textURL, string color);
-        private delegate int fpAPTK_AddInternalLink(IntPtr zToolkit, int pg, float x1, float y1, float x2, float y2, int pgTo, float x, float y, string interiorColor, string color, int style, float width, string border);
-        private delegate int fpAPTK_AddInternalLinkBookmark(IntPtr zToolkit, int pgFrom, string displayName, int pgTo, float x, float y);
-        private delegate int fpAPTK_AddLaunchBookmark(IntPtr zToolkit, string displayName, string command, int pgFrom);
-        private delegate int fpAPTK_AddLaunchLink(IntPtr zToolkit, int page, float x1, float y1, float x2, float y2, 
-                       string command, string interiorColor, string color, int style, float width, string border);
-        private delegate int fpAPTK_AddLogo(IntPtr zToolkit, string file, int page, int wOrH, int indent, float angle, double scale);
-        private delegate int fpAPTK_AddRelatedQuery(IntPtr zToolkit, int pageNum, float ulWidth, float ulHeight, float lrWidth, float lrHeight, string query, string color);
-        private delegate void fpAPTK_AddToCoverStream(IntPtr zToolkit, string value);
-        private delegate int fpAPTK_AddURLBookmark(IntPtr zToolkit, int page, float offset, string url);
-        private delegate int fpAPTK_CopyForm(IntPtr zToolkit, int pageOne, int pageTwo, float x, float y);
-        private delegate int fpAPTK_AddPageRange(IntPtr zToolkit, string fileToAdd, int startPage, int endPage, int fromPage, int refresh);
-        private delegate int fpAPTK_DBToForm(IntPtr zToolkit, string xmlPath, string xmlIn, int inMemory, string fileOut, int encoding);
-        private delegate int fpAPTK_DecryptFile(IntPtr zToolkit, string nameIn, string nameOut);
-        private delegate int fpAPTK_DeleteText2PDFObject(IntPtr zToolkit);
-        private delegate int fpAPTK_SetAnnotationPageNumber(IntPtr zToolkit, string annotID, int newPageNum);
-        private delegate int fpAPTK_ValidateAnnotVertices(IntPtr zToolkit, string annotID);
-        private delegate int fpAPTK_RemoveAnnotationVertices(IntPtr zToolkit, string annotID);
-        private delegate int fpAPTK_DeleteAnnotationObject(IntPtr zToolkit, string annotID);
-        /// <summary>
-        /// StringBuilder arguments are output buffers. The library writes into space sized by each
-        /// builder's capacity, so callers must set enough capacity before the call.
-        /// </summary>
-        private delegate int fpAPTK_GetPopupInfo(IntPtr zToolkit, string annotID, StringBuilder sRV, StringBuilder title, StringBuilder msg, ref int isOpen);
-        private delegate int fpAPTK_SetPopupInfo(IntPtr zToolkit, string annotID, string newTitle, string newMsg, int isOpen);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_EmbedAnyFile(IntPtr zToolkit, bool isAnsi, float left, float top, IntPtr t_FileNamePointer, int noteType, int f_Flags, IntPtr l_ColorPointer, int PageNum, IntPtr UserNamePointer, IntPtr SubjectPointer);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_SetAnnotationPageNumber(IntPtr zToolkit, IntPtr zAnnotation, int nPageNum);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_ValidateAnnotVertices(IntPtr zToolkit, IntPtr zPointer);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_RemoveAnnotationVertices(IntPtr zToolkit, IntPtr zPointer);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate long fpAPTK_GetPopupInfo(IntPtr zAnnotation, ref double LLX, ref double LLY, ref double Width, ref double Height, ref int IsOpen);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate long fpAPTK_SetPopupInfo(IntPtr zAnnotation, double LLX, double LLY, double Width, double Height, int IsOpen);
         private delegate int fpAPTK_Destroy(IntPtr zToolkit);
         private delegate int fpAPTK_ResetInitialViewInfo(IntPtr zToolkit);
-        private delegate int fpAPTK_DrawTo(IntPtr zToolkit, int pg, float x1, float y1, float x2, float y2, int lnW);
-        private delegate int fpAPTK_EmbedFlashFile(IntPtr zToolkit, string filePath, string title);
-        private delegate int fpAPTK_EncryptFile(IntPtr zToolkit, string nameIn, string nameOut, string userP, string ownerP, int owner, int nNP, int encType);
-        /// <summary>
-        /// Unlike the exports around it, this one takes no toolkit handle.
-        /// </summary>
-        private delegate int fpAPTK_EncryptFile128(string nameIn, string nameOut, string userP, string ownerP, int owner, int nNP);
-        private delegate int fpAPTK_EncryptFileAES(IntPtr zToolkit, string nameIn, string nameOut, string userP, string ownerP, int owner, int nNP, int bitSize);
-        private delegate int fpAPTK_EncryptPDF(IntPtr zToolkit, string path, string nameIn, string nameOut, string userP, string ownerP, int owner, int nNP, int encType);
-        private delegate void fpAPTK_FindCertificate(IntPtr zToolkit, string attrName, string theAttrString, string theNull);
-        private delegate IntPtr fpAPTK_FromPDFDate(IntPtr zToolkit, int pDF, string dateString);
-        private delegate int fpAPTK_GetBoundingBox(IntPtr zToolkit, int page, int pos, ref float xOfLowerLFTCorner, ref float yOfLowerLFTCorner, ref float xOfUpperRTCorner, ref float yOfUpperRTCorner);
-        private delegate int fpAPTK_GetFieldInfo(IntPtr zToolkit, string fieldName, int pageOne, ref float fromTop, ref float fromLeft, ref float width, ref float height, ref int pageTwo, ref int docID);
-        private delegate int fpAPTK_GetFieldInfoByID(IntPtr zToolkit, int pageOne, int docIndex, ref float fromTop, ref float fromLeft, ref float width, ref float height, ref int pageTwo);
-        private delegate int fpAPTK_GetFormFieldData(IntPtr zToolkit, int fieldID, StringBuilder data);
-        private delegate int fpAPTK_GetFormFieldName(IntPtr zToolkit, int fileFieldID, StringBuilder name);
-        private delegate int fpAPTK_GetInputPageRotation(IntPtr zTK, int page);
-        private delegate IntPtr fpAPTK_GetOutputFileMemory(IntPtr zToolkit, ref int len);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_DrawTo(IntPtr zToolkit, float X, float Y, int PageNumber);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_EmbedFlashFile(IntPtr zToolkit, bool isAnsi, IntPtr fileNamePointer, float left, float top, float width, float height, IntPtr renditionNamePointer, IntPtr annotNamePointer, int f_Flags, IntPtr flashParamsPointer, int PageNum);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_EncryptFile(IntPtr zToolkit, bool isAnsi, IntPtr inputFileNamePointer, IntPtr outputFileNamePointer, IntPtr userPasswordPointer, IntPtr ownerPasswordPointer, bool canPrint, bool canEdit, bool canCopy, bool canModify);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_EncryptFile128(IntPtr zToolkit, bool isAnsi, IntPtr inputFileNamePointer, IntPtr outputFileNamePointer, IntPtr userPasswordPointer, IntPtr ownerPasswordPointer, bool canPrint, bool canEdit, bool canCopy, bool canModify, bool canFillInFormFields, bool canMakeAccessible, bool canAssemble, bool canReproduce);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_EncryptFileAES(IntPtr zToolkit, bool isAnsi, IntPtr inputNameHGlobal, IntPtr outputNameHGlobal, IntPtr userPassHGlobal, IntPtr ownerPassHGlobal, bool canPrint, bool canEdit, bool canCopy, bool canModify, bool canFillInFormFields, bool canMakeAccessible, bool canAssemble, bool canReproduce);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_EncryptPDF(IntPtr zToolkit, bool isAnsi, int nEncrLevel, IntPtr inputNameHGlobal, IntPtr outputNameHGlobal, IntPtr userPassHGlobal, IntPtr ownerPassHGlobal, bool canPrint, bool canEdit, bool canCopy, bool canModify, bool canFillInFormFields, bool canMakeAccessible, bool canAssemble, bool canReproduce);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_FindCertificate(IntPtr zToolkit, bool isAnsi, IntPtr certNamePointer, IntPtr StorePointer, int LMStore);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate DateTime fpAPTK_FromPDFDate(IntPtr zToolkit, bool isAnsi, IntPtr inDatePointer);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_GetBoundingBox(IntPtr zToolkit, bool isAnsi, IntPtr fileNamePointer, int pageNbr);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetNewXMLObject(IntPtr zToolkit, bool isAnsi, IntPtr xmlWrapper);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetFieldInfo(IntPtr zToolkit, bool isAnsi, IntPtr sFieldName, short fieldInstance);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetFieldInfoByID(IntPtr zToolkit, bool isAnsi, int fieldID);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetFormFieldData(IntPtr zToolkit, short fieldNum);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetFormFieldName(IntPtr zToolkit, short fieldNum);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate short fpAPTK_GetInputPageRotation(IntPtr zToolkit, int PageNumber);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetOutputFileMemory(IntPtr zToolkit, out int t_Size);
         private delegate IntPtr fpAPTK_FreeMemory(IntPtr zToolkit, IntPtr incoming);
-        private delegate IntPtr fpAPTK_FreeBaseMemory(IntPtr zToolkit, IntPtr incoming);
-        private delegate double fpAPTK_GetPropertyDouble(IntPtr zToolkit, int action, string Value);
-        private delegate float fpAPTK_GetPropertyFloat(IntPtr zToolkit, int action, string Value);
-        private delegate float fpAPTK_GetPropertyFloat_Indexed(IntPtr zToolkit, int action, int Index);
-        private delegate IntPtr fpAPTK_GetPropertyFS(IntPtr zToolkit, int action, float Value);
-        private delegate IntPtr fpAPTK_GetPropertyFSL(IntPtr zToolkit, int action, float Value, ref int Count);
-        private delegate int fpAPTK_GetPropertyIS(IntPtr zToolkit, int action, ref int Value);
-        private delegate int fpAPTK_GetPropertyISF(IntPtr zToolkit, int action, int Value1, int Value2, int Value3, int Value4);
-        private delegate IntPtr fpAPTK_GetPropertyISFL(IntPtr zToolkit, int action, int Value1, int Value2, int Value3, int Value4, ref int Count);
-        private delegate int fpAPTK_GetPropertyLong(IntPtr zToolkit, int action, string Value);
-        private delegate int fpAPTK_GetPropertyLong_Indexed(IntPtr zToolkit, int action, int Index);
-        private delegate long fpAPTK_GetPropertyLL(IntPtr zToolkit, int action);
-        private delegate Int64 fpAPTK_GetPropertyLSizeT(IntPtr zToolkit, int action);
-        private delegate IntPtr fpAPTK_GetPropertyLS(IntPtr zToolkit, int action, ref int Count);
-        private delegate IntPtr fpAPTK_GetPropertyLSFFFFL(IntPtr zToolkit, int action, float Value1, float Value2, float Value3, float Value4, ref int Count);
-        private delegate IntPtr fpAPTK_GetPropertyLSFFFFLL(IntPtr zToolkit, int action, float Value1, float Value2, float Value3, float Value4, ref int Count);
-        private delegate IntPtr fpAPTK_GetPropertyLSS(IntPtr zToolkit, int action, uint flags, ref int Count);
-        private delegate short fpAPTK_GetPropertyShort(IntPtr zToolkit, int action, ref short Value);
-        private delegate int fpAPTK_ExportFormAsXML(IntPtr zToolkit, double scale, string nameOut);
-        private delegate int fpAPTK_SetFormStream(IntPtr zToolkit, string incoming, int pos);
-        private delegate int fpAPTK_GetAnnotation(IntPtr zToolkit, ref IntPtr t_APAnnotation, int pageNum, int pos, int tOM, int bOM, int lOM, int rOM, int printable);
-        private delegate int fpAPTK_DeleteAnnotations(IntPtr zToolkit, int pg, int aPNumOfArgs, string[] arrayPntr, ToolkitWrapper.DeleteAnnotationsDelegateNoNulling arrayPntrNonNulled);
-        private delegate int fpAPTK_LoadAnnotations(IntPtr zToolkit, string file, int pg, int pg2, int align);
-        private delegate IntPtr fpAPTK_GetPropertySS(IntPtr zToolkit, int action, int Key);
-        private delegate IntPtr fpAPTK_GetPropertyString(IntPtr zToolkit, int action, string Value);
-        private delegate IntPtr fpAPTK_GetPropertyString_Indexed(IntPtr zToolkit, int action, int Index);
-        private delegate IntPtr fpAPTK_GetPropertyVDIIII(IntPtr zToolkit, int action, int Value1, int Value2, int Value3, int Value4);
-        private delegate IntPtr fpAPTK_GetPropertyVDIIIIL(IntPtr zToolkit, int action, int Value1, int Value2, int Value3, int Value4, ref int Count);
-        private delegate IntPtr fpAPTK_GetPropertyVDIIIIIIIII(IntPtr zToolkit, int action, int Value1, int Value2, int Value3, int Value4, int Value5, int Value6, int Value7, int Value8, int Value9);
-        private delegate IntPtr fpAPTK_GetPropertyVDS(IntPtr zToolkit, int action, string Value);
-        private delegate IntPtr fpAPTK_GetPropertyVDSSI(IntPtr zToolkit, int action, string Value1, string Value2, int Value3);
-        private delegate int fpAPTK_GreyBar(IntPtr zToolkit, int page, float y, float width, float height, string Color, int coordMode);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_FreeBaseMemory(IntPtr t_Ptr);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate double fpAPTK_GetPropertyDouble(IntPtr zToolkit, IntPtr zPointer, int propType);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate float fpAPTK_GetPropertyFloat(IntPtr zToolkit, IntPtr zPointer, int propType);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate float fpAPTK_GetPropertyFloat_Indexed(IntPtr zToolkit, IntPtr zPointer, int nIndex, int propType);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate float fpAPTK_GetPropertyFS(IntPtr zToolkit, bool isAnsi, IntPtr zPointer, int propType, IntPtr stringValuePointer);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate float fpAPTK_GetPropertyFSL(IntPtr zToolkit, bool isAnsi, IntPtr zPointer, int propType, IntPtr stringValuePointer, int PageNumber);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate short fpAPTK_GetPropertyIS(IntPtr zToolkit, bool isAnsi, IntPtr zPointer, int propType, IntPtr p_StringValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate short fpAPTK_GetPropertyISF(IntPtr zToolkit, bool isAnsi, IntPtr zPointer, int propType, IntPtr p_StringValue, float floatValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate short fpAPTK_GetPropertyISFL(IntPtr zToolkit, bool isAnsi, IntPtr zPointer, int propType, IntPtr p_StringValue, float floatValue, int PageNumber);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_GetPropertyLong(IntPtr zToolkit, IntPtr zPointer, int propType);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_GetPropertyLong_Indexed(IntPtr zToolkit, IntPtr zPointer, int nIndex, int propType);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_GetPropertyLL(IntPtr zToolkit, IntPtr zPointer, int propType, int intValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetPropertyLSizeT(IntPtr zToolkit, IntPtr zPointer, int propType, IntPtr intValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_GetPropertyLS(IntPtr zToolkit, bool isAnsi, IntPtr zPointer, int propType, IntPtr sString);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_GetPropertyLSFFFFL(IntPtr zToolkit, bool isAnsi, IntPtr zPointer, int propType, IntPtr sFileName, float X, float Y, float Width, float Height, bool persistRatio);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_GetPropertyLSFFFFLL(IntPtr zToolkit, bool isAnsi, IntPtr zPointer, int propType, IntPtr sFileName, float X, float Y, float Width, float Height, bool persistRatio, int PageNumber);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_GetPropertyLSS(IntPtr zToolkit, bool isAnsi, IntPtr zPointer, int propType, IntPtr sImageFileName, IntPtr sOutputFileName, int bIgnoreOrientation, int bIgnoreCompression);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate short fpAPTK_GetPropertyShort(IntPtr zToolkit, IntPtr zPointer, int propType);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_ExportFormAsXML(IntPtr zToolkit, bool isAnsi, IntPtr hGlobal1, IntPtr hGlobal2);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetFormStream(IntPtr zToolkit, bool isAnsi, IntPtr sXMLData, int Options, int DefaultFlag, IntPtr sDefaultSeparator, int StreamType);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetAnnotation(IntPtr zAnnotManager, IntPtr sName_, int propType, int nPage, int nId);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_LoadAnnotations(IntPtr zToolkit, bool isAnsi, int nKey, IntPtr sValue_, int nPage);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetPropertySS(IntPtr zToolkit, bool isAnsi, IntPtr zPointer, int propType, IntPtr sString);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetPropertyString(IntPtr zToolkit, IntPtr zObjectPointer, int propType);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetPropertyString_Indexed(IntPtr zToolkit, IntPtr zObjectPointer, int index, int propType);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetPropertyVDIIII(IntPtr zToolkit, IntPtr zObjectPointer, int propType, short shortValue1, short shortValue2, short shortValue3, short shortValue4);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetPropertyVDIIIIL(IntPtr zToolkit, IntPtr zObjectPointer, int propType, short shortValue1, short shortValue2, short shortValue3, short shortValue4, int PageNumber);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetPropertyVDIIIIIIIII(IntPtr zToolkit, IntPtr zObjectPointer, int propType, short shortValue1, short shortValue2, short shortValue3, short shortValue4, short shortValue5, short shortValue6, short shortValue7, short shortValue8, short shortValue9);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetPropertyVDS(IntPtr zToolkit, bool isAnsi, IntPtr zObjectPointer, int propType, IntPtr p_StringValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetPropertyVDSSI(IntPtr zToolkit, bool isAnsi, IntPtr zObjectPointer, int propType, IntPtr p_StringValue1, IntPtr p_StringValue2, short shortValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_GreyBar(IntPtr zToolkit, float X, float Y, float width, float height, float amountGrey, int PageNumber);
         private delegate IntPtr fpAPTK_GetXMPManager(IntPtr zToolkit);
         private delegate IntPtr fpAPTK_GetInitialViewInfo(IntPtr zToolkit);
         private delegate IntPtr fpAPTK_GetAnnotManager(IntPtr zToolkit);
         private delegate IntPtr fpAPTK_GetBookmarkManager(IntPtr zToolkit);
-        private delegate int fpAPTK_Initialize(IntPtr zToolkit);
-        private delegate int fpAPTK_CreateSelfSignCertSigned(IntPtr zToolkit, string certIssuerName, string certSubjectName, string certOutputPath, int pSigType, int pAlgID, int encType);
-        private delegate int fpAPTK_InvisiblySignFile(IntPtr zToolkit, string fileIn, string fileOut, int snum, string certpath, int encType);
-        private delegate int fpAPTK_LinearizeFile(IntPtr zToolkit, string inName, string outName);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_Initialize(IntPtr XMPDLLPath);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_InvisiblySignFile(IntPtr zToolkit, bool isAnsi, int sigNumber, IntPtr sInputFileName, IntPtr sOutputFileName, IntPtr sLocation, IntPtr sReason, IntPtr sContactInfo, int encoding);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_LinearizeFile(IntPtr zToolkit, bool isAnsi, IntPtr sInputFileName, IntPtr sOutputFileName, IntPtr sUserPassword);
         private delegate int fpAPTK_LineWidth(IntPtr zToolkit, float lnW, int pg);
-        private delegate int fpAPTK_MergeFile(IntPtr zToolkit, string fileToAdd, int refresh);
-        private delegate int fpAPTK_MultiMerge(IntPtr zToolkit, int aPNumOfArgs, string[] arrayPntr, ToolkitWrapper.MultiMergeDelegate arrayPntrNonNulled);
-        private delegate int fpAPTK_MoveTo(IntPtr zToolkit, int pg, float x1, float y1);
-        private delegate IntPtr fpAPTK_OEMString(IntPtr zToolkit, string stringToEncode);
-        private delegate int fpAPTK_ParseDataStream(IntPtr zToolkit, int pageNum, double scale, double DPI, float tX, float tY, 
-                       string BGColor, string LineColor, string TextColor, string AltColor, string AltColor2, byte[] b,
-                       int isOutine, float lineSt, float lineEnd, string interiorColor, string color, string opacity, int style, float width, 
-                       string border, string dashInfo, string myData, string popupTitle, string popupMsg, int popupOpen, int printable);
-        private delegate int fpAPTK_PrintMultilineText(IntPtr zToolkit, float x, float y, float w, float h, int alignH, int alignV, 
-                       float indent, string text, string fontName, int size, int wFlag, float spc);
-        private delegate int fpAPTK_PrintText(IntPtr zToolkit, float x, float y, string text, string fontName, int size, int wFlag);
-        /// <summary>
-        /// Passed by reference, so the field layout of ActiveCharPositionData must match the native
-        /// structure exactly.
-        /// </summary>
-        private delegate int fpAPTK_SetEPMParams(IntPtr zToolkit, int action, ref ActiveCharPositionData pDataIncoming);
-        private delegate void fpAPTK_SetHeaderGreyBar(IntPtr zToolkit, int pg, int done, string color, int coordMode);
-        private delegate void fpAPTK_SetHeaderHLine(IntPtr zToolkit, int pg, int done, string color, int coordMode);
-        private delegate void fpAPTK_SetHeaderMultilineText(IntPtr zToolkit, int pg, int done, int x, int y, int w, int h, int alignH, int alignV, int indent, string text, int size, int wFlag, double spc);
-        private delegate void fpAPTK_SetHeaderText(IntPtr zToolkit, int pg, int done, string text, int size, int x, int y);
-        private delegate void fpAPTK_SetHeaderVLine(IntPtr zToolkit, int pg, int done, string color, int coordMode);
-        private delegate void fpAPTK_SetHeaderWPgNbr(IntPtr zToolkit, int pg, int done, int x, int y, int format, int size, int align);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_MergeFile(IntPtr zToolkit, bool isAnsi, IntPtr sFileName, int startPage, int lastPage);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_MultiMerge(IntPtr zToolkit, bool isAnsi);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_MoveTo(IntPtr zToolkit, float X, float Y, int PageNumber);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_OEMString(IntPtr zToolkit, bool isAnsi, IntPtr p_StringValue1, IntPtr p_StringValue2, IntPtr p_StringValue3);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_ParseDataStream(IntPtr zToolkit, bool isAnsi, IntPtr p_DataStream, IntPtr p_ValueDelimiter, IntPtr p_FieldDelimiter, short leaveReadOnlyFlag);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_PrintMultilineText(IntPtr zToolkit, bool isAnsi, IntPtr p_FontName, float fontSize, float X, float Y, float width, float height, IntPtr p_Text, short alignment, int PageNumber);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_PrintText(IntPtr zToolkit, bool isAnsi, float X, float Y, IntPtr p_Text, int PageNumber);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetEPMParams(IntPtr zToolkit, bool isAnsi, int sigNumber, IntPtr p_UserName, IntPtr p_Password);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate void fpAPTK_SetHeaderGreyBar(IntPtr zToolkit, float X, float Y, float width, float height, float greyLevel);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate void fpAPTK_SetHeaderHLine(IntPtr zToolkit, float X1, float X2, float Y, float width);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate void fpAPTK_SetHeaderMultilineText(IntPtr zToolkit, bool isAnsi, IntPtr p_FontName, float fontSize, float X, float Y, float width, float height, IntPtr p_Text, short alignment);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate void fpAPTK_SetHeaderText(IntPtr zToolkit, bool isAnsi, float X, float Y, IntPtr hGlobal);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate void fpAPTK_SetHeaderVLine(IntPtr zToolkit, float Y1, float Y2, float X, float width);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate void fpAPTK_SetHeaderWPgNbr(IntPtr zToolkit, bool isAnsi, float X, float Y, IntPtr hGlobal, int firstPageNbr);
         /// <summary>
         /// The byte array is pinned only while the call runs, so the library must copy the data
         /// before returning. len must not exceed the array length.
         /// </summary>
-        private delegate int fpAPTK_SetImageMemory(IntPtr zToolkit, byte[] image, uint len);
-        private delegate int fpAPTK_SetInputMemory(IntPtr zToolkit, byte[] memFile, uint len); 
-        private delegate int fpAPTK_SetInfo(IntPtr zToolkit, string key, string info);
-        private delegate void fpAPTK_SetMasterQuery(IntPtr zToolkit, int pageNum, float ulWidth, float ulHeight, float lrWidth, float lrHeight, string query, string color);
-        private delegate int fpAPTK_SetOutputPageLabels(IntPtr zToolkit, int pageNumber, string style, int startNumber, string prefix);
-        private delegate int fpAPTK_SetOutputArtBox(IntPtr zToolkit, int pg, float left, float bottom, float width, float height);
-        private delegate int fpAPTK_SetOutputBleedBox(IntPtr zToolkit, int pg, float left, float bottom, float width, float height);
-        private delegate int fpAPTK_SetOutputCropBox(IntPtr zToolkit, int pg, float left, float bottom, float width, float height);
-        private delegate int fpAPTK_SetOutputMediaBox(IntPtr zToolkit, int pg, float left, float bottom, float width, float height);
-        private delegate int fpAPTK_SetOutputSecurity(IntPtr zToolkit, string userp, string ownerp, int owner, int nnp, int encType);
-        private delegate int fpAPTK_SetOutputSecurity128(IntPtr zToolkit, string userp, string ownerp, int owner, int nnp, int encType, int bitSize);
-        private delegate int fpAPTK_SetOutputSecurityAES(IntPtr zToolkit, string userp, string ownerp, int owner, int nnp, int bitSize);
-        private delegate int fpAPTK_SetPDFSecurity(IntPtr zToolkit, string inName, string userp, string ownerp, int owner, int nnp, int encType);
-        private delegate int fpAPTK_ClearPDFSecurity(IntPtr zToolkit, string inName);
-        private delegate int fpAPTK_SetOutputTrimBox(IntPtr zToolkit, int pg, float left, float bottom, float width, float height);
-        private delegate int fpAPTK_SetPropertyDouble(IntPtr zToolkit, int action, double Value);
-        private delegate int fpAPTK_SetPropertyFloat(IntPtr zToolkit, int action, float Value);
-        private delegate int fpAPTK_SetPropertyFloat_Indexed(IntPtr zToolkit, int action, int Index, float Value);
-        private delegate int fpAPTK_SetPropertyLong(IntPtr zToolkit, int action, int Value);
-        private delegate int fpAPTK_SetPropertyLong_Indexed(IntPtr zToolkit, int action, int Index, int Value);
-        private delegate int fpAPTK_SetPropertyShort(IntPtr zToolkit, int action, short Value);
-        private delegate int fpAPTK_SetPropertyString(IntPtr zToolkit, int action, string Value);
-        private delegate int fpAPTK_SetPropertyString_Indexed(IntPtr zToolkit, int action, int Index, string Value);
-        private delegate int fpAPTK_SetPropertyVD(IntPtr zToolkit, int action, int count, IntPtr Value, long UNUSED);
-        private delegate void fpAPTK_NewPage(IntPtr zToolkit, int pageNum);
-        private delegate int fpAPTK_RestoreFile(IntPtr zToolkit, string fileName);
-        private delegate int fpAPTK_OpenOutputFile(IntPtr zToolkit, string name);
-        private delegate int fpAPTK_SetViewerPreferences(IntPtr zToolkit, bool doShow);
-        private delegate int fpAPTK_SetXMLPropertyDouble(IntPtr zToolkit, int action, string key, double val);
-        private delegate int fpAPTK_SetXMLPropertyLong(IntPtr zToolkit, int action, string key, int val);
-        private delegate int fpAPTK_SetXMLPropertyFloat(IntPtr zToolkit, int action, string key, float val);
-        private delegate int fpAPTK_SetXMLPropertyShort(IntPtr zToolkit, int action, string key, short val);
-        private delegate int fpAPTK_SetXMLPropertyString(IntPtr zToolkit, int action, string key, string val);
-        private delegate int fpAPTK_SetFormFieldProperty(IntPtr zToolkit, int action, int index, string key, string val);
-        private delegate int fpAPTK_SignExistingField(IntPtr zToolkit, string fileSigned, string fileOut, string fieldName, string certpath, int encType);
-        private delegate int fpAPTK_SignOutputFile(IntPtr zToolkit, string fileOut, int snum, string certpath, int encType);
-        private delegate int fpAPTK_StitchPDF(IntPtr zToolkit, string nameIn);
-        private delegate int fpAPTK_t2p_Convert(IntPtr zToolkit, string nameIn, string txtPath, string outPath, int font, int indent, int background, int outextent, float rowsPerPage, int b, float d);
-        private delegate int fpAPTK_Text2PDFObject(IntPtr zToolkit, string nameIn, string color, string fontStyle, string marginState, int eLTextSz, ref IntPtr pObjTxt2PDF, int lineNo, int align);
-        private delegate IntPtr fpAPTK_ToPDFDate(IntPtr zToolkit);
-        private delegate int fpAPTK_VisiblySignFile(IntPtr zToolkit, string filePath, string fileOut, int snum, string certpath, float x, float y, float width, float height, int encType);
-        private delegate IntPtr fpAPTK_XMLAsString(IntPtr zToolkit);
-        private delegate int fpAPTK_SetTransparency(IntPtr zToolkit, double value, int type);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetImageMemory(IntPtr zToolkit, IntPtr memoryStream, int size);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetInputMemory(IntPtr zToolkit, IntPtr memoryStream, int size);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetInfo(IntPtr zToolkit, bool isAnsi, IntPtr hGlobalTitle, IntPtr hGlobalSub, IntPtr hGlobalAuth, IntPtr hGlobalKey);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetMasterQuery(IntPtr zToolkit, bool isAnsi, IntPtr sConnectionString, IntPtr sUserID, IntPtr sPassword, int options, IntPtr sQueryString);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetOutputPageLabels(IntPtr zToolkit, bool isAnsi, int StartPage, int EndPage, PageLabelStyle Style, int StartValue, IntPtr hGlobal);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetOutputArtBox(IntPtr zToolkit, float LLX, float LLY, float URX, float URY, long Page);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetOutputBleedBox(IntPtr zToolkit, float LLX, float LLY, float URX, float URY, long Page);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetOutputCropBox(IntPtr zToolkit, float LLX, float LLY, float URX, float URY, long Page);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetOutputMediaBox(IntPtr zToolkit, float LLX, float LLY, float URX, float URY, long Page);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetOutputSecurity(IntPtr zToolkit, bool isAnsi, IntPtr hGlobalUser, IntPtr hGlobalOwner, bool canPrint, bool canEdit, bool canCopy, bool canModify);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetOutputSecurity128(IntPtr zToolkit, bool isAnsi, IntPtr hGlobalUser, IntPtr hGlobalOwner, bool canPrint, bool canEdit, bool canCopy, bool canModify, bool canFillInFormFields, bool canMakeAccessible, bool canAssemble, bool canReproduce);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetOutputSecurityAES(IntPtr zToolkit, bool isAnsi, IntPtr p1, IntPtr p2, bool canPrint, bool canEdit, bool canCopy, bool canModify, bool canFillInFormFields, bool canMakeAccessible, bool canAssemble, bool canReproduce);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetPDFSecurity(IntPtr zToolkit, bool isAnsi, int nEncrLevel, IntPtr p1, IntPtr p2, bool canPrint, bool canEdit, bool canCopy, bool canModify, bool canFillInFormFields, bool canMakeAccessible, bool canAssemble, bool canReproduce);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetOutputTrimBox(IntPtr zToolkit, float LLX, float LLY, float URX, float URY, long Page);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetPropertyDouble(IntPtr zToolkit, IntPtr zPointer, int propType, double doubleValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetPropertyFloat(IntPtr zToolkit, IntPtr zPointer, int propType, float floatValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetPropertyFloat_Indexed(IntPtr zToolkit, IntPtr zPointer, int nIndex, int propType, float floatValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetPropertyLong(IntPtr zToolkit, IntPtr zPointer, int propType, int longValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetPropertyLong_Indexed(IntPtr zToolkit, IntPtr zPointer, int nIndex, int propType, int longValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetPropertyShort(IntPtr zToolkit, IntPtr zPointer, int propType, short shortValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetPropertyString(IntPtr zToolkit, bool isAnsi, IntPtr zPointer, int propType, IntPtr hGlobal);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetPropertyString_Indexed(IntPtr zToolkit, bool isAnsi, IntPtr zPointer, int index, int propType, IntPtr hGlobal);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetPropertyVD(IntPtr zToolkit, IntPtr zPointer, int propType);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate void fpAPTK_NewPage(IntPtr zToolkit, float Width, float Height, short Rotation);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_RestoreFile(IntPtr zToolkit, bool flag, IntPtr hGlobal1, IntPtr hGlobal2, int Version);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_OpenOutputFile(IntPtr zToolkit, bool flag, IntPtr hGlobal, int iAppend);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetViewerPreferences(IntPtr zToolkit, bool hideToolbar, bool hideMenubar, bool hideWindowUI, bool fitWindow, bool centerWindow);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetXMLPropertyDouble(IntPtr zToolkit, IntPtr XMLPointer, bool isAnsi, IntPtr p1, double newValue, IntPtr p2);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetXMLPropertyLong(IntPtr zToolkit, IntPtr XMLPointer, bool isAnsi, IntPtr p1, int newValue, IntPtr p2);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetXMLPropertyFloat(IntPtr zToolkit, IntPtr XMLPointer, bool isAnsi, IntPtr p1, float newValue, IntPtr p2);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetXMLPropertyShort(IntPtr zToolkit, IntPtr XMLPointer, bool isAnsi, IntPtr p1, short newValue, IntPtr p2);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetXMLPropertyString(IntPtr zToolkit, IntPtr XMLPointer, bool isAnsi, IntPtr p1, IntPtr p2, IntPtr p3);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetFormFieldProperty(IntPtr zToolkit, bool isAnsi, IntPtr p1, int propertyType, IntPtr p2, int instance, short index);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SignExistingField(IntPtr zToolkit, bool isAnsi, int sigNumber, IntPtr fileNameHGlobal, IntPtr outputHGlobal, IntPtr fieldHGlobal, IntPtr locationHGlobal, IntPtr reasonHGlobal, IntPtr contactHGlobal, IntPtr appearanceHGlobal, int flags, IntPtr altTxtHGlobal, IntPtr altTxtFontHGlobal, float altTextFontSize, int encoding);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SignOutputFile(IntPtr zToolkit, bool isAnsi, int sigNumber, IntPtr hGlobal1, IntPtr hGlobal2, IntPtr hGlobal3, int encoding);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate short fpAPTK_StitchPDF(IntPtr zToolkit, bool isAnsi, IntPtr p_FileName, int pageNumber, float X, float Y, float width, float height, short rotation, int pageNbr);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_t2p_Convert(IntPtr zToolkit, IntPtr zPointer);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_Text2PDFObject(IntPtr zToolkit);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_ToPDFDate(IntPtr zToolkit, DateTime inDate);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_VisiblySignFile(IntPtr zToolkit, bool isAnsi, int sigNumber, IntPtr p_FileName, IntPtr p_OutFileName, IntPtr p_Location, IntPtr p_Reason, IntPtr p_ContactInfo, IntPtr p_AppearanceInfo, int t_Flags, IntPtr p_AltText, IntPtr p_AltTextFont, float altTextFontSize, float LLX, float LLY, float Width, float Height, int pageNr, int encoding);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_XMLAsString(IntPtr zToolkit, IntPtr flashPointer);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetTransparency(IntPtr zToolkit, int TransparencyType, float pctStroke, float pctFill);
 
-        private delegate IntPtr fpAPTK_Val_DecodePDFString(IntPtr zToolkit, IntPtr incoming);
-        private delegate IntPtr fpAPTK_Dict_GetAttrVal(IntPtr zToolkit, IntPtr pDF, string pszKey, IntPtr aPDFVal, int OGETTOP,IntPtr aPTKTextStringEncodeEnum ); 
-        private delegate IntPtr fpAPTK_Dict_GetName(IntPtr zToolkit, IntPtr pDF, int offset, ref IntPtr aPDFVal, IntPtr aPTKTextStringEncodeEnum);
-        private delegate int fpAPTK_Dict_GetValue(IntPtr zToolkit, IntPtr pDF, string attrname, IntPtr aPDFVal, int mode, int txtEnc, string format, int key);
-        private delegate IntPtr fpAPTK_Val_GetStreamCharsW(IntPtr zToolkit, IntPtr aPDFVal, IntPtr padLen, int nullTerminate);
-        private delegate IntPtr fpAPTK_Val_GetStreamCharsB(IntPtr zToolkit, IntPtr aPDFVal, IntPtr pLen);
-        private delegate IntPtr fpAPTK_Val_GetStringW(IntPtr zToolkit, IntPtr aPDFVal, IntPtr padLen, int nullTerminate);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_Val_DecodePDFString(IntPtr zToolkit, bool isAnsi, IntPtr StringToDecodePointer);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_Dict_GetAttrVal(IntPtr zToolkit, bool isAnsi, IntPtr dictPointer, IntPtr KeyNamePointer);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_Dict_GetName(IntPtr zToolkit, IntPtr dictPointer, int dictLocation);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_Dict_GetValue(IntPtr zToolkit, IntPtr dictPointer, int dictLocation);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_Val_GetStreamCharsW(IntPtr zToolkit, IntPtr ValuePointer);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_Val_GetStreamCharsB(IntPtr zToolkit, IntPtr ValuePointer);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_Val_GetStringW(IntPtr zToolkit, IntPtr ValuePointer);
         private delegate float fpAPTK_Val_GetFloatVal(IntPtr zToolkit, IntPtr aPDFVal);
         /// <summary>
         /// I1 passes the flag as a single byte. Without it, a bool would be marshaled as a 4-byte
@@ -436,26 +487,41 @@ namespace AlnoNo
         private delegate IntPtr fpAPTK_Val_New_Dict(IntPtr zToolkit);
         private delegate IntPtr fpAPTK_Val_New_Array(IntPtr zToolkit);
         private delegate void fpAPTK_Val_DeleteUnusedItem(IntPtr zToolkit, IntPtr objToDelete);
-        private delegate int fpAPTK_Val_SetDictItem(IntPtr zToolkit, IntPtr dictionary, IntPtr keyName, IntPtr objVal);
-        private delegate int fpAPTK_Val_DeleteDictItem(IntPtr zToolkit, IntPtr dictionary, IntPtr keyName, int bDelete, int filter, IntPtr[] list);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_Val_SetDictItem(IntPtr zToolkit, bool isAnsi, IntPtr TheDict, IntPtr TheKeyPointer, IntPtr TheValue);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_Val_DeleteDictItem(IntPtr zToolkit, bool isAnsi, IntPtr TheDict, IntPtr TheKeyPointer);
         private delegate int fpAPTK_Val_AppendToArray(IntPtr zToolkit, IntPtr array, IntPtr obj);
 
-        private delegate void fpAPTK_InvokeXMPMethod(IntPtr zToolkit, int method, string key,int count);
-        private delegate void fpAPTK_InvokeXMPMethod2(IntPtr zToolkit, int method, string key1, string key2, int count);
-        private delegate IntPtr fpAPTK_InvokeXMPMethodGet(IntPtr zToolkit, int method, string key);
-        private delegate IntPtr fpAPTK_InvokeXMPMethodGet1(IntPtr zToolkit, int method, string key, int index);
-        private delegate IntPtr fpAPTK_InvokeXMPMethodGet2(IntPtr zToolkit, int method, string key, int index, int structFieldIndex);
-        private delegate void fpAPTK_GetXMPFieldInfo(IntPtr zToolkit, int method, string key, ref int exists, ref int index, ref int hasSimpleQual, ref int count);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_InvokeXMPMethod(IntPtr zXMP, bool isAnsi, int propertyType, string t_Data1, string t_Data2, long nData);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_InvokeXMPMethod2(IntPtr zXMP, bool isAnsi, int propertyType, int t_Data1, int t_Data2);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_InvokeXMPMethodGet(IntPtr zXMP, int propertyType);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_InvokeXMPMethodGet1(IntPtr zXMP, int propertyType, int t_Data1);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_InvokeXMPMethodGet2(IntPtr zXMP, bool isAnsi, int propertyType, string t_Key);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetXMPFieldInfo(IntPtr zXMP, IntPtr sFieldNamePointer, IntPtr sFieldInstancePointer);
 
-        private delegate int fpAPTK_GetBookmark(IntPtr zToolkit, int action, ref IntPtr t_APBookmark);
-        private delegate int fpAPTK_DeleteBookmarks(IntPtr zToolkit, int action, int item);
-        private delegate void fpAPTK_NewBookmark(IntPtr zToolkit, int action, string Title, int pageNum, int page, double x, double y, double zoom);
-        private delegate void fpAPTK_SetBookmarksStyle(IntPtr zToolkit, int action, int Style);
-        private delegate void fpAPTK_SetBookmarksColor(IntPtr zToolkit, int action, float r, float g, float b);
-        private delegate int fpAPTK_SetBookmarkInternalLink(IntPtr zToolkit, int srcPage, int DestPage);
-        private delegate int fpAPTK_SetBookmarkExternalLink(IntPtr zToolkit, string srcFileName, int newWindow, string DestFileName);
-        private delegate int fpAPTK_SetBookmarkLaunch(IntPtr zToolkit, int newWindow, string command);
-        private delegate int fpAPTK_SetBookmarkURL(IntPtr zToolkit, string url);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_GetBookmark(IntPtr zBookmarkManager, IntPtr zStartBookmark, bool flag, IntPtr sTitle_, int propType, int nId);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate IntPtr fpAPTK_NewBookmark(IntPtr zBookmarkManager, IntPtr zBookmark, bool flag, IntPtr sTitle_, IntPtr sColor_, int t_Style, int t_Property);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate void fpAPTK_SetBookmarksStyle(IntPtr zBookmarkManager, IntPtr zBookmark, int t_Style);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate void fpAPTK_SetBookmarksColor(IntPtr zBookmarkManager, IntPtr zBookmark, IntPtr sColor_);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetBookmarkInternalLink(IntPtr zBookmark, int DestPage, int LLX, int LLY);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetBookmarkExternalLink(IntPtr zBookmark, IntPtr sFileName, int DestPage, int LLX, int LLY);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetBookmarkLaunch(IntPtr zBookmark, IntPtr sCommandName);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
+        private delegate int fpAPTK_SetBookmarkURL(IntPtr zBookmark, IntPtr sURL);
         #endregion
 
         #region Methods that load delegates
