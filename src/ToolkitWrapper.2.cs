@@ -298,9 +298,9 @@ namespace AlnoNo
 			else
 			{
 				System.IntPtr inDatePointer = Marshal.StringToHGlobalUni(inDate);
-				// The DateTime is returned by value from the native call, and the input string
-				// buffer is released afterwards.
-				System.DateTime returnValue = APTK_FromPDFDate(zToolkit, isAnsi, inDatePointer);
+				// The engine returns the date as an OLE Automation date, which is how a DateTime
+				// crosses to native code; the input string buffer is released afterwards.
+				System.DateTime returnValue = System.DateTime.FromOADate(APTK_FromPDFDate(zToolkit, isAnsi, inDatePointer));
 				Marshal.FreeHGlobal(inDatePointer);
 				return returnValue;
 			}

@@ -252,7 +252,7 @@ namespace AlnoNo
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private delegate int fpAPTK_FindCertificate(IntPtr zToolkit, bool isAnsi, IntPtr certNamePointer, IntPtr StorePointer, int LMStore);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-        private delegate DateTime fpAPTK_FromPDFDate(IntPtr zToolkit, bool isAnsi, IntPtr inDatePointer);
+        private delegate double fpAPTK_FromPDFDate(IntPtr zToolkit, bool isAnsi, IntPtr inDatePointer);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private delegate int fpAPTK_GetBoundingBox(IntPtr zToolkit, bool isAnsi, IntPtr fileNamePointer, int pageNbr);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]

@@ -339,7 +339,12 @@ struct Toolkit : Obj {
         p.w = w; p.h = h; p.rot = rot;
         out.pages.push_back(p);
         cur = (int)out.pages.size() - 1;
-        for (auto &l : header) out.pages[cur].lines.push_back(l);
+        for (auto &l : header) {
+            size_t mark = l.rfind(" #");
+            if (l.compare(0, 12, "HeaderWPgNbr") == 0 && mark != std::string::npos) /* the page's number */
+                out.pages[cur].lines.push_back(l.substr(0, mark) + " " + std::to_string(atoi(l.c_str() + mark + 2) + cur));
+            else out.pages[cur].lines.push_back(l);
+        }
         return out.pages[cur];
     }
     Page &addPage() { return addPage((float)getD(this, 3044), (float)getD(this, 3043), (int)getI(this, 3062)); }
@@ -362,7 +367,7 @@ struct Toolkit : Obj {
         if (append && !outToMemory && exists(name)) {
             std::string t;
             if (!readFile(name, t) || !out.parse(t)) return fail(-2, "Not a record of this stand-in: " + name, "OpenOutputFile");
-            out.head.push_back("version");
+            out.head.push_back("version " + std::to_string(out.pages.size()));
             cur = (int)out.pages.size() - 1;
             for (auto &kv : out.info)
                 for (auto &i : INFO) if (kv.first == i.key) setS(this, i.code, kv.second);
@@ -714,4 +719,521 @@ EXPORT H APTK_OEMString(H tk, int, wstr s1, wstr s2, wstr s3)
 {
     if (Toolkit *t = TK(tk)) { setS(t, -1, s1, 0); setS(t, -1, s2, 1); setS(t, -1, s3, 2); }
     return nullptr;
+}
+
+/* ---------- output ---------- */
+
+EXPORT int APTK_OpenOutputFile(H tk, int, wstr name, int append)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return -1;
+    if (!name) { /* no name: append to, or restart, the output already open */
+        if (!append) { t->out.pages.clear(); t->cur = -1; }
+        return t->outOpen ? 0 : t->fail(-1, "No output file is open", "OpenOutputFile");
+    }
+    return t->openOutput(utf8(name), append != 0);
+}
+EXPORT void APTK_NewPage(H tk, float w, float h, short rot)
+{
+    if (Toolkit *t = TK(tk)) t->addPage(w, h, rot);
+}
+EXPORT H APTK_GetOutputFileMemory(H tk, int *size)
+{
+    Toolkit *t = TK(tk);
+    *size = 0;
+    if (!t || !t->hasOutMemory) return nullptr;
+    *size = (int)t->outMemory.size();
+    char *m = (char *)malloc(t->outMemory.size() + 1);
+    memcpy(m, t->outMemory.data(), t->outMemory.size());
+    return m;
+}
+EXPORT int APTK_SetInputMemory(H tk, const char *data, int size)
+{
+    Toolkit *t = TK(tk);
+    if (!t || !data || size < 0) return 0;
+    t->inMemory.assign(data, size);
+    return 1;
+}
+EXPORT int APTK_SetImageMemory(H tk, const char *data, int size)
+{
+    Toolkit *t = TK(tk);
+    if (!t || !data || size < 0) return 0;
+    t->imageMemory.assign(data, size);
+    return 1;
+}
+EXPORT int APTK_AddToCoverStream(H tk, int, wstr data, int page)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    t->line(page, "AddToStream " + q(data));
+    return 1;
+}
+
+/* ---------- input ---------- */
+
+/* The version a record was at before each append: "version <pages before>" lines. */
+static int versions(const Doc &d) { return 1 + (int)d.find("version").size(); }
+
+EXPORT int APTK_GetPropertyLS(H tk, int, H obj, int code, wstr s)
+{
+    Toolkit *t = TK(tk);
+    Obj *o = OBJ(tk, obj);
+    if (!t || !o) return 0;
+    std::string name = utf8(s);
+    Doc d;
+    switch (code) {
+    case 3083: /* IsFileLinearized */
+        return t->load(name, d, "IsFileLinearized") == 0 && !d.find("Linearized").empty() ? 1 : 0;
+    case 3085: /* DeleteFile */
+        if (std::remove(name.c_str()) != 0) return t->fail(-1, "Unable to delete file: " + name, "DeleteFile");
+        return 1;
+    case 3086: { /* GetPDFInfo: the file's info into the info properties */
+        int r = t->load(name, d, "GetPDFInfo");
+        if (r < 0) return r;
+        for (auto &i : INFO) {
+            auto it = d.info.find(i.key);
+            if (it != d.info.end()) setS(t, i.code, it->second);
+            else t->props.erase({i.code, 0});
+        }
+        return 0;
+    }
+    case 3087: /* NumPages: of the file, or of the open input when no name is given */
+        if (name.empty() && t->inOpen) return (int)t->in.pages.size();
+        if (t->load(name, d, "NumPages") < 0) return -1;
+        return (int)d.pages.size();
+    case 3088: /* OpenOutputFile */
+        return t->openOutput(name, false);
+    case 3090: /* SaveMemoryToDisk */
+        if (!t->hasOutMemory) return t->fail(-1, "No output memory to save", "SaveMemoryToDisk");
+        if (!writeFile(name, t->outMemory)) return t->fail(-2, "Unable to write file: " + name, "SaveMemoryToDisk");
+        return 1;
+    case 3295: /* GetVersionsCount */
+        if (t->load(name, d, "GetVersionsCount") < 0) return -1;
+        return versions(d);
+    }
+    setS(o, code, s);
+    return 1;
+}
+EXPORT short APTK_GetPropertyIS(H tk, int, H obj, int code, wstr s)
+{
+    Toolkit *t = TK(tk);
+    Obj *o = OBJ(tk, obj);
+    if (!t || !o) return 0;
+    if (o == t && code == 3091) return (short)t->openInput(utf8(s));
+    setS(o, code, s);
+    return 1;
+}
+EXPORT short APTK_GetInputPageRotation(H tk, int page)
+{
+    Toolkit *t = TK(tk);
+    if (!t || !t->inOpen || page < 1 || page > (int)t->in.pages.size()) return t ? (short)t->fail(-1, "No such input page", "GetInputPageRotation") : 0;
+    return (short)t->in.pages[page - 1].rot;
+}
+/* Fills BoundingBoxLeft/Top/Width/Height (3239, 3240, 3241, 3238) from the page's media box. */
+EXPORT int APTK_GetBoundingBox(H tk, int, wstr file, int page)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    Doc d;
+    int r = t->load(utf8(file), d, "GetBoundingBox");
+    if (r < 0) return r;
+    if (page < 1 || page > (int)d.pages.size()) return t->fail(-3, "No such page", "GetBoundingBox");
+    const Page &p = d.pages[page - 1];
+    float box[4] = {0, 0, p.w, p.h};
+    for (auto &w : d.find("MediaBox"))
+        if (w.size() > 5 && (atoi(w[5].c_str()) == 0 || atoi(w[5].c_str()) == page))
+            for (int i = 0; i < 4; i++) box[i] = (float)atof(w[i + 1].c_str());
+    setD(t, 3239, box[0]);
+    setD(t, 3240, box[3]);
+    setD(t, 3241, box[2] - box[0]);
+    setD(t, 3238, box[3] - box[1]);
+    return 1;
+}
+/* Writes the record as it stood at an earlier version. */
+EXPORT int APTK_RestoreFile(H tk, int, wstr in, wstr outName, int version)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    Doc d;
+    int r = t->load(utf8(in), d, "RestoreFile");
+    if (r < 0) return r;
+    if (version < 1 || version > versions(d)) return t->fail(-3, "No such version", "RestoreFile");
+    int seen = 0;
+    for (size_t i = 0; i < d.head.size(); i++) {
+        auto w = words(d.head[i]);
+        if (w[0] == "version" && w.size() > 1 && ++seen == version) {
+            d.pages.resize(atoi(w[1].c_str()));
+            d.head.resize(i);
+            break;
+        }
+    }
+    if (!writeFile(utf8(outName), d.text())) return t->fail(-2, "Unable to write file", "RestoreFile");
+    return 1;
+}
+
+/* ---------- page assembly ---------- */
+
+EXPORT int APTK_CopyForm(H tk, int first, int last)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    if (!t->inOpen) return t->fail(-1, "No input file is open", "CopyForm");
+    return t->copyPages(t->in, first, last, "CopyForm");
+}
+EXPORT int APTK_AddPageRange(H tk, int first, int last)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    if (!t->inOpen) return t->fail(-1, "No input file is open", "AddPageRange");
+    return t->copyPages(t->in, first, last, "AddPageRange");
+}
+EXPORT int APTK_MergeFile(H tk, int, wstr file, int first, int last)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    Doc d;
+    int r = t->load(utf8(file), d, "MergeFile");
+    return r < 0 ? r : t->copyPages(d, first, last, "MergeFile");
+}
+/* Merges the files queued by MergeFiles (code 3291), in order. */
+EXPORT int APTK_MultiMerge(H tk, int)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    std::vector<std::string> names;
+    names.swap(t->mergeQueue);
+    for (auto &n : names) {
+        Doc d;
+        int r = t->load(n, d, "MergeFiles");
+        if (r < 0 || (r = t->copyPages(d, 1, 0, "MergeFiles")) < 0) return r;
+    }
+    return 1;
+}
+/* Places one page of a file on an output page: the stitched page's lines follow, marked "| ". */
+EXPORT short APTK_StitchPDF(H tk, int, wstr file, int pageNumber, float x, float y, float w, float h, short rot, int pageNbr)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    Doc d;
+    int r = t->load(utf8(file), d, "StitchPDF");
+    if (r < 0) return (short)r;
+    if (pageNumber < 1 || pageNumber > (int)d.pages.size()) return (short)t->fail(-3, "No such page", "StitchPDF");
+    Page &p = t->page(pageNbr);
+    p.lines.push_back("StitchPDF " + q(utf8(file)) + " " + std::to_string(pageNumber) + " " + num(x) + " " + num(y) + " " + num(w) + " " + num(h) + " " + std::to_string(rot));
+    for (auto &l : d.pages[pageNumber - 1].lines) p.lines.push_back("| " + l);
+    return 1;
+}
+
+/* ---------- drawing ---------- */
+
+static std::string nums(std::initializer_list<double> v)
+{
+    std::string o;
+    for (double d : v) o += " " + num(d);
+    return o;
+}
+
+EXPORT int APTK_PrintText(H tk, int, float x, float y, wstr text, int page)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    t->line(page, "PrintText" + nums({x, y}) + " " + q(text));
+    return 1;
+}
+EXPORT int APTK_PrintMultilineText(H tk, int, wstr font, float size, float x, float y, float w, float h, wstr text, short align, int page)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    t->line(page, "PrintMultilineText " + q(font) + nums({size, x, y, w, h}) + " " + q(text) + " " + std::to_string(align));
+    return 1;
+}
+/* SetFont (3128): the font of the page's text from here on. */
+EXPORT short APTK_GetPropertyISFL(H tk, int, H obj, int code, wstr font, float size, int page)
+{
+    Toolkit *t = TK(tk);
+    Obj *o = OBJ(tk, obj);
+    if (!t || !o) return 0;
+    if (o == t && code == 3128) {
+        t->fontSize = size;
+        t->line(page, "SetFont " + q(font) + nums({size}));
+        return 1;
+    }
+    setS(o, code, font);
+    setD(o, code, size, 1);
+    return 1;
+}
+/* SetFlattenedFont (3127) and SetHeaderFont (3129). */
+EXPORT short APTK_GetPropertyISF(H tk, int, H obj, int code, wstr font, float size)
+{
+    Toolkit *t = TK(tk);
+    Obj *o = OBJ(tk, obj);
+    if (!t || !o) return 0;
+    if (o == t && code == 3129) {
+        t->headerFontSize = size;
+        t->header.push_back("SetHeaderFont " + q(font) + nums({size}));
+        return 1;
+    }
+    if (o == t && code == 3127) t->docLine("SetFlattenedFont " + q(font) + nums({size}));
+    setS(o, code, font);
+    setD(o, code, size, 1);
+    return 1;
+}
+/* GetTextWidth (3112) and GetTextHeight (3229), by the rule at the top of this file. */
+static float measure(int code, const ustr &s, float size)
+{
+    if (code == 3229) {
+        int lines = 1;
+        for (char16_t c : s) lines += c == '\n';
+        return size * lines;
+    }
+    return 0.5f * size * (float)s.size();
+}
+EXPORT float APTK_GetPropertyFSL(H tk, int, H, int code, wstr s, int)
+{
+    Toolkit *t = TK(tk);
+    return t ? measure(code, U(s), t->fontSize) : 0;
+}
+EXPORT float APTK_GetPropertyFS(H tk, int, H, int code, wstr s)
+{
+    Toolkit *t = TK(tk);
+    return t ? measure(code, U(s), code == 3111 ? t->headerFontSize : t->fontSize) : 0;
+}
+
+static const std::map<int, const char *> COLOR_CALLS = {
+    {3135, "SetTextColor"}, {3136, "SetTextColorCMYK"}, {3137, "SetTextStrokeColor"}, {3138, "SetTextStrokeColorCMYK"},
+    {3139, "SetHeaderTextColor"}, {3140, "SetHeaderTextColorCMYK"}, {3141, "SetHeaderTextStrokeColor"},
+    {3142, "SetHeaderTextStrokeColorCMYK"}, {3143, "SetFlattenedColorInfo"}, {3144, "SetFlattenedColorInfoCMYK"},
+    {3257, "SetLineColor"}};
+
+static void colorCall(Toolkit *t, int code, const std::vector<short> &v, int page)
+{
+    auto it = COLOR_CALLS.find(code);
+    std::string l = it == COLOR_CALLS.end() ? "Set " + std::to_string(code) : it->second;
+    for (short s : v) l += " " + std::to_string(s);
+    if (code >= 3139 && code <= 3142) t->header.push_back(l);
+    else if (code == 3143 || code == 3144) t->docLine(l);
+    else t->line(page, l);
+}
+EXPORT H APTK_GetPropertyVDIIIIL(H tk, H, int code, short a, short b, short c, short d, int page)
+{
+    if (Toolkit *t = TK(tk)) colorCall(t, code, {a, b, c, d}, page);
+    return nullptr;
+}
+EXPORT H APTK_GetPropertyVDIIII(H tk, H, int code, short a, short b, short c, short d)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return nullptr;
+    if (code == 3257) colorCall(t, code, {a, b, c}, 0);
+    else colorCall(t, code, {a, b, c, d}, 0);
+    return nullptr;
+}
+EXPORT H APTK_GetPropertyVDIIIIIIIII(H tk, H, int code, short a, short b, short c, short d, short e, short f, short g, short h, short i)
+{
+    if (Toolkit *t = TK(tk)) colorCall(t, code, {a, b, c, d, e, f, g, h, i}, 0);
+    return nullptr;
+}
+/* Type 0 is the text, 1 the header text; -1 for both values resets it. */
+EXPORT int APTK_SetTransparency(H tk, int type, float stroke, float fill)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    std::string what = type == 1 ? "HeaderTextTransparency" : "TextTransparency";
+    std::string l = stroke == -1 && fill == -1 ? "Reset" + what : "Set" + what + nums({stroke, fill});
+    if (type == 1) t->header.push_back(l);
+    else t->line(0, l);
+    return 1;
+}
+EXPORT int APTK_MoveTo(H tk, float x, float y, int page)
+{
+    Toolkit *t = TK(tk);
+    if (t) t->line(page, "MoveTo" + nums({x, y}));
+    return t ? 1 : 0;
+}
+EXPORT int APTK_DrawTo(H tk, float x, float y, int page)
+{
+    Toolkit *t = TK(tk);
+    if (t) t->line(page, "DrawTo" + nums({x, y}));
+    return t ? 1 : 0;
+}
+EXPORT int APTK_LineWidth(H tk, float w, int page)
+{
+    Toolkit *t = TK(tk);
+    if (t) t->line(page, "LineWidth" + nums({w}));
+    return t ? 1 : 0;
+}
+EXPORT int APTK_GreyBar(H tk, float x, float y, float w, float h, float grey, int page)
+{
+    Toolkit *t = TK(tk);
+    if (t) t->line(page, "GreyBar" + nums({x, y, w, h, grey}));
+    return t ? 1 : 0;
+}
+/* AddPostscriptComment (3124) and the other calls that take one string and return nothing. */
+EXPORT H APTK_GetPropertyVDS(H tk, int, H obj, int code, wstr s)
+{
+    Toolkit *t = TK(tk);
+    Obj *o = OBJ(tk, obj);
+    if (!t || !o) return nullptr;
+    if (o == t && code == 3124) { t->line(0, "PostscriptComment " + q(s)); return nullptr; }
+    setS(o, code, s);
+    return nullptr;
+}
+
+/* ---------- headers ---------- */
+
+EXPORT void APTK_SetHeaderText(H tk, int, float x, float y, wstr text)
+{
+    if (Toolkit *t = TK(tk)) t->header.push_back("HeaderText" + nums({x, y}) + " " + q(text));
+}
+/* The page number is added when the header is stamped on a page (see Toolkit::addPage). */
+EXPORT void APTK_SetHeaderWPgNbr(H tk, int, float x, float y, wstr text, int first)
+{
+    if (Toolkit *t = TK(tk)) t->header.push_back("HeaderWPgNbr" + nums({x, y}) + " " + q(text) + " #" + std::to_string(first));
+}
+EXPORT void APTK_SetHeaderMultilineText(H tk, int, wstr font, float size, float x, float y, float w, float h, wstr text, short align)
+{
+    if (Toolkit *t = TK(tk)) t->header.push_back("HeaderMultilineText " + q(font) + nums({size, x, y, w, h}) + " " + q(text) + " " + std::to_string(align));
+}
+EXPORT void APTK_SetHeaderHLine(H tk, float x1, float x2, float y, float w)
+{
+    if (Toolkit *t = TK(tk)) t->header.push_back("HeaderHLine" + nums({x1, x2, y, w}));
+}
+EXPORT void APTK_SetHeaderVLine(H tk, float y1, float y2, float x, float w)
+{
+    if (Toolkit *t = TK(tk)) t->header.push_back("HeaderVLine" + nums({y1, y2, x, w}));
+}
+EXPORT void APTK_SetHeaderGreyBar(H tk, float x, float y, float w, float h, float grey)
+{
+    if (Toolkit *t = TK(tk)) t->header.push_back("HeaderGreyBar" + nums({x, y, w, h, grey}));
+}
+
+/* ---------- images ---------- */
+
+static const std::map<int, const char *> IMAGE_CALLS = {
+    {3113, "ImageToPDF"}, {3114, "JPEGToPDF"}, {3115, "TIFFToPDF"}, {3116, "PrintImage"}, {3117, "PrintJPEG"},
+    {3118, "PrintTIFF"}, {3119, "SetHeaderImage"}, {3120, "SetHeaderJPEG"}, {3121, "SetHeaderTIFF"}};
+
+/* An image is a readable file, or the image memory when the name is MEMORY. */
+static int checkImage(Toolkit *t, const std::string &name, const char *where)
+{
+    if (ieq(name, "MEMORY") ? t->imageMemory.empty() : !exists(name)) return t->fail(-1, "Unable to find image: " + name, where);
+    return 0;
+}
+static int placeImage(Toolkit *t, int code, const std::string &file, float x, float y, float w, float h, bool ratio, int page)
+{
+    const char *what = IMAGE_CALLS.count(code) ? IMAGE_CALLS.at(code) : "Image";
+    int r = checkImage(t, file, what);
+    if (r < 0) return r;
+    std::string l = std::string(what) + " " + q(file) + nums({x, y, w, h}) + (ratio ? " 1" : " 0");
+    if (code >= 3119) t->header.push_back(l);
+    else t->line(page, l);
+    return 1;
+}
+EXPORT int APTK_GetPropertyLSFFFFLL(H tk, int, H, int code, wstr file, float x, float y, float w, float h, int ratio, int page)
+{
+    Toolkit *t = TK(tk);
+    return t ? placeImage(t, code, utf8(file), x, y, w, h, ratio != 0, page) : 0;
+}
+EXPORT int APTK_GetPropertyLSFFFFL(H tk, int, H, int code, wstr file, float x, float y, float w, float h, int ratio)
+{
+    Toolkit *t = TK(tk);
+    return t ? placeImage(t, code, utf8(file), x, y, w, h, ratio != 0, 0) : 0;
+}
+/* ImageToPDF, JPEGToPDF, TIFFToPDF: a one-page document holding the image. */
+EXPORT int APTK_GetPropertyLSS(H tk, int, H, int code, wstr image, wstr pdf, int ignoreOrientation, int ignoreCompression)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    const char *what = IMAGE_CALLS.count(code) ? IMAGE_CALLS.at(code) : "Image";
+    std::string name = utf8(image);
+    int r = checkImage(t, name, what);
+    if (r < 0) return r;
+    Doc d;
+    d.pages.push_back(Page());
+    d.pages[0].lines.push_back(std::string(what) + " " + q(name) + " " + std::to_string(ignoreOrientation) + " " + std::to_string(ignoreCompression));
+    if (!writeFile(utf8(pdf), d.text())) return t->fail(-2, "Unable to write file", what);
+    return 1;
+}
+/* Logos are printed on a page by PrintLogo (3037); returns the logo's number. */
+EXPORT int APTK_AddLogo(H tk, int, wstr file, int background)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    std::string name = utf8(file);
+    int r = checkImage(t, name, "AddLogo");
+    if (r < 0) return r;
+    t->logos.push_back(name + (background ? " background" : ""));
+    return (int)t->logos.size();
+}
+
+/* ---------- page boxes and labels ---------- */
+
+static int box(H tk, const char *what, float a, float b, float c, float d, long long page)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    std::string l = std::string(what) + nums({a, b, c, d});
+    if (page == 0) t->docLine(l + " 0");
+    else t->line((int)page, l);
+    return 1;
+}
+EXPORT int APTK_SetOutputMediaBox(H tk, float a, float b, float c, float d, long long page) { return box(tk, "MediaBox", a, b, c, d, page); }
+EXPORT int APTK_SetOutputCropBox(H tk, float a, float b, float c, float d, long long page) { return box(tk, "CropBox", a, b, c, d, page); }
+EXPORT int APTK_SetOutputArtBox(H tk, float a, float b, float c, float d, long long page) { return box(tk, "ArtBox", a, b, c, d, page); }
+EXPORT int APTK_SetOutputBleedBox(H tk, float a, float b, float c, float d, long long page) { return box(tk, "BleedBox", a, b, c, d, page); }
+EXPORT int APTK_SetOutputTrimBox(H tk, float a, float b, float c, float d, long long page) { return box(tk, "TrimBox", a, b, c, d, page); }
+
+EXPORT int APTK_SetOutputPageLabels(H tk, int, int start, int end, int style, int first, wstr prefix)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    t->docLine("PageLabels " + std::to_string(start) + " " + std::to_string(end) + " " + std::to_string(style) + " " + std::to_string(first) + " " + q(prefix ? utf8(prefix) : ""));
+    return 1;
+}
+
+/* ---------- PDF dates ---------- */
+
+/* Dates cross as OLE Automation dates: days since 1899-12-30, the time of day as the fraction. */
+static long long daysFromCivil(int y, int m, int d)
+{
+    y -= m <= 2;
+    long long era = (y >= 0 ? y : y - 399) / 400;
+    long long yoe = y - era * 400, doy = (153 * (m + (m > 2 ? -3 : 9)) + 2) / 5 + d - 1, doe = yoe * 365 + yoe / 4 - yoe / 100 + doy;
+    return era * 146097 + doe - 719468;
+}
+static void civilFromDays(long long z, int &y, int &m, int &d)
+{
+    z += 719468;
+    long long era = (z >= 0 ? z : z - 146096) / 146097, doe = z - era * 146097;
+    long long yoe = (doe - doe / 1460 + doe / 36524 - doe / 146096) / 365, doy = doe - (365 * yoe + yoe / 4 - yoe / 100);
+    long long mp = (5 * doy + 2) / 153;
+    d = (int)(doy - (153 * mp + 2) / 5 + 1);
+    m = (int)(mp < 10 ? mp + 3 : mp - 9);
+    y = (int)(yoe + era * 400 + (m <= 2));
+}
+static const long long OA_EPOCH = daysFromCivil(1899, 12, 30);
+
+EXPORT char16_t *APTK_ToPDFDate(H tk, double oa)
+{
+    if (!TK(tk)) return nullptr;
+    long long secs = (long long)llround(oa * 86400.0);
+    long long days = (secs - ((secs % 86400) + 86400) % 86400) / 86400, rest = secs - days * 86400;
+    int y, m, d;
+    civilFromDays(OA_EPOCH + days, y, m, d);
+    char b[40];
+    snprintf(b, sizeof b, "D:%04d%02d%02d%02d%02d%02d", y, m, d, (int)(rest / 3600), (int)(rest / 60 % 60), (int)(rest % 60));
+    return give(std::string(b));
+}
+/* Reads D:YYYYMMDDHHmmSS; missing parts take their first value, a time zone is ignored. */
+EXPORT double APTK_FromPDFDate(H tk, int, wstr s)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    std::string v = utf8(s);
+    if (v.compare(0, 2, "D:") == 0) v = v.substr(2);
+    int part[6] = {0, 1, 1, 0, 0, 0}, len[6] = {4, 2, 2, 2, 2, 2};
+    size_t pos = 0;
+    for (int i = 0; i < 6 && pos + len[i] <= v.size() && isdigit((unsigned char)v[pos]); pos += len[i], i++)
+        part[i] = atoi(v.substr(pos, len[i]).c_str());
+    if (pos < 4) { t->fail(-1, "Not a PDF date: " + utf8(s), "FromPDFDate"); return 0; }
+    return (double)(daysFromCivil(part[0], part[1], part[2]) - OA_EPOCH) + (part[3] * 3600 + part[4] * 60 + part[5]) / 86400.0;
 }
