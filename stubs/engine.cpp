@@ -149,6 +149,7 @@ struct Val {
 struct Obj {
     int type;
     std::map<std::pair<int, int>, Val> props; /* (code, index) */
+    std::map<std::pair<int, int>, ustr> owned; /* strings handed out that the caller never frees */
     explicit Obj(int t) : type(t) {}
     virtual ~Obj() {}
 };
@@ -202,8 +203,20 @@ static std::string getS(Obj *o, int code, int idx = 0)
     if (v->k == Val::Int) return std::to_string(v->i);
     return num(v->d);
 }
-/* An unset string property reads back as NULL, which the managed side turns into null. */
-static char16_t *giveProp(Obj *o, int code, int idx = 0) { return hasS(o, code, idx) ? give(getS(o, code, idx)) : nullptr; }
+/* A string that stays this object's until the same property is read again. */
+static char16_t *keep(Obj *o, int code, int idx, const ustr &s)
+{
+    ustr &k = o->owned[{code, idx}];
+    k = s;
+    return (char16_t *)k.c_str();
+}
+/* An unset string property reads back as NULL, which the managed side turns into null.
+   Annotations read their strings without freeing them, so theirs stay the engine's. */
+static char16_t *giveProp(Obj *o, int code, int idx = 0)
+{
+    if (!hasS(o, code, idx)) return nullptr;
+    return o->type == T_ANNOT ? keep(o, code, idx, utf16(getS(o, code, idx))) : give(getS(o, code, idx));
+}
 
 /* ---------- documents ---------- */
 
@@ -282,6 +295,33 @@ static bool exists(const std::string &path) { std::error_code e; return std::fil
 
 /* ---------- the toolkit ---------- */
 
+struct Toolkit;
+static void beforeClose(Toolkit *t);   /* records what the managers hold into the output */
+static void afterOpenInput(Toolkit *t); /* forgets what was built from the previous input */
+
+/* An object's properties as record words, " code.index kind value" each, and back. */
+static std::string propsText(Obj *o)
+{
+    std::string r;
+    for (auto &kv : o->props) {
+        r += " " + std::to_string(kv.first.first) + "." + std::to_string(kv.first.second);
+        const Val &v = kv.second;
+        if (v.k == Val::Int) r += " i " + std::to_string(v.i);
+        else if (v.k == Val::Real) r += " d " + num(v.d);
+        else r += " s " + q(utf8(v.s));
+    }
+    return r;
+}
+static void propsParse(Obj *o, const std::vector<std::string> &w, size_t from)
+{
+    for (size_t i = from; i + 2 < w.size(); i += 3) {
+        int code = atoi(w[i].c_str()), idx = atoi(w[i].c_str() + w[i].find('.') + 1);
+        if (w[i + 1] == "i") setI(o, code, atoll(w[i + 2].c_str()), idx);
+        else if (w[i + 1] == "d") setD(o, code, atof(w[i + 2].c_str()), idx);
+        else setS(o, code, w[i + 2], idx);
+    }
+}
+
 /* Info properties and the record keys they are written under. */
 static const struct { int code; const char *key; } INFO[] = {
     {3079, "Title"}, {3070, "Author"}, {3078, "Subject"}, {3073, "Keywords"},
@@ -306,6 +346,10 @@ struct Toolkit : Obj {
     std::vector<std::string> logos;
     std::vector<std::string> mergeQueue;
     float fontSize = 12, headerFontSize = 12;
+    /* annotations: those of the output, those loaded by Load, those read from the input */
+    std::vector<Obj *> annotList, loadedAnnots, inAnnots;
+    bool inAnnotsRead = false;
+    int nextId = 1;
 
     Toolkit() : Obj(T_TOOLKIT)
     {
@@ -321,6 +365,8 @@ struct Toolkit : Obj {
     ~Toolkit()
     {
         drop(xmp); drop(view); drop(annots); drop(bookmarks);
+        for (auto *v : {&annotList, &inAnnots})
+            for (Obj *o : *v) drop(o);
     }
 
     int fail(int code, const std::string &what, const std::string &where)
@@ -382,6 +428,7 @@ struct Toolkit : Obj {
     void closeOutput()
     {
         if (!outOpen) return;
+        beforeClose(this);
         for (auto &i : INFO)
             if (hasS(this, i.code)) out.info[i.key] = getS(this, i.code);
         if (out.pages.empty()) addPage();
@@ -409,6 +456,7 @@ struct Toolkit : Obj {
         if (r < 0) return r;
         inOpen = true;
         inName = name;
+        afterOpenInput(this);
         ok();
         return 0;
     }
@@ -467,7 +515,7 @@ static bool toolkitVD(Toolkit *t, int code)
     switch (code) {
     case 3027: t->header.clear(); t->docLine("ClearHeaderInfo"); return true;
     case 3028: t->logos.clear(); t->docLine("ClearLogosAndImages"); return true;
-    case 3030: t->inOpen = false; t->in = Doc(); return true;
+    case 3030: t->inOpen = false; t->in = Doc(); afterOpenInput(t); return true;
     case 3031: t->closeOutput(); return true;
     case 3033: t->header.push_back("ForceHeaderColorReset"); return true;
     case 3036: if (t->cur < 0) t->addPage(); t->addPage(); return true;
@@ -1236,4 +1284,291 @@ EXPORT double APTK_FromPDFDate(H tk, int, wstr s)
         part[i] = atoi(v.substr(pos, len[i]).c_str());
     if (pos < 4) { t->fail(-1, "Not a PDF date: " + utf8(s), "FromPDFDate"); return 0; }
     return (double)(daysFromCivil(part[0], part[1], part[2]) - OA_EPOCH) + (part[3] * 3600 + part[4] * 60 + part[5]) / 86400.0;
+}
+
+/* ---------- annotations ---------- */
+
+/* Kinds as AnnotationType numbers them (code 3264). */
+static const char *ANNOT_KINDS[] = {"", "Line", "Square", "Circle", "Polygon", "PolyLine", "Highlight", "Underline", "StrikeOut", "Caret", "FreeText"};
+enum { A_LINE = 1, A_SQUARE, A_CIRCLE, A_POLYGON, A_POLYLINE, A_HIGHLIGHT, A_UNDERLINE, A_STRIKEOUT, A_CARET, A_FREETEXT };
+/* The popup's rectangle and open state are kept under these internal codes. */
+enum { POPUP_X = -10, POPUP_Y, POPUP_W, POPUP_H, POPUP_OPEN };
+
+static Obj *newAnnot(Toolkit *t, int kind, int page, wstr name, wstr color)
+{
+    Obj *a = make(new Obj(T_ANNOT));
+    setI(a, 3264, kind);
+    setI(a, 3265, t->nextId++);
+    setI(a, 3287, page);
+    setS(a, 3266, name);
+    setS(a, 3270, color);
+    setD(a, 3274, 1);
+    t->annotList.push_back(a);
+    return a;
+}
+static void setRect(Obj *a, float x, float y, float w, float h)
+{
+    setD(a, 3279, x); setD(a, 3280, y); setD(a, 3281, w); setD(a, 3282, h);
+}
+/* Stores count values of a vertex array (code 3276, then 3277 by index) and their bounds as the rectangle. */
+static void setVertices(Obj *a, const float *v, int count)
+{
+    setI(a, 3276, count);
+    float x0 = 0, y0 = 0, x1 = 0, y1 = 0;
+    for (int i = 0; i < count; i++) {
+        setD(a, 3277, v[i], i);
+        float &lo = i % 2 ? y0 : x0, &hi = i % 2 ? y1 : x1;
+        if (i < 2 || v[i] < lo) lo = v[i];
+        if (i < 2 || v[i] > hi) hi = v[i];
+    }
+    setRect(a, x0, y0, x1 - x0, y1 - y0);
+}
+static void setStroke(Obj *a, wstr icolor, float thickness, int style)
+{
+    setS(a, 3271, icolor); setD(a, 3272, thickness); setI(a, 3273, style);
+}
+
+EXPORT H APTK_AddHighlight(H tk, int, int page, const float *v, int points, wstr name, wstr color)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return nullptr;
+    Obj *a = newAnnot(t, A_HIGHLIGHT, page, name, color);
+    setVertices(a, v, points * 2);
+    return a;
+}
+EXPORT H APTK_AddStrikeout(H tk, int, int page, const float *v, int points, wstr name, wstr color)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return nullptr;
+    Obj *a = newAnnot(t, A_STRIKEOUT, page, name, color);
+    setVertices(a, v, points * 2);
+    return a;
+}
+EXPORT H APTK_AddUnderline(H tk, int, int page, const float *v, int points, wstr name, wstr color)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return nullptr;
+    Obj *a = newAnnot(t, A_UNDERLINE, page, name, color);
+    setVertices(a, v, points * 2);
+    return a;
+}
+EXPORT H APTK_AddLine(H tk, int, int page, const float *v, wstr name, wstr color, wstr icolor, float thickness, int style, int start, int end)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return nullptr;
+    Obj *a = newAnnot(t, A_LINE, page, name, color);
+    setVertices(a, v, 4);
+    setStroke(a, icolor, thickness, style);
+    setI(a, 3275, start, 1);
+    setI(a, 3275, end, 0);
+    return a;
+}
+EXPORT H APTK_AddPolygon(H tk, int, int page, const float *v, int points, wstr name, wstr color, wstr icolor, float thickness, int style)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return nullptr;
+    Obj *a = newAnnot(t, A_POLYGON, page, name, color);
+    setVertices(a, v, points * 2);
+    setStroke(a, icolor, thickness, style);
+    return a;
+}
+EXPORT H APTK_AddPolyline(H tk, int, int page, const float *v, int points, wstr name, wstr color, wstr icolor, float thickness, int style, int start, int end)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return nullptr;
+    Obj *a = newAnnot(t, A_POLYLINE, page, name, color);
+    setVertices(a, v, points * 2);
+    setStroke(a, icolor, thickness, style);
+    setI(a, 3275, start, 1);
+    setI(a, 3275, end, 0);
+    return a;
+}
+static H boxAnnot(H tk, int kind, int page, float x, float y, float w, float h, wstr name, wstr color, wstr icolor, float thickness, int style)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return nullptr;
+    Obj *a = newAnnot(t, kind, page, name, color);
+    setRect(a, x, y, w, h);
+    setStroke(a, icolor, thickness, style);
+    return a;
+}
+EXPORT H APTK_AddCircle(H tk, int, int page, float x, float y, float w, float h, wstr name, wstr color, wstr icolor, float thickness, int style)
+{
+    return boxAnnot(tk, A_CIRCLE, page, x, y, w, h, name, color, icolor, thickness, style);
+}
+EXPORT H APTK_AddSquare(H tk, int, int page, float x, float y, float w, float h, wstr name, wstr color, wstr icolor, float thickness, int style)
+{
+    return boxAnnot(tk, A_SQUARE, page, x, y, w, h, name, color, icolor, thickness, style);
+}
+EXPORT H APTK_AddFreeText(H tk, int, int page, float x, float y, float w, float h, wstr name, wstr color, wstr icolor, float thickness, int style, wstr text)
+{
+    Obj *a = (Obj *)boxAnnot(tk, A_FREETEXT, page, x, y, w, h, name, color, icolor, thickness, style);
+    if (a) setS(a, 3267, text);
+    return a;
+}
+EXPORT H APTK_AddCaret(H tk, int, int page, float x, float y, float w, float h, wstr color, wstr name)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return nullptr;
+    Obj *a = newAnnot(t, A_CARET, page, name, color);
+    setRect(a, x, y, w, h);
+    return a;
+}
+
+/* Vertices are rewritten as RemoveAnnotationVertices, the count and values, then a check. */
+EXPORT int APTK_RemoveAnnotationVertices(H tk, H annot)
+{
+    Obj *a = OBJ(tk, annot);
+    if (!a || a->type != T_ANNOT) return 0;
+    for (auto it = a->props.begin(); it != a->props.end();)
+        it = it->first.first == 3277 ? a->props.erase(it) : std::next(it);
+    setI(a, 3276, 0);
+    return 1;
+}
+/* The count becomes the number of values stored from index 0 on; 1 when there are some. */
+EXPORT int APTK_ValidateAnnotVertices(H tk, H annot)
+{
+    Obj *a = OBJ(tk, annot);
+    if (!a || a->type != T_ANNOT) return 0;
+    int n = 0;
+    while (get(a, 3277, n)) n++;
+    n -= n % 2;
+    std::vector<float> v;
+    for (int i = 0; i < n; i++) v.push_back((float)getD(a, 3277, i));
+    setVertices(a, v.data(), n);
+    return n > 0;
+}
+/* The annotation moves to another page and keeps its handle. */
+EXPORT H APTK_SetAnnotationPageNumber(H tk, H annot, int page)
+{
+    Obj *a = OBJ(tk, annot);
+    if (!a || a->type != T_ANNOT) return nullptr;
+    setI(a, 3287, page);
+    return a;
+}
+EXPORT long long APTK_GetPopupInfo(H annot, double *x, double *y, double *w, double *h, int *open)
+{
+    Obj *a = as<Obj>(annot, T_ANNOT);
+    if (!a || !get(a, POPUP_X)) return 0;
+    *x = getD(a, POPUP_X); *y = getD(a, POPUP_Y); *w = getD(a, POPUP_W); *h = getD(a, POPUP_H);
+    *open = (int)getI(a, POPUP_OPEN);
+    return 1;
+}
+EXPORT long long APTK_SetPopupInfo(H annot, double x, double y, double w, double h, int open)
+{
+    Obj *a = as<Obj>(annot, T_ANNOT);
+    if (!a) return 0;
+    setD(a, POPUP_X, x); setD(a, POPUP_Y, y); setD(a, POPUP_W, w); setD(a, POPUP_H, h);
+    setI(a, POPUP_OPEN, open != 0);
+    return 1;
+}
+
+static Toolkit *ownerOfManager(H mgr)
+{
+    for (Obj *o : g_live)
+        if (o->type == T_TOOLKIT && ((Toolkit *)o)->annots == mgr) return (Toolkit *)o;
+    return nullptr;
+}
+static void removeFrom(std::vector<Obj *> &v, Obj *o)
+{
+    for (auto it = v.begin(); it != v.end();) it = *it == o ? v.erase(it) : std::next(it);
+}
+EXPORT void APTK_DeleteAnnotationObject(H mgr, H annot)
+{
+    Toolkit *t = ownerOfManager(mgr);
+    Obj *a = as<Obj>(annot, T_ANNOT);
+    if (!t || !a) return;
+    removeFrom(t->annotList, a);
+    removeFrom(t->inAnnots, a);
+    removeFrom(t->loadedAnnots, a);
+    drop(a);
+}
+
+/* The annotations of the current document: the output's, then those of the input's record. */
+static std::vector<Obj *> currentAnnots(Toolkit *t)
+{
+    if (t->inOpen && !t->inAnnotsRead) {
+        for (size_t p = 0; p < t->in.pages.size(); p++)
+            for (auto &l : t->in.pages[p].lines) {
+                auto w = words(l);
+                if (w[0] != "Annot") continue;
+                Obj *a = make(new Obj(T_ANNOT));
+                propsParse(a, w, 1);
+                setI(a, 3287, (long long)p + 1);
+                t->nextId = std::max(t->nextId, (int)getI(a, 3265) + 1);
+                t->inAnnots.push_back(a);
+            }
+        t->inAnnotsRead = true;
+    }
+    std::vector<Obj *> all = t->annotList;
+    all.insert(all.end(), t->inAnnots.begin(), t->inAnnots.end());
+    return all;
+}
+/* The filters of AnnotationFilter: ID, Type (number or name), Name, Author, Subject, Contents. */
+static bool annotMatches(Obj *a, int key, const std::string &value, int page)
+{
+    if (page != -1 && getI(a, 3287) != page) return false;
+    switch (key) {
+    case 1: return getI(a, 3265) == atoll(value.c_str());
+    case 2: {
+        long long k = getI(a, 3264);
+        return std::to_string(k) == value || (k > 0 && k <= A_FREETEXT && ieq(value, ANNOT_KINDS[k]));
+    }
+    case 3: return getS(a, 3266) == value;
+    case 4: return getS(a, 3269) == value;
+    case 5: return getS(a, 3268) == value;
+    case 6: return getS(a, 3267) == value;
+    }
+    return true;
+}
+EXPORT int APTK_LoadAnnotations(H tk, int, int key, wstr value, int page)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    t->loadedAnnots.clear();
+    for (Obj *a : currentAnnots(t))
+        if (annotMatches(a, key, utf8(value), page)) t->loadedAnnots.push_back(a);
+    setI(t, 3260, (long long)t->loadedAnnots.size());
+    return (int)t->loadedAnnots.size();
+}
+EXPORT int APTK_DeleteAnnotations(H tk, int, int key, wstr value, int page)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    int n = 0;
+    for (Obj *a : currentAnnots(t))
+        if (annotMatches(a, key, utf8(value), page)) {
+            APTK_DeleteAnnotationObject(t->annots, a);
+            n++;
+        }
+    setI(t, 3260, (long long)t->loadedAnnots.size());
+    return n;
+}
+/* By ID (3261), by name (3262) or by index among those loaded (3263). */
+EXPORT H APTK_GetAnnotation(H mgr, wstr name, int code, int page, int id)
+{
+    Toolkit *t = ownerOfManager(mgr);
+    if (!t) return nullptr;
+    if (code == 3263) return id >= 0 && id < (int)t->loadedAnnots.size() ? t->loadedAnnots[id] : nullptr;
+    for (Obj *a : currentAnnots(t))
+        if (code == 3261 ? annotMatches(a, 1, std::to_string(id), page) : annotMatches(a, 3, utf8(name), page)) return a;
+    return nullptr;
+}
+
+/* ---------- hooks of the toolkit ---------- */
+
+static void beforeClose(Toolkit *t)
+{
+    for (Obj *a : t->annotList) {
+        t->line((int)getI(a, 3287), "Annot" + propsText(a));
+        removeFrom(t->loadedAnnots, a);
+        drop(a);
+    }
+    t->annotList.clear();
+}
+static void afterOpenInput(Toolkit *t)
+{
+    for (Obj *a : t->inAnnots) { removeFrom(t->loadedAnnots, a); drop(a); }
+    t->inAnnots.clear();
+    t->inAnnotsRead = false;
 }
