@@ -211,11 +211,11 @@ static char16_t *keep(Obj *o, int code, int idx, const ustr &s)
     return (char16_t *)k.c_str();
 }
 /* An unset string property reads back as NULL, which the managed side turns into null.
-   Annotations read their strings without freeing them, so theirs stay the engine's. */
+   Annotations and bookmarks read their strings without freeing them, so theirs stay the engine's. */
 static char16_t *giveProp(Obj *o, int code, int idx = 0)
 {
     if (!hasS(o, code, idx)) return nullptr;
-    return o->type == T_ANNOT ? keep(o, code, idx, utf16(getS(o, code, idx))) : give(getS(o, code, idx));
+    return o->type == T_ANNOT || o->type == T_BOOKMARK ? keep(o, code, idx, utf16(getS(o, code, idx))) : give(getS(o, code, idx));
 }
 
 /* ---------- documents ---------- */
@@ -295,9 +295,21 @@ static bool exists(const std::string &path) { std::error_code e; return std::fil
 
 /* ---------- the toolkit ---------- */
 
+struct Bk : Obj {
+    Bk *parent = nullptr;
+    std::vector<Obj *> kids;
+    Bk() : Obj(T_BOOKMARK) {}
+};
+static void dropTree(std::vector<Obj *> &v)
+{
+    for (Obj *o : v) { dropTree(((Bk *)o)->kids); drop(o); }
+    v.clear();
+}
+
 struct Toolkit;
 static void beforeClose(Toolkit *t);   /* records what the managers hold into the output */
 static void afterOpenInput(Toolkit *t); /* forgets what was built from the previous input */
+static void afterCopy(Toolkit *t, const Doc &d, int first, int last, int at); /* pages first..last now start at page at */
 
 /* An object's properties as record words, " code.index kind value" each, and back. */
 static std::string propsText(Obj *o)
@@ -350,6 +362,10 @@ struct Toolkit : Obj {
     std::vector<Obj *> annotList, loadedAnnots, inAnnots;
     bool inAnnotsRead = false;
     int nextId = 1;
+    /* the bookmark tree: its top level, and where the older Toolkit calls add */
+    std::vector<Obj *> tops;
+    Obj *bkLevel = nullptr, *bkLast = nullptr;
+    bool hasRoot = false;
 
     Toolkit() : Obj(T_TOOLKIT)
     {
@@ -367,6 +383,7 @@ struct Toolkit : Obj {
         drop(xmp); drop(view); drop(annots); drop(bookmarks);
         for (auto *v : {&annotList, &inAnnots})
             for (Obj *o : *v) drop(o);
+        dropTree(tops);
     }
 
     int fail(int code, const std::string &what, const std::string &where)
@@ -467,21 +484,23 @@ struct Toolkit : Obj {
         if (last <= 0 || last > n) last = last <= 0 ? n : last;
         if (first < 1 || first > n || last > n || first > last)
             return fail(-3, "Page range " + std::to_string(first) + "-" + std::to_string(last) + " is outside 1-" + std::to_string(n), where);
+        int at = (int)out.pages.size() + 1;
         for (int i = first; i <= last; i++) {
             const Page &src = d.pages[i - 1];
             Page &p = addPage(src.w, src.h, src.rot);
             p.lines.insert(p.lines.end(), src.lines.begin(), src.lines.end());
         }
+        afterCopy(this, d, first, last, at);
         ok();
         return 1;
     }
 };
 
 static Toolkit *TK(H h) { return as<Toolkit>(h, T_TOOLKIT); }
-/* The object of a property call: the toolkit itself when the caller passes -1 or the toolkit. */
+/* The object of a property call: the toolkit itself when the caller passes -1, 0 or the toolkit. */
 static Obj *OBJ(H tk, H obj)
 {
-    if (obj == (H)-1 || obj == tk) return TK(tk);
+    if (obj == (H)-1 || obj == nullptr || obj == tk) return TK(tk);
     Obj *o = (Obj *)obj;
     return g_live.count(o) ? o : nullptr;
 }
@@ -520,6 +539,8 @@ static bool toolkitVD(Toolkit *t, int code)
     case 3033: t->header.push_back("ForceHeaderColorReset"); return true;
     case 3036: if (t->cur < 0) t->addPage(); t->addPage(); return true;
     case 3039: t->header.push_back("ResetHeaderTextColor"); return true;
+    case 3034: if (t->bkLast) t->bkLevel = t->bkLast; return true; /* GotoNextBookmarkLevel */
+    case 3035: if (t->bkLevel) t->bkLevel = ((Bk *)t->bkLevel)->parent; return true;
     }
     return false;
 }
@@ -627,10 +648,12 @@ EXPORT int APTK_SetPropertyString_Indexed(H tk, int, H obj, int idx, int code, w
     return 1;
 }
 
+static int toolkitGetLong(Toolkit *t, int code, int v);
 EXPORT int APTK_GetPropertyLong(H tk, H obj, int code)
 {
     Obj *o = OBJ(tk, obj);
-    return TK(tk) && o ? (int)getI(o, code) : 0;
+    if (!TK(tk) || !o) return 0;
+    return o == TK(tk) ? toolkitGetLong(TK(tk), code, (int)getI(o, code)) : (int)getI(o, code);
 }
 EXPORT int APTK_GetPropertyLong_Indexed(H tk, H obj, int idx, int code)
 {
@@ -1115,6 +1138,7 @@ EXPORT int APTK_GreyBar(H tk, float x, float y, float w, float h, float grey, in
     if (t) t->line(page, "GreyBar" + nums({x, y, w, h, grey}));
     return t ? 1 : 0;
 }
+static Obj *legacyBookmark(Toolkit *t, wstr title);
 /* AddPostscriptComment (3124) and the other calls that take one string and return nothing. */
 EXPORT H APTK_GetPropertyVDS(H tk, int, H obj, int code, wstr s)
 {
@@ -1122,6 +1146,7 @@ EXPORT H APTK_GetPropertyVDS(H tk, int, H obj, int code, wstr s)
     Obj *o = OBJ(tk, obj);
     if (!t || !o) return nullptr;
     if (o == t && code == 3124) { t->line(0, "PostscriptComment " + q(s)); return nullptr; }
+    if (o == t && code == 3122) { legacyBookmark(t, s); return nullptr; } /* AddTextBookmark */
     setS(o, code, s);
     return nullptr;
 }
@@ -1463,12 +1488,7 @@ EXPORT long long APTK_SetPopupInfo(H annot, double x, double y, double w, double
     return 1;
 }
 
-static Toolkit *ownerOfManager(H mgr)
-{
-    for (Obj *o : g_live)
-        if (o->type == T_TOOLKIT && ((Toolkit *)o)->annots == mgr) return (Toolkit *)o;
-    return nullptr;
-}
+static Toolkit *ownerOfManager(H mgr);
 static void removeFrom(std::vector<Obj *> &v, Obj *o)
 {
     for (auto it = v.begin(); it != v.end();) it = *it == o ? v.erase(it) : std::next(it);
@@ -1555,6 +1575,200 @@ EXPORT H APTK_GetAnnotation(H mgr, wstr name, int code, int page, int id)
     return nullptr;
 }
 
+/* ---------- bookmarks ---------- */
+
+static std::vector<Obj *> &siblings(Toolkit *t, Bk *b) { return b->parent ? b->parent->kids : t->tops; }
+static Obj *newBookmark(Toolkit *t, Bk *parent, size_t pos, wstr title, wstr color, int style)
+{
+    Bk *b = make(new Bk());
+    b->parent = parent;
+    setI(b, 3301, t->nextId++);
+    setS(b, 3298, title);
+    setS(b, 3299, color ? color : u"#000000");
+    setI(b, 3300, style ? style : 1);
+    std::vector<Obj *> &v = parent ? parent->kids : t->tops;
+    v.insert(v.begin() + std::min(pos, v.size()), b);
+    return b;
+}
+static void walk(std::vector<Obj *> &v, std::vector<Bk *> &all)
+{
+    for (Obj *o : v) { all.push_back((Bk *)o); walk(((Bk *)o)->kids, all); }
+}
+static std::vector<Bk *> allBookmarks(Toolkit *t)
+{
+    std::vector<Bk *> all;
+    walk(t->tops, all);
+    return all;
+}
+static Toolkit *ownerOf(H mgr)
+{
+    for (Obj *o : g_live)
+        if (o->type == T_TOOLKIT && (((Toolkit *)o)->annots == mgr || ((Toolkit *)o)->bookmarks == mgr)) return (Toolkit *)o;
+    return nullptr;
+}
+static Toolkit *ownerOfManager(H mgr) { return ownerOf(mgr); }
+
+/* What the older Toolkit calls add: a bookmark at the current level, after the ones there. */
+static Obj *legacyBookmark(Toolkit *t, wstr title)
+{
+    Bk *level = as<Bk>(t->bkLevel, T_BOOKMARK);
+    t->bkLast = newBookmark(t, level, (size_t)-1, title, nullptr, 1);
+    return t->bkLast;
+}
+
+EXPORT H APTK_NewBookmark(H mgr, H node, int, wstr title, wstr color, int style, int how)
+{
+    Toolkit *t = ownerOf(mgr);
+    if (!t) return nullptr;
+    Bk *n = as<Bk>(node, T_BOOKMARK);
+    switch (how) {
+    case 3306: { /* MakeRoot: the first node of the tree */
+        t->hasRoot = true;
+        return newBookmark(t, nullptr, 0, title, color, style);
+    }
+    case 3305: return newBookmark(t, n, (size_t)-1, title, color, style);       /* AddChild */
+    case 3303:                                                                  /* InsertAfter */
+        if (!n) return newBookmark(t, nullptr, (size_t)-1, title, color, style);
+        for (size_t i = 0; i < siblings(t, n).size(); i++)
+            if (siblings(t, n)[i] == n) return newBookmark(t, n->parent, i + 1, title, color, style);
+        return nullptr;
+    case 3304:                                                                  /* InsertBefore */
+        if (!n) return newBookmark(t, nullptr, 0, title, color, style);
+        for (size_t i = 0; i < siblings(t, n).size(); i++)
+            if (siblings(t, n)[i] == n) return newBookmark(t, n->parent, i, title, color, style);
+        return nullptr;
+    case 3316: return newBookmark(t, nullptr, (size_t)-1, title, color, style); /* NewBookmark */
+    }
+    return nullptr;
+}
+EXPORT H APTK_GetBookmark(H mgr, H start, int, wstr title, int how, int id)
+{
+    Toolkit *t = ownerOf(mgr);
+    if (!t) return nullptr;
+    Bk *b = as<Bk>(start, T_BOOKMARK);
+    switch (how) {
+    case 3311: return t->tops.empty() ? nullptr : t->tops[0];
+    case 3296: for (Bk *x : allBookmarks(t)) if (getS(x, 3298) == utf8(title)) return x; return nullptr;
+    case 3297: for (Bk *x : allBookmarks(t)) if (getI(x, 3301) == id) return x; return nullptr;
+    }
+    if (!b) return nullptr;
+    std::vector<Obj *> &sib = siblings(t, b);
+    size_t i = 0;
+    while (i < sib.size() && sib[i] != b) i++;
+    switch (how) {
+    case 3307: return i + 1 < sib.size() ? sib[i + 1] : nullptr;
+    case 3308: return i > 0 && i < sib.size() ? sib[i - 1] : nullptr;
+    case 3309: return b->kids.empty() ? nullptr : b->kids[0];
+    case 3310: return b->parent;
+    }
+    return nullptr;
+}
+/* The filters of BookmarkFilter: ID, Title, FontStyle, Color; children go with their bookmark. */
+EXPORT int APTK_DeleteBookmarks(H tk, int, int key, wstr value)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    std::string v = utf8(value);
+    for (Bk *b : allBookmarks(t)) {
+        bool match = key == 1 ? getI(b, 3301) == atoll(v.c_str()) : key == 2 ? getS(b, 3298) == v
+                   : key == 3 ? getI(b, 3300) == atoll(v.c_str()) : key == 4 && ieq(getS(b, 3299), v.c_str());
+        if (!match) continue;
+        std::vector<Bk *> gone;
+        std::vector<Obj *> one = {b};
+        walk(one, gone);
+        for (Bk *g : gone) {
+            if (t->bkLast == g) t->bkLast = nullptr;
+            if (t->bkLevel == g) t->bkLevel = nullptr;
+        }
+        removeFrom(siblings(t, b), b);
+        if (t->tops.empty()) t->hasRoot = false;
+        dropTree(one);
+        APTK_DeleteBookmarks(tk, 0, key, value); /* the rest of the matches, in a fresh walk */
+        return 1;
+    }
+    return 0;
+}
+/* One bookmark, or all of them when none is given. */
+EXPORT void APTK_SetBookmarksStyle(H mgr, H node, int style)
+{
+    Toolkit *t = ownerOf(mgr);
+    if (!t) return;
+    if (Bk *b = as<Bk>(node, T_BOOKMARK)) setI(b, 3300, style);
+    else for (Bk *x : allBookmarks(t)) setI(x, 3300, style);
+}
+EXPORT void APTK_SetBookmarksColor(H mgr, H node, wstr color)
+{
+    Toolkit *t = ownerOf(mgr);
+    if (!t) return;
+    if (Bk *b = as<Bk>(node, T_BOOKMARK)) setS(b, 3299, color);
+    else for (Bk *x : allBookmarks(t)) setS(x, 3299, color);
+}
+/* Actions are kept under the internal code -20 ("Internal", "External", "Launch" or "URL"). */
+enum { BK_ACTION = -20, BK_TARGET, BK_X, BK_Y };
+static int action(H node, const char *kind, wstr target, int page, int x, int y)
+{
+    Bk *b = as<Bk>(node, T_BOOKMARK);
+    if (!b) return 0;
+    setS(b, BK_ACTION, kind);
+    if (target) setS(b, BK_TARGET, target); else b->props.erase({BK_TARGET, 0});
+    setI(b, 3302, page); setI(b, BK_X, x); setI(b, BK_Y, y);
+    return 1;
+}
+EXPORT int APTK_SetBookmarkInternalLink(H b, int page, int x, int y) { return action(b, "Internal", nullptr, page, x, y); }
+EXPORT int APTK_SetBookmarkExternalLink(H b, wstr file, int page, int x, int y) { return action(b, "External", file, page, x, y); }
+EXPORT int APTK_SetBookmarkLaunch(H b, wstr command) { return action(b, "Launch", command, 0, 0, 0); }
+EXPORT int APTK_SetBookmarkURL(H b, wstr url) { return action(b, "URL", url, 0, 0, 0); }
+
+/* The older calls on Toolkit. */
+EXPORT void APTK_AddURLBookmark(H tk, int, wstr title, wstr url)
+{
+    if (Toolkit *t = TK(tk)) action(legacyBookmark(t, title), "URL", url, 0, 0, 0);
+}
+EXPORT void APTK_AddInternalLinkBookmark(H tk, int, wstr title, int page, short x, short y)
+{
+    if (Toolkit *t = TK(tk)) action(legacyBookmark(t, title), "Internal", nullptr, page, x, y);
+}
+EXPORT void APTK_AddExternalLinkBookmark(H tk, int, wstr title, wstr file, int page, short x, short y)
+{
+    if (Toolkit *t = TK(tk)) action(legacyBookmark(t, title), "External", file, page, x, y);
+}
+EXPORT void APTK_AddLaunchBookmark(H tk, int, wstr title, wstr command)
+{
+    if (Toolkit *t = TK(tk)) action(legacyBookmark(t, title), "Launch", command, 0, 0, 0);
+}
+
+/* HasRoot (3315) and HasBookmarks (3317) are read from the tree. */
+static int toolkitGetLong(Toolkit *t, int code, int v)
+{
+    if (code == 3315) return t->hasRoot && !t->tops.empty();
+    if (code == 3317) return !t->tops.empty();
+    return v;
+}
+
+/* The tree as "Bookmark <depth> props..." lines, and back. */
+static void recordTree(Toolkit *t, std::vector<Obj *> &v, int depth)
+{
+    for (Obj *o : v) {
+        t->docLine("Bookmark " + std::to_string(depth) + propsText(o));
+        recordTree(t, ((Bk *)o)->kids, depth + 1);
+    }
+}
+/* Copies the bookmarks of a record, their pages moved by shift, to the end of the top level. */
+static void importTree(Toolkit *t, const Doc &d, int shift)
+{
+    std::vector<Bk *> stack;
+    for (auto &w : d.find("Bookmark")) {
+        size_t depth = (size_t)atoi(w[1].c_str());
+        stack.resize(std::min(depth, stack.size()));
+        Bk *parent = stack.empty() ? nullptr : stack.back();
+        Bk *b = (Bk *)newBookmark(t, parent, (size_t)-1, u"", nullptr, 1);
+        long long id = getI(b, 3301);
+        propsParse(b, w, 2);
+        setI(b, 3301, id);
+        if (getI(b, 3302) > 0) setI(b, 3302, getI(b, 3302) + shift);
+        stack.push_back(b);
+    }
+}
 /* ---------- hooks of the toolkit ---------- */
 
 static void beforeClose(Toolkit *t)
@@ -1565,10 +1779,28 @@ static void beforeClose(Toolkit *t)
         drop(a);
     }
     t->annotList.clear();
+    if (!t->tops.empty()) {
+        t->docLine("BookmarksExpanded " + std::to_string(getI(t, 3312)));
+        recordTree(t, t->tops, 0);
+        dropTree(t->tops);
+        t->bkLevel = t->bkLast = nullptr;
+        t->hasRoot = false;
+    }
 }
 static void afterOpenInput(Toolkit *t)
 {
     for (Obj *a : t->inAnnots) { removeFrom(t->loadedAnnots, a); drop(a); }
     t->inAnnots.clear();
     t->inAnnotsRead = false;
+}
+
+/* CopyBookmarks (3313), or the older AddBookmarks (3001), brings the bookmarks of copied pages
+   along; SetInputBookmark (3067) adds one bookmark for the first copied page. */
+static void afterCopy(Toolkit *t, const Doc &d, int first, int, int at)
+{
+    if (getI(t, 3313) || getI(t, 3001)) importTree(t, d, at - first);
+    if (!getS(t, 3067).empty()) {
+        ustr title = utf16(getS(t, 3067));
+        action(legacyBookmark(t, title.c_str()), "Internal", nullptr, at, 0, 0);
+    }
 }
