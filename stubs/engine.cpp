@@ -306,6 +306,14 @@ static void dropTree(std::vector<Obj *> &v)
     v.clear();
 }
 
+/* The XMP manager's metadata; the order of first setting is kept for the packet. */
+struct Xmp : Obj {
+    std::vector<std::pair<std::string, std::string>> namespaces, custom, user;
+    std::map<int, std::string> doc; /* by XMPProperty */
+    std::string packet, error;
+    Xmp() : Obj(T_XMP) {}
+};
+
 struct Toolkit;
 static void beforeClose(Toolkit *t);   /* records what the managers hold into the output */
 static void afterOpenInput(Toolkit *t); /* forgets what was built from the previous input */
@@ -369,8 +377,9 @@ struct Toolkit : Obj {
 
     Toolkit() : Obj(T_TOOLKIT)
     {
-        xmp = make(new Obj(T_XMP));
+        xmp = make(new Xmp());
         view = make(new Obj(T_VIEW));
+        setI(view, 3248, 1);
         annots = make(new Obj(T_ANNOTMGR));
         bookmarks = make(new Obj(T_BOOKMARKMGR));
         setS(this, 3080, "APT.DLL stand-in 1.0");
@@ -497,10 +506,13 @@ struct Toolkit : Obj {
 };
 
 static Toolkit *TK(H h) { return as<Toolkit>(h, T_TOOLKIT); }
-/* The object of a property call: the toolkit itself when the caller passes -1, 0 or the toolkit. */
+/* The object of a property call: the toolkit itself when the caller passes -1, 0 or the toolkit;
+   a manager itself when the manager is passed in the toolkit's place. */
 static Obj *OBJ(H tk, H obj)
 {
-    if (obj == (H)-1 || obj == nullptr || obj == tk) return TK(tk);
+    bool self = obj == (H)-1 || obj == nullptr || obj == tk;
+    if (TK(tk)) { if (self) return TK(tk); }
+    else if (self) return g_live.count((Obj *)tk) ? (Obj *)tk : nullptr; /* a manager's own property */
     Obj *o = (Obj *)obj;
     return g_live.count(o) ? o : nullptr;
 }
@@ -561,7 +573,7 @@ EXPORT int APTK_SetPropertyVD(H tk, H obj, int code)
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return 0;
+    if (!o) return 0;
     if (o == t && toolkitVD(t, code)) return 1;
     setI(o, code, 1);
     return 1;
@@ -571,7 +583,7 @@ EXPORT int APTK_SetPropertyLong(H tk, H obj, int code, int v)
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return 0;
+    if (!o) return 0;
     if (o == t && toolkitLong(t, code, v)) return 1;
     setI(o, code, v);
     if (o == t && t->outOpen && code >= 3157) t->docLine("Set " + std::to_string(code) + " " + std::to_string(v));
@@ -581,7 +593,7 @@ EXPORT int APTK_SetPropertyShort(H tk, H obj, int code, short v)
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return 0;
+    if (!o) return 0;
     setI(o, code, v);
     if (o == t) {
         static const std::map<int, const char *> recorded = {
@@ -600,14 +612,14 @@ EXPORT int APTK_SetPropertyShort(H tk, H obj, int code, short v)
 EXPORT int APTK_SetPropertyFloat(H tk, H obj, int code, float v)
 {
     Obj *o = OBJ(tk, obj);
-    if (!TK(tk) || !o) return 0;
+    if (!o) return 0;
     setD(o, code, v);
     return 1;
 }
 EXPORT int APTK_SetPropertyDouble(H tk, H obj, int code, double v)
 {
     Obj *o = OBJ(tk, obj);
-    if (!TK(tk) || !o) return 0;
+    if (!o) return 0;
     setD(o, code, v);
     return 1;
 }
@@ -615,7 +627,7 @@ EXPORT int APTK_SetPropertyString(H tk, int, H obj, int code, wstr v)
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return 0;
+    if (!o) return 0;
     if (o == t && code == 3291) { t->mergeQueue.push_back(utf8(v)); return 1; }
     setS(o, code, v);
     return 1;
@@ -624,7 +636,7 @@ EXPORT int APTK_SetPropertyLong_Indexed(H tk, H obj, int idx, int code, int v)
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return 0;
+    if (!o) return 0;
     if (o == t && code == 3062) { /* SetOutputRotation of one page */
         Page &p = t->page(idx);
         p.rot = v;
@@ -636,14 +648,14 @@ EXPORT int APTK_SetPropertyLong_Indexed(H tk, H obj, int idx, int code, int v)
 EXPORT int APTK_SetPropertyFloat_Indexed(H tk, H obj, int idx, int code, float v)
 {
     Obj *o = OBJ(tk, obj);
-    if (!TK(tk) || !o) return 0;
+    if (!o) return 0;
     setD(o, code, v, idx);
     return 1;
 }
 EXPORT int APTK_SetPropertyString_Indexed(H tk, int, H obj, int idx, int code, wstr v)
 {
     Obj *o = OBJ(tk, obj);
-    if (!TK(tk) || !o) return 0;
+    if (!o) return 0;
     setS(o, code, v, idx);
     return 1;
 }
@@ -652,33 +664,33 @@ static int toolkitGetLong(Toolkit *t, int code, int v);
 EXPORT int APTK_GetPropertyLong(H tk, H obj, int code)
 {
     Obj *o = OBJ(tk, obj);
-    if (!TK(tk) || !o) return 0;
+    if (!o) return 0;
     return o == TK(tk) ? toolkitGetLong(TK(tk), code, (int)getI(o, code)) : (int)getI(o, code);
 }
 EXPORT int APTK_GetPropertyLong_Indexed(H tk, H obj, int idx, int code)
 {
     Obj *o = OBJ(tk, obj);
-    return TK(tk) && o ? (int)getI(o, code, idx) : 0;
+    return o ? (int)getI(o, code, idx) : 0;
 }
 EXPORT short APTK_GetPropertyShort(H tk, H obj, int code)
 {
     Obj *o = OBJ(tk, obj);
-    return TK(tk) && o ? (short)getI(o, code) : 0;
+    return o ? (short)getI(o, code) : 0;
 }
 EXPORT float APTK_GetPropertyFloat(H tk, H obj, int code)
 {
     Obj *o = OBJ(tk, obj);
-    return TK(tk) && o ? (float)getD(o, code) : 0;
+    return o ? (float)getD(o, code) : 0;
 }
 EXPORT float APTK_GetPropertyFloat_Indexed(H tk, H obj, int idx, int code)
 {
     Obj *o = OBJ(tk, obj);
-    return TK(tk) && o ? (float)getD(o, code, idx) : 0;
+    return o ? (float)getD(o, code, idx) : 0;
 }
 EXPORT double APTK_GetPropertyDouble(H tk, H obj, int code)
 {
     Obj *o = OBJ(tk, obj);
-    return TK(tk) && o ? getD(o, code) : 0;
+    return o ? getD(o, code) : 0;
 }
 
 static std::string romanOf(int n)
@@ -714,7 +726,7 @@ EXPORT char16_t *APTK_GetPropertyString(H tk, H obj, int code)
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return nullptr;
+    if (!o) return nullptr;
     if (o == t) {
         if (code == 3081) { /* GetUniqueFileName */
             static int counter = 0;
@@ -738,7 +750,7 @@ EXPORT char16_t *APTK_GetPropertyString_Indexed(H tk, H obj, int idx, int code)
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return nullptr;
+    if (!o) return nullptr;
     if (o == t && code == 3318) { /* GetPageLabel of the input */
         if (!t->inOpen || idx < 1 || idx > (int)t->in.pages.size()) return nullptr;
         return give(pageLabel(t->in, idx));
@@ -762,7 +774,7 @@ EXPORT H APTK_GetPropertyVDSSI(H tk, int, H obj, int code, wstr s1, wstr s2, sho
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return nullptr;
+    if (!o) return nullptr;
     if (o == t && code == 3134) { t->out.custom[utf8(s1)] = utf8(s2); return nullptr; }
     setS(o, code, s1, 0);
     setS(o, code, s2, 1);
@@ -774,7 +786,7 @@ EXPORT char16_t *APTK_GetPropertySS(H tk, int, H obj, int code, wstr s)
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return nullptr;
+    if (!o) return nullptr;
     if (o == t && code == 3092) { /* the output's own, else the open input's */
         std::string k = utf8(s);
         for (const Doc *d : {&t->out, &t->in}) {
@@ -849,10 +861,10 @@ EXPORT int APTK_GetPropertyLS(H tk, int, H obj, int code, wstr s)
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return 0;
+    if (!o) return 0;
     std::string name = utf8(s);
     Doc d;
-    switch (code) {
+    switch (o == t ? code : 0) {
     case 3083: /* IsFileLinearized */
         return t->load(name, d, "IsFileLinearized") == 0 && !d.find("Linearized").empty() ? 1 : 0;
     case 3085: /* DeleteFile */
@@ -889,7 +901,7 @@ EXPORT short APTK_GetPropertyIS(H tk, int, H obj, int code, wstr s)
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return 0;
+    if (!o) return 0;
     if (o == t && code == 3091) return (short)t->openInput(utf8(s));
     setS(o, code, s);
     return 1;
@@ -1023,7 +1035,7 @@ EXPORT short APTK_GetPropertyISFL(H tk, int, H obj, int code, wstr font, float s
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return 0;
+    if (!o) return 0;
     if (o == t && code == 3128) {
         t->fontSize = size;
         t->line(page, "SetFont " + q(font) + nums({size}));
@@ -1038,7 +1050,7 @@ EXPORT short APTK_GetPropertyISF(H tk, int, H obj, int code, wstr font, float si
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return 0;
+    if (!o) return 0;
     if (o == t && code == 3129) {
         t->headerFontSize = size;
         t->header.push_back("SetHeaderFont " + q(font) + nums({size}));
@@ -1144,7 +1156,7 @@ EXPORT H APTK_GetPropertyVDS(H tk, int, H obj, int code, wstr s)
 {
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
-    if (!t || !o) return nullptr;
+    if (!o) return nullptr;
     if (o == t && code == 3124) { t->line(0, "PostscriptComment " + q(s)); return nullptr; }
     if (o == t && code == 3122) { legacyBookmark(t, s); return nullptr; } /* AddTextBookmark */
     setS(o, code, s);
@@ -1607,6 +1619,12 @@ static Toolkit *ownerOf(H mgr)
     return nullptr;
 }
 static Toolkit *ownerOfManager(H mgr) { return ownerOf(mgr); }
+static Toolkit *ownerOfXmp(H mgr)
+{
+    for (Obj *o : g_live)
+        if (o->type == T_TOOLKIT && ((Toolkit *)o)->xmp == mgr) return (Toolkit *)o;
+    return nullptr;
+}
 
 /* What the older Toolkit calls add: a bookmark at the current level, after the ones there. */
 static Obj *legacyBookmark(Toolkit *t, wstr title)
@@ -1769,6 +1787,279 @@ static void importTree(Toolkit *t, const Doc &d, int shift)
         stack.push_back(b);
     }
 }
+/* ---------- XMP metadata ---------- */
+
+static const char *XMP_DOC[] = {"", "dc:title", "dc:creator", "dc:description", "dc:subject", "photoshop:AuthorsPosition",
+                                "photoshop:CaptionWriter", "xmpRights:Marked", "xmpRights:Copyright", "xmpRights:WebStatement"};
+
+static std::string *findKey(std::vector<std::pair<std::string, std::string>> &v, const std::string &k)
+{
+    for (auto &kv : v) if (kv.first == k) return &kv.second;
+    return nullptr;
+}
+static void setKey(std::vector<std::pair<std::string, std::string>> &v, const std::string &k, const std::string &val)
+{
+    if (std::string *p = findKey(v, k)) *p = val;
+    else v.push_back({k, val});
+}
+static bool removeKey(std::vector<std::pair<std::string, std::string>> &v, const std::string &k)
+{
+    for (auto it = v.begin(); it != v.end(); ++it)
+        if (it->first == k) { v.erase(it); return true; }
+    return false;
+}
+static std::string xmlText(const std::string &s)
+{
+    std::string o;
+    for (char c : s) o += c == '<' ? "&lt;" : c == '>' ? "&gt;" : c == '&' ? "&amp;" : c == '"' ? "&quot;" : std::string(1, c);
+    return o;
+}
+/* The packet given to SetXMP, else one built from what was set. */
+static std::string xmpPacket(Xmp *x)
+{
+    if (!x->packet.empty()) return x->packet;
+    std::string o = "<?xpacket begin=\"\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?>\n<x:xmpmeta xmlns:x=\"adobe:ns:meta/\">\n"
+                    "<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\">\n<rdf:Description rdf:about=\"\"";
+    for (auto &ns : x->namespaces) o += " xmlns:" + ns.first + "=\"" + xmlText(ns.second) + "\"";
+    o += ">\n";
+    for (auto &d : x->doc) o += "<" + std::string(XMP_DOC[d.first]) + ">" + xmlText(d.second) + "</" + XMP_DOC[d.first] + ">\n";
+    for (auto &c : x->custom) o += "<" + c.first + ">" + xmlText(c.second) + "</" + c.first + ">\n";
+    for (auto &u : x->user) o += "<pdfx:" + u.first + ">" + xmlText(u.second) + "</pdfx:" + u.first + ">\n";
+    return o + "</rdf:Description>\n</rdf:RDF>\n</x:xmpmeta>\n<?xpacket end=\"w\"?>";
+}
+static int xmpFail(Xmp *x, const std::string &why) { x->error = why; return 0; }
+
+/* SetNamespace (3179), Set/RemoveCustomProperty (3199/3200), Set/RemoveUserProperty (3201/3202),
+   Set/RemoveDocumentProperty (3231/3233), SetXMP (3212). 1 on success, 0 with GetErrorMessage set. */
+EXPORT int APTK_InvokeXMPMethod(H mgr, int, int code, wstr d1, wstr d2, long long n)
+{
+    Xmp *x = as<Xmp>(mgr, T_XMP);
+    if (!x) return 0;
+    std::string a = utf8(d1), b = utf8(d2);
+    x->error.clear();
+    switch (code) {
+    case 3179:
+        if (a.empty() || b.empty()) return xmpFail(x, "A namespace needs a prefix and a URI");
+        setKey(x->namespaces, a, b);
+        return 1;
+    case 3199: {
+        size_t colon = a.find(':');
+        if (colon == std::string::npos || colon == 0) return xmpFail(x, "A custom property key needs a prefix: " + a);
+        if (!findKey(x->namespaces, a.substr(0, colon))) return xmpFail(x, "No namespace is set for the prefix " + a.substr(0, colon));
+        setKey(x->custom, a, b);
+        return 1;
+    }
+    case 3200: return removeKey(x->custom, a) ? 1 : xmpFail(x, "No custom property " + a);
+    case 3201:
+        if (a.empty()) return xmpFail(x, "A user property needs a key");
+        setKey(x->user, a, b);
+        return 1;
+    case 3202: return removeKey(x->user, a) ? 1 : xmpFail(x, "No user property " + a);
+    case 3231:
+        if (n < 1 || n > 9) return xmpFail(x, "No such document property");
+        x->doc[(int)n] = a;
+        return 1;
+    case 3233: return x->doc.erase((int)n) ? 1 : xmpFail(x, "No such document property is set");
+    case 3212:
+        if (!a.empty() && a.find("<x:xmpmeta") == std::string::npos && a.find("<rdf:RDF") == std::string::npos)
+            return xmpFail(x, "Not an XMP packet");
+        x->packet = a;
+        return 1;
+    }
+    return xmpFail(x, "Unknown XMP call " + std::to_string(code));
+}
+/* MergeMetadata (3214): the metadata of the open input's record comes into this manager. */
+EXPORT int APTK_InvokeXMPMethod2(H mgr, int, int code, int mode, int fromFile)
+{
+    Xmp *x = as<Xmp>(mgr, T_XMP);
+    Toolkit *t = ownerOfXmp(mgr);
+    if (!x || !t) return 0;
+    if (code != 3214) return xmpFail(x, "Unknown XMP call " + std::to_string(code));
+    if (!t->inOpen) return xmpFail(x, "No input file is open");
+    for (auto &w : t->in.find("XMP")) {
+        if (w.size() < 4) continue;
+        if (w[1] == "ns") setKey(x->namespaces, w[2], w[3]);
+        else if (w[1] == "custom") setKey(x->custom, w[2], w[3]);
+        else if (w[1] == "user") setKey(x->user, w[2], w[3]);
+        else if (w[1] == "doc") x->doc[atoi(w[2].c_str())] = w[3];
+        else if (w[1] == "packet" && mode != 0) x->packet = w[3];
+    }
+    (void)fromFile;
+    return 1;
+}
+EXPORT char16_t *APTK_InvokeXMPMethodGet(H mgr, int code)
+{
+    Xmp *x = as<Xmp>(mgr, T_XMP);
+    if (!x || code != 3213) return nullptr;
+    return keep(x, code, 0, utf16(x->error));
+}
+/* GetXMP (3210) and GetDocumentProperty (3232); the strings stay the engine's. */
+EXPORT char16_t *APTK_InvokeXMPMethodGet1(H mgr, int code, int n)
+{
+    Xmp *x = as<Xmp>(mgr, T_XMP);
+    if (!x) return nullptr;
+    if (code == 3210) return keep(x, code, 0, utf16(xmpPacket(x)));
+    if (code == 3232) {
+        auto it = x->doc.find(n);
+        return it == x->doc.end() ? nullptr : keep(x, code, n, utf16(it->second));
+    }
+    return nullptr;
+}
+/* GetCustomProperty (3234) and GetUserProperty (3235). */
+EXPORT char16_t *APTK_InvokeXMPMethodGet2(H mgr, int, int code, wstr key)
+{
+    Xmp *x = as<Xmp>(mgr, T_XMP);
+    if (!x) return nullptr;
+    std::string *v = findKey(code == 3234 ? x->custom : x->user, utf8(key));
+    return v ? keep(x, code, 0, utf16(*v)) : nullptr;
+}
+static void recordXmp(Toolkit *t)
+{
+    Xmp *x = (Xmp *)t->xmp;
+    for (auto &kv : x->namespaces) t->docLine("XMP ns " + q(kv.first) + " " + q(kv.second));
+    for (auto &kv : x->custom) t->docLine("XMP custom " + q(kv.first) + " " + q(kv.second));
+    for (auto &kv : x->user) t->docLine("XMP user " + q(kv.first) + " " + q(kv.second));
+    for (auto &kv : x->doc) t->docLine("XMP doc " + std::to_string(kv.first) + " " + q(kv.second));
+    if (!x->packet.empty()) t->docLine("XMP packet - " + q(x->packet));
+    if (getI(x, 3215)) t->docLine("XMP AddFieldsToXMP " + std::to_string(getI(x, 3215)));
+    if (getI(x, 3236)) t->docLine("XMP PageLevelXMP " + std::to_string(getI(x, 3236)));
+}
+
+/* ---------- initial view ---------- */
+
+/* Every InitialViewInfo property back to its default (OpenToPage 1, the rest 0). */
+EXPORT int APTK_ResetInitialViewInfo(H tk)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    t->view->props.clear();
+    setI(t->view, 3248, 1);
+    return 1;
+}
+static void recordView(Toolkit *t)
+{
+    if (t->view->props.size() > 1 || getI(t->view, 3248) != 1) t->docLine("InitialView" + propsText(t->view));
+}
+
+/* ---------- XML objects (BarCode, Flash) ---------- */
+
+struct XmlObj : Obj {
+    std::string root;
+    /* elements in the order first set, each with its text and its attributes */
+    std::vector<std::pair<std::string, std::pair<std::string, std::vector<std::pair<std::string, std::string>>>>> elems;
+    XmlObj() : Obj(T_XML) {}
+};
+EXPORT H APTK_GetNewXMLObject(H tk, int, wstr prefix)
+{
+    if (!TK(tk)) return nullptr;
+    XmlObj *x = make(new XmlObj());
+    x->root = utf8(prefix);
+    return x;
+}
+static int setXml(H xml, wstr key, const std::string &value, wstr attr)
+{
+    XmlObj *x = as<XmlObj>(xml, T_XML);
+    if (!x || !key) return 0;
+    std::string k = utf8(key), a = utf8(attr);
+    auto *e = (decltype(&x->elems[0].second))nullptr;
+    for (auto &el : x->elems) if (el.first == k) e = &el.second;
+    if (!e) { x->elems.push_back({k, {}}); e = &x->elems.back().second; }
+    if (a.empty()) e->first = value;
+    else setKey(e->second, a, value);
+    return 1;
+}
+EXPORT int APTK_SetXMLPropertyString(H, H xml, int, wstr key, wstr v, wstr attr) { return setXml(xml, key, utf8(v), attr); }
+EXPORT int APTK_SetXMLPropertyLong(H, H xml, int, wstr key, int v, wstr attr) { return setXml(xml, key, std::to_string(v), attr); }
+EXPORT int APTK_SetXMLPropertyShort(H, H xml, int, wstr key, short v, wstr attr) { return setXml(xml, key, std::to_string(v), attr); }
+EXPORT int APTK_SetXMLPropertyFloat(H, H xml, int, wstr key, float v, wstr attr) { return setXml(xml, key, num(v), attr); }
+EXPORT int APTK_SetXMLPropertyDouble(H, H xml, int, wstr key, double v, wstr attr) { return setXml(xml, key, num(v), attr); }
+EXPORT char16_t *APTK_XMLAsString(H, H xml)
+{
+    XmlObj *x = as<XmlObj>(xml, T_XML);
+    if (!x) return nullptr;
+    std::string o = "<" + x->root + ">";
+    for (auto &el : x->elems) {
+        o += "<" + el.first;
+        for (auto &at : el.second.second) o += " " + at.first + "=\"" + xmlText(at.second) + "\"";
+        o += ">" + xmlText(el.second.first) + "</" + el.first + ">";
+    }
+    return give(o + "</" + x->root + ">");
+}
+
+/* ---------- text to PDF ---------- */
+
+EXPORT H APTK_Text2PDFObject(H tk)
+{
+    if (!TK(tk)) return nullptr;
+    Obj *o = make(new Obj(T_T2P));
+    setD(o, 1004, 12);
+    setS(o, 1005, "Courier");
+    setI(o, 1010, 612);
+    setI(o, 1011, 792);
+    setI(o, 1020, 4);
+    return o;
+}
+EXPORT void APTK_DeleteText2PDFObject(H, H obj)
+{
+    if (Obj *o = as<Obj>(obj, T_T2P)) drop(o);
+}
+/* Lays the text's lines on pages: 72-point margins, a line every font size times LineSpacing
+   (1 when unset), tabs as TabNumSpaces spaces; WordWrap breaks lines at the page width, and
+   DOSTranslation reads CR LF line ends and form feeds as page breaks. */
+EXPORT int APTK_t2p_Convert(H tk, H obj)
+{
+    Toolkit *t = TK(tk);
+    Obj *o = as<Obj>(obj, T_T2P);
+    if (!t || !o) return 0;
+    std::string text;
+    if (hasS(o, 1002) && !getS(o, 1002).empty()) {
+        if (!readFile(getS(o, 1002), text)) return t->fail(-1, "Unable to find file: " + getS(o, 1002), "Convert");
+    } else text = getS(o, 1001);
+    if (!hasS(o, 1015) || getS(o, 1015).empty()) return t->fail(-2, "No output file", "Convert");
+    float size = (float)getD(o, 1004), spacing = (float)getD(o, 1007);
+    float w = (float)getI(o, 1010), h = (float)getI(o, 1011), lineH = size * (spacing > 0 ? spacing : 1);
+    int perPage = std::max(1, (int)((h - 144) / lineH));
+    size_t perLine = std::max<size_t>(1, (size_t)((w - 144) / (size * 0.5f)));
+    std::string tab(std::max<long long>(0, getI(o, 1020)), ' ');
+    Doc d;
+    if (hasS(o, 1018)) d.info["Title"] = getS(o, 1018);
+    std::vector<std::string> lines;
+    std::string cur;
+    bool dos = getI(o, 1008) != 0;
+    for (size_t i = 0; i <= text.size(); i++) {
+        char c = i < text.size() ? text[i] : '\n';
+        if (c == '\r' && dos) continue;
+        if (c == '\n' || (c == '\f' && dos)) {
+            lines.push_back(cur);
+            if (c == '\f') lines.push_back("\f");
+            cur.clear();
+        } else if (c == '\t') cur += tab;
+        else cur += c;
+    }
+    if (!text.empty() && text.back() == '\n') lines.pop_back();
+    int row = 0;
+    for (auto &l : lines) {
+        if (l == "\f") { row = 0; d.pages.emplace_back(); d.pages.back().w = w; d.pages.back().h = h; continue; }
+        std::vector<std::string> parts;
+        if (getI(o, 1017)) for (size_t p = 0; p < l.size() || p == 0; p += perLine) parts.push_back(l.substr(p, perLine));
+        else parts.push_back(l);
+        for (auto &part : parts) {
+            if (d.pages.empty() || row == perPage) {
+                d.pages.emplace_back();
+                d.pages.back().w = w; d.pages.back().h = h;
+                d.pages.back().lines.push_back("SetFont " + q(getS(o, 1005)) + nums({size}));
+                row = 0;
+            }
+            if (d.pages.back().lines.empty()) d.pages.back().lines.push_back("SetFont " + q(getS(o, 1005)) + nums({size}));
+            d.pages.back().lines.push_back("PrintText" + nums({72, h - 72 - lineH * row}) + " " + q(part));
+            row++;
+        }
+    }
+    if (d.pages.empty()) { d.pages.emplace_back(); d.pages.back().w = w; d.pages.back().h = h; }
+    if (!writeFile(getS(o, 1015), d.text())) return t->fail(-2, "Unable to write file: " + getS(o, 1015), "Convert");
+    return 1;
+}
+
 /* ---------- hooks of the toolkit ---------- */
 
 static void beforeClose(Toolkit *t)
@@ -1779,6 +2070,8 @@ static void beforeClose(Toolkit *t)
         drop(a);
     }
     t->annotList.clear();
+    recordXmp(t);
+    recordView(t);
     if (!t->tops.empty()) {
         t->docLine("BookmarksExpanded " + std::to_string(getI(t, 3312)));
         recordTree(t, t->tops, 0);
