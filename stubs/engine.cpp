@@ -19,6 +19,7 @@
  * negative value on failure, and set ExtendedErrorCode/Description/Location. Text has no font
  * metrics here: a character is half the font size wide and a line is one font size high.
  */
+#include <algorithm>
 #include <cmath>
 #include <cstdint>
 #include <cstdio>
@@ -28,6 +29,7 @@
 #include <filesystem>
 #include <fstream>
 #include <map>
+#include <sqlite3.h>
 #include <memory>
 #include <set>
 #include <sstream>
@@ -374,6 +376,14 @@ struct Toolkit : Obj {
     std::vector<Obj *> tops;
     Obj *bkLevel = nullptr, *bkLast = nullptr;
     bool hasRoot = false;
+    /* the form: fields read from the input, and fields added to the output */
+    std::vector<Obj *> fields;
+    Obj *xmpField = nullptr;
+    /* database merge */
+    std::string masterConn, masterQuery;
+    std::vector<std::pair<std::string, std::string>> related; /* connection, query */
+    std::vector<bool> relatedMulti;
+    std::vector<std::pair<std::string, std::string>> dbMap;   /* field, column */
 
     Toolkit() : Obj(T_TOOLKIT)
     {
@@ -393,6 +403,8 @@ struct Toolkit : Obj {
         for (auto *v : {&annotList, &inAnnots})
             for (Obj *o : *v) drop(o);
         dropTree(tops);
+        for (Obj *f : fields) drop(f);
+        drop(xmpField);
     }
 
     int fail(int code, const std::string &what, const std::string &where)
@@ -517,6 +529,16 @@ static Obj *OBJ(H tk, H obj)
     return g_live.count(o) ? o : nullptr;
 }
 
+/* Form fields and database merge, defined further down. */
+static int countFieldNames(Toolkit *t);
+static void setFieldData(Toolkit *t, const std::string &name, const std::string &value, int leaveReadOnly);
+static char16_t *fieldDataByName(Toolkit *t, const std::string &name);
+static void deleteFields(Toolkit *t, const std::string &name, long long id);
+static void resetFields(Toolkit *t);
+static void listItemAdd(Obj *f, wstr display, wstr exportValue);
+static void listItemDelete(Obj *f, int index);
+static int loadMapFile(Toolkit *t, const std::string &path);
+
 /* ---------- frame ---------- */
 
 EXPORT H APTK_Initialize(wstr) { return make(new Toolkit()); }
@@ -551,6 +573,8 @@ static bool toolkitVD(Toolkit *t, int code)
     case 3033: t->header.push_back("ForceHeaderColorReset"); return true;
     case 3036: if (t->cur < 0) t->addPage(); t->addPage(); return true;
     case 3039: t->header.push_back("ResetHeaderTextColor"); return true;
+    case 3029: t->masterConn.clear(); t->masterQuery.clear(); t->related.clear(); t->relatedMulti.clear(); return true;
+    case 3038: resetFields(t); return true;
     case 3034: if (t->bkLast) t->bkLevel = t->bkLast; return true; /* GotoNextBookmarkLevel */
     case 3035: if (t->bkLevel) t->bkLevel = ((Bk *)t->bkLevel)->parent; return true;
     }
@@ -585,6 +609,7 @@ EXPORT int APTK_SetPropertyLong(H tk, H obj, int code, int v)
     Obj *o = OBJ(tk, obj);
     if (!o) return 0;
     if (o == t && toolkitLong(t, code, v)) return 1;
+    if (o->type == T_FIELD && code == 2064) { listItemDelete(o, v); return 1; }
     setI(o, code, v);
     if (o == t && t->outOpen && code >= 3157) t->docLine("Set " + std::to_string(code) + " " + std::to_string(v));
     return 1;
@@ -594,6 +619,7 @@ EXPORT int APTK_SetPropertyShort(H tk, H obj, int code, short v)
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
     if (!o) return 0;
+    if (o->type == T_FIELD && code == 3319) { setI(o, 2014, ((getI(o, 2014) + v) % 360 + 360) % 360); return 1; } /* RotateField */
     setI(o, code, v);
     if (o == t) {
         static const std::map<int, const char *> recorded = {
@@ -675,6 +701,7 @@ EXPORT int APTK_GetPropertyLong_Indexed(H tk, H obj, int idx, int code)
 EXPORT short APTK_GetPropertyShort(H tk, H obj, int code)
 {
     Obj *o = OBJ(tk, obj);
+    if (o && o == TK(tk) && code == 3049) return (short)countFieldNames(TK(tk)); /* CountFormFields */
     return o ? (short)getI(o, code) : 0;
 }
 EXPORT float APTK_GetPropertyFloat(H tk, H obj, int code)
@@ -776,6 +803,8 @@ EXPORT H APTK_GetPropertyVDSSI(H tk, int, H obj, int code, wstr s1, wstr s2, sho
     Obj *o = OBJ(tk, obj);
     if (!o) return nullptr;
     if (o == t && code == 3134) { t->out.custom[utf8(s1)] = utf8(s2); return nullptr; }
+    if (o == t && code == 3131) { setFieldData(t, utf8(s1), utf8(s2), v); return nullptr; } /* SetFormFieldData */
+    if (o->type == T_FIELD && code == 2065) { listItemAdd(o, s1, s2); return nullptr; }   /* ListItems.AddNew */
     setS(o, code, s1, 0);
     setS(o, code, s2, 1);
     setI(o, code, v, 2);
@@ -794,6 +823,7 @@ EXPORT char16_t *APTK_GetPropertySS(H tk, int, H obj, int code, wstr s)
             if (it != d->custom.end()) return give(it->second);
         }
     }
+    if (o == t && code == 3093) return fieldDataByName(t, utf8(s));
     return nullptr;
 }
 
@@ -886,6 +916,8 @@ EXPORT int APTK_GetPropertyLS(H tk, int, H obj, int code, wstr s)
         return (int)d.pages.size();
     case 3088: /* OpenOutputFile */
         return t->openOutput(name, false);
+    case 3089: /* LoadDBMapFile */
+        return loadMapFile(t, name);
     case 3090: /* SaveMemoryToDisk */
         if (!t->hasOutMemory) return t->fail(-1, "No output memory to save", "SaveMemoryToDisk");
         if (!writeFile(name, t->outMemory)) return t->fail(-2, "Unable to write file: " + name, "SaveMemoryToDisk");
@@ -1159,6 +1191,7 @@ EXPORT H APTK_GetPropertyVDS(H tk, int, H obj, int code, wstr s)
     if (!o) return nullptr;
     if (o == t && code == 3124) { t->line(0, "PostscriptComment " + q(s)); return nullptr; }
     if (o == t && code == 3122) { legacyBookmark(t, s); return nullptr; } /* AddTextBookmark */
+    if (o == t && code == 3123) { deleteFields(t, utf8(s), 0); return nullptr; } /* DeleteFormField */
     setS(o, code, s);
     return nullptr;
 }
@@ -2060,6 +2093,411 @@ EXPORT int APTK_t2p_Convert(H tk, H obj)
     return 1;
 }
 
+/* ---------- form fields ---------- */
+
+/* Internal codes of a field: where it comes from (0 the output, 1 the input) and, for an input
+   field, the output page it was copied to. */
+enum { F_SRC = -30, F_OUTPAGE };
+static const char *FIELD_TYPES[] = {"", "Text", "PushButton", "CheckBox", "RadioButton", "ComboBox", "ListBox", "Signature"};
+
+static Obj *newField(Toolkit *t)
+{
+    Obj *f = make(new Obj(T_FIELD));
+    setI(f, 2071, t->nextId++);
+    t->fields.push_back(f);
+    return f;
+}
+EXPORT H APTK_AddField(H tk, int, int page, int type, wstr name, float x, float y, float w, float h, wstr font, float size)
+{
+    Toolkit *t = TK(tk);
+    if (!t || !name) return nullptr;
+    Obj *f = newField(t);
+    setI(f, F_SRC, 0);
+    setI(f, 2016, page > 0 ? page : std::max(1, t->cur + 1));
+    setI(f, 2058, type);
+    setS(f, 2013, type > 0 && type < 8 ? std::string(FIELD_TYPES[type]) : std::to_string(type));
+    setS(f, 2022, name);
+    setD(f, 2002, x); setD(f, 2068, y); setD(f, 2003, w); setD(f, 2004, h); setD(f, 2001, y + h);
+    setS(f, 2005, font ? font : u"Helvetica");
+    setD(f, 2006, size);
+    setS(f, 2067, "");
+    return f;
+}
+/* The field names in the order that FieldsTabOrder (3237) asks for: 1 is by page, top to bottom
+   and left to right; 0 and 2 are the form's own order. */
+static std::vector<std::string> fieldNames(Toolkit *t)
+{
+    std::vector<Obj *> v = t->fields;
+    if (getI(t, 3237) == 1)
+        std::stable_sort(v.begin(), v.end(), [](Obj *a, Obj *b) {
+            if (getI(a, 2016) != getI(b, 2016)) return getI(a, 2016) < getI(b, 2016);
+            if (getD(a, 2001) != getD(b, 2001)) return getD(a, 2001) > getD(b, 2001);
+            return getD(a, 2002) < getD(b, 2002);
+        });
+    std::vector<std::string> names;
+    for (Obj *f : v)
+        if (std::find(names.begin(), names.end(), getS(f, 2022)) == names.end()) names.push_back(getS(f, 2022));
+    return names;
+}
+static int countFieldNames(Toolkit *t) { return (int)fieldNames(t).size(); }
+static Obj *fieldByName(Toolkit *t, const std::string &name, int instance)
+{
+    for (Obj *f : t->fields)
+        if (getS(f, 2022) == name && --instance == 0) return f;
+    return nullptr;
+}
+EXPORT H APTK_GetFieldInfo(H tk, int, wstr name, short instance)
+{
+    Toolkit *t = TK(tk);
+    return t ? fieldByName(t, utf8(name), instance) : nullptr;
+}
+EXPORT H APTK_GetFieldInfoByID(H tk, int, int id)
+{
+    Toolkit *t = TK(tk);
+    if (t) for (Obj *f : t->fields) if (getI(f, 2071) == id) return f;
+    return nullptr;
+}
+/* Fields are numbered from 1, in the order of fieldNames. */
+EXPORT char16_t *APTK_GetFormFieldName(H tk, short n)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return nullptr;
+    auto names = fieldNames(t);
+    return n >= 1 && n <= (int)names.size() ? give(names[n - 1]) : nullptr;
+}
+EXPORT char16_t *APTK_GetFormFieldData(H tk, short n)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return nullptr;
+    auto names = fieldNames(t);
+    return n >= 1 && n <= (int)names.size() ? fieldDataByName(t, names[n - 1]) : nullptr;
+}
+static char16_t *fieldDataByName(Toolkit *t, const std::string &name)
+{
+    Obj *f = fieldByName(t, name, 1);
+    return f ? give(getS(f, 2067)) : nullptr;
+}
+/* Every instance takes the value; a nonzero LeaveReadOnlyFlag makes them read-only. */
+static void setFieldData(Toolkit *t, const std::string &name, const std::string &value, int leaveReadOnly)
+{
+    bool found = false;
+    for (Obj *f : t->fields)
+        if (getS(f, 2022) == name) {
+            setS(f, 2067, value);
+            if (leaveReadOnly) setI(f, 2028, 1);
+            found = true;
+        }
+    if (!found) t->fail(-1, "No such field: " + name, "SetFormFieldData");
+}
+static void deleteFields(Toolkit *t, const std::string &name, long long id)
+{
+    for (auto it = t->fields.begin(); it != t->fields.end();)
+        if (id ? getI(*it, 2071) == id : getS(*it, 2022) == name) { drop(*it); it = t->fields.erase(it); }
+        else ++it;
+}
+static void resetFields(Toolkit *t)
+{
+    for (Obj *f : t->fields) setS(f, 2067, getS(f, 2021));
+}
+/* DeleteFormFieldByID (3326): 1 when a field went. Otherwise the long at this index. */
+EXPORT int APTK_GetPropertyLL(H tk, H obj, int code, int v)
+{
+    Toolkit *t = TK(tk);
+    Obj *o = OBJ(tk, obj);
+    if (!o) return 0;
+    if (o == t && code == 3326) {
+        size_t before = t->fields.size();
+        deleteFields(t, "", v);
+        return t->fields.size() < before ? 1 : 0;
+    }
+    return (int)getI(o, code, v);
+}
+static void listItemAdd(Obj *f, wstr display, wstr exportValue)
+{
+    int n = (int)getI(f, 2066);
+    setS(f, 2062, display, n);
+    setS(f, 2063, exportValue, n);
+    setI(f, 2066, n + 1);
+}
+static void listItemDelete(Obj *f, int index)
+{
+    int n = (int)getI(f, 2066);
+    if (index < 0 || index >= n) return;
+    for (int i = index; i + 1 < n; i++) {
+        setS(f, 2062, getS(f, 2062, i + 1), i);
+        setS(f, 2063, getS(f, 2063, i + 1), i);
+    }
+    f->props.erase({2062, n - 1});
+    f->props.erase({2063, n - 1});
+    setI(f, 2066, n - 1);
+}
+/* "name<value delimiter>value<field delimiter>..." */
+EXPORT int APTK_ParseDataStream(H tk, int, wstr data, wstr valueDelim, wstr fieldDelim, short leaveReadOnly)
+{
+    Toolkit *t = TK(tk);
+    if (!t || !data) return 0;
+    std::string s = utf8(data), vd = utf8(valueDelim), fd = utf8(fieldDelim);
+    if (vd.empty() || fd.empty()) return 0;
+    int n = 0;
+    for (size_t pos = 0; pos <= s.size();) {
+        size_t end = s.find(fd, pos);
+        if (end == std::string::npos) end = s.size();
+        std::string part = s.substr(pos, end - pos);
+        size_t eq = part.find(vd);
+        if (eq != std::string::npos) { setFieldData(t, part.substr(0, eq), part.substr(eq + vd.size()), leaveReadOnly); n++; }
+        pos = end + fd.size();
+    }
+    return n;
+}
+static std::string xmlUnescape(std::string s)
+{
+    static const char *from[] = {"&lt;", "&gt;", "&quot;", "&apos;", "&amp;"}, *to[] = {"<", ">", "\"", "'", "&"};
+    for (int i = 0; i < 5; i++)
+        for (size_t p; (p = s.find(from[i])) != std::string::npos;) s.replace(p, strlen(from[i]), to[i]);
+    return s;
+}
+/* XMLSetFormFieldData: each element named as a field gives that field its text. */
+EXPORT int APTK_SetFormStream(H tk, int, wstr xml, int, int, wstr, int)
+{
+    Toolkit *t = TK(tk);
+    if (!t || !xml) return 0;
+    std::string s = utf8(xml);
+    int n = 0;
+    for (auto &name : fieldNames(t)) {
+        std::string open = "<" + name + ">", close = "</" + name + ">";
+        size_t a = s.find(open), b = a == std::string::npos ? a : s.find(close, a);
+        if (b == std::string::npos) continue;
+        setFieldData(t, name, xmlUnescape(s.substr(a + open.size(), b - a - open.size())), 0);
+        n++;
+    }
+    return n;
+}
+EXPORT char16_t *APTK_ExportFormAsXML(H tk, int, wstr top, wstr)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return nullptr;
+    std::string root = top && *top ? utf8(top) : "fields", o = "<" + root + ">";
+    for (auto &name : fieldNames(t)) o += "<" + name + ">" + xmlText(getS(fieldByName(t, name, 1), 2067)) + "</" + name + ">";
+    return give(o + "</" + root + ">");
+}
+/* GetXMPFieldInfo: a snapshot of one field under the XMP field codes, or none. */
+EXPORT H APTK_GetXMPFieldInfo(H mgr, wstr name, wstr instance)
+{
+    Toolkit *t = ownerOfXmp(mgr);
+    if (!t) return nullptr;
+    int n = instance && *instance ? atoi(utf8(instance).c_str()) : 1;
+    Obj *f = fieldByName(t, utf8(name), n);
+    if (!f) return nullptr;
+    drop(t->xmpField);
+    Obj *x = t->xmpField = make(new Obj(T_FIELD));
+    setS(x, 3217, getS(f, 2022)); setS(x, 3218, getS(f, 2013)); setS(x, 3219, getS(f, 2067));
+    setI(x, 3220, n); setI(x, 3221, getI(f, 2016));
+    setD(x, 3222, getD(f, 2002)); setD(x, 3223, getD(f, 2068)); setD(x, 3224, getD(f, 2003)); setD(x, 3225, getD(f, 2004));
+    setI(x, 3226, getI(f, 2066));
+    for (int i = 0; i < getI(f, 2066); i++) { setS(x, 3227, getS(f, 2062, i), i); setS(x, 3228, getS(f, 2063, i), i); }
+    return x;
+}
+/* The fields of the input's record, taken off its pages so that copies carry their current values. */
+static void readInputFields(Toolkit *t)
+{
+    for (auto it = t->fields.begin(); it != t->fields.end();)
+        if (getI(*it, F_SRC) == 1) { drop(*it); it = t->fields.erase(it); }
+        else ++it;
+    for (size_t p = 0; p < t->in.pages.size(); p++) {
+        auto &lines = t->in.pages[p].lines;
+        for (auto it = lines.begin(); it != lines.end();) {
+            auto w = words(*it);
+            if (w[0] != "Field") { ++it; continue; }
+            Obj *f = newField(t);
+            long long id = getI(f, 2071);
+            propsParse(f, w, 1);
+            setI(f, 2071, id);
+            setI(f, F_SRC, 1);
+            setI(f, F_OUTPAGE, 0);
+            setI(f, 2016, (long long)p + 1);
+            it = lines.erase(it);
+        }
+    }
+}
+/* Output fields, and input fields whose page was copied, as "Field" lines on their pages; with
+   FlattenRemainingFormFields (3007) as flattened text instead. */
+static void recordFields(Toolkit *t)
+{
+    for (auto it = t->fields.begin(); it != t->fields.end();) {
+        Obj *f = *it;
+        int page = getI(f, F_SRC) == 1 ? (int)getI(f, F_OUTPAGE) : (int)getI(f, 2016);
+        if (page > 0) {
+            if (getI(t, 3007)) t->line(page, "FlattenedField " + q(getS(f, 2022)) + " " + q(getS(f, 2067)) + nums({getD(f, 2002), getD(f, 2068)}));
+            else t->line(page, "Field" + propsText(f));
+        }
+        if (getI(f, F_SRC) == 1) { setI(f, F_OUTPAGE, 0); ++it; }
+        else { drop(f); it = t->fields.erase(it); }
+    }
+}
+
+/* ---------- database merge (SQLite) ---------- */
+
+/* The connection string names an SQLite database file: "Database=<path>" or "Data Source=<path>"
+   (other keys are ignored), or the path alone. The queries run for real against it; values of
+   the master row reach a related query through named parameters (":column"). */
+static std::string dbPath(const std::string &conn)
+{
+    std::istringstream in(conn);
+    std::string part;
+    while (std::getline(in, part, ';')) {
+        size_t eq = part.find('=');
+        if (eq == std::string::npos) continue;
+        std::string k = part.substr(0, eq), v = part.substr(eq + 1);
+        while (!k.empty() && k[0] == ' ') k.erase(0, 1);
+        if (ieq(k, "Database") || ieq(k, "Data Source") || ieq(k, "DataSource")) return v;
+    }
+    return conn.find('=') == std::string::npos ? conn : "";
+}
+typedef std::vector<std::pair<std::string, std::string>> Row;
+/* Runs one query; binds ":name" parameters from the given row. Negative on failure. */
+static int runQuery(Toolkit *t, const std::string &conn, const std::string &sql, const Row &params, std::vector<Row> &rows, const char *where)
+{
+    sqlite3 *db = nullptr;
+    std::string path = dbPath(conn);
+    if (path.empty() || sqlite3_open_v2(path.c_str(), &db, SQLITE_OPEN_READONLY, nullptr) != SQLITE_OK) {
+        sqlite3_close(db);
+        return t->fail(-2, "Unable to connect: " + conn, where);
+    }
+    sqlite3_stmt *st = nullptr;
+    if (sqlite3_prepare_v2(db, sql.c_str(), -1, &st, nullptr) != SQLITE_OK) {
+        std::string why = sqlite3_errmsg(db);
+        sqlite3_close(db);
+        return t->fail(-3, "Query failed: " + why, where);
+    }
+    for (int i = 1; i <= sqlite3_bind_parameter_count(st); i++) {
+        const char *name = sqlite3_bind_parameter_name(st, i);
+        for (auto &p : params)
+            if (name && ieq(p.first, name + 1)) sqlite3_bind_text(st, i, p.second.c_str(), -1, SQLITE_TRANSIENT);
+    }
+    int rc;
+    while ((rc = sqlite3_step(st)) == SQLITE_ROW) {
+        Row r;
+        for (int c = 0; c < sqlite3_column_count(st); c++) {
+            const unsigned char *v = sqlite3_column_text(st, c);
+            r.push_back({sqlite3_column_name(st, c), v ? (const char *)v : ""});
+        }
+        rows.push_back(r);
+    }
+    std::string why = sqlite3_errmsg(db);
+    sqlite3_finalize(st);
+    sqlite3_close(db);
+    return rc == SQLITE_DONE ? (int)rows.size() : t->fail(-3, "Query failed: " + why, where);
+}
+/* A query is checked when it is set: its database must open and its SQL must prepare. */
+static int checkQuery(Toolkit *t, const std::string &conn, const std::string &sql, const char *where)
+{
+    sqlite3 *db = nullptr;
+    std::string path = dbPath(conn);
+    if (path.empty() || sqlite3_open_v2(path.c_str(), &db, SQLITE_OPEN_READONLY, nullptr) != SQLITE_OK) {
+        sqlite3_close(db);
+        return t->fail(-2, "Unable to connect: " + conn, where);
+    }
+    sqlite3_stmt *st = nullptr;
+    int rc = sqlite3_prepare_v2(db, sql.c_str(), -1, &st, nullptr);
+    std::string why = sqlite3_errmsg(db);
+    sqlite3_finalize(st);
+    sqlite3_close(db);
+    return rc == SQLITE_OK ? 1 : t->fail(-3, "Query failed: " + why, where);
+}
+EXPORT int APTK_SetMasterQuery(H tk, int, wstr conn, wstr, wstr, int, wstr query)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    int r = checkQuery(t, utf8(conn), utf8(query), "SetMasterQuery");
+    if (r < 0) return r;
+    t->masterConn = utf8(conn);
+    t->masterQuery = utf8(query);
+    return 1;
+}
+EXPORT int APTK_AddRelatedQuery(H tk, int, wstr conn, wstr, wstr, int, wstr query, int multiRows)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    int r = checkQuery(t, utf8(conn), utf8(query), "AddRelatedQuery");
+    if (r < 0) return r;
+    t->related.push_back({utf8(conn), utf8(query)});
+    t->relatedMulti.push_back(multiRows != 0);
+    return 1;
+}
+/* A map file has a "field=column" line for each mapped field. */
+static int loadMapFile(Toolkit *t, const std::string &path)
+{
+    std::string text;
+    if (!readFile(path, text)) return t->fail(-1, "Unable to find map file: " + path, "LoadDBMapFile");
+    t->dbMap.clear();
+    std::istringstream in(text);
+    std::string line;
+    while (std::getline(in, line)) {
+        if (!line.empty() && line.back() == '\r') line.pop_back();
+        size_t eq = line.find('=');
+        if (eq != std::string::npos && eq > 0) t->dbMap.push_back({line.substr(0, eq), line.substr(eq + 1)});
+    }
+    return 1;
+}
+/* Fills the fields of the template (SetDBInputTemplate, else the open input) from each row of
+   the master query and its related queries, and adds a filled copy of the template's pages to
+   the output; only the first row unless MultiPage. Returns the number of rows merged. */
+EXPORT int APTK_DBToForm(H tk, int multiPage)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    if (t->masterQuery.empty()) return t->fail(-1, "No master query", "DBToForm");
+    if (!getS(t, 3068).empty() && loadMapFile(t, getS(t, 3068)) < 0) return -1;
+    Doc tmpl;
+    std::string tmplName = getS(t, 3125);
+    if (!tmplName.empty()) { int r = t->load(tmplName, tmpl, "DBToForm"); if (r < 0) return r; }
+    else if (t->inOpen) {
+        tmpl = t->in; /* the input's fields were taken off its pages: put them back */
+        for (Obj *f : t->fields)
+            if (getI(f, F_SRC) == 1 && getI(f, 2016) >= 1 && getI(f, 2016) <= (long long)tmpl.pages.size())
+                tmpl.pages[getI(f, 2016) - 1].lines.push_back("Field" + propsText(f));
+    } else return t->fail(-4, "No template for the merge", "DBToForm");
+
+    std::vector<Row> rows;
+    int r = runQuery(t, t->masterConn, t->masterQuery, Row(), rows, "DBToForm");
+    if (r < 0) return r;
+    if (!multiPage && rows.size() > 1) rows.resize(1);
+    std::string sep = !getS(t, 3126).empty() ? getS(t, 3126) : !getS(t, 3066).empty() ? getS(t, 3066) : "\n";
+    for (auto &row : rows) {
+        Row values = row;
+        for (size_t i = 0; i < t->related.size(); i++) {
+            std::vector<Row> rel;
+            int rr = runQuery(t, t->related[i].first, t->related[i].second, row, rel, "DBToForm");
+            if (rr < 0) return rr;
+            if (!t->relatedMulti[i] && rel.size() > 1) rel.resize(1);
+            for (size_t k = 0; !rel.empty() && k < rel[0].size(); k++) {
+                std::string joined;
+                for (size_t j = 0; j < rel.size(); j++) joined += (j ? sep : "") + rel[j][k].second;
+                setKey(values, rel[0][k].first, joined);
+            }
+        }
+        for (auto &src : tmpl.pages) {
+            Page &p = t->addPage(src.w, src.h, src.rot);
+            for (auto &l : src.lines) {
+                auto w = words(l);
+                if (w[0] != "Field") { p.lines.push_back(l); continue; }
+                Obj f(T_FIELD);
+                propsParse(&f, w, 1);
+                std::string column = getS(&f, 2022);
+                if (!t->dbMap.empty()) {
+                    std::string *m = findKey(t->dbMap, column);
+                    column = m ? *m : "";
+                }
+                for (auto &v : values)
+                    if (!column.empty() && ieq(v.first, column.c_str())) setS(&f, 2067, v.second);
+                p.lines.push_back("Field" + propsText(&f));
+            }
+        }
+    }
+    t->ok();
+    return (int)rows.size();
+}
+
 /* ---------- hooks of the toolkit ---------- */
 
 static void beforeClose(Toolkit *t)
@@ -2070,6 +2508,7 @@ static void beforeClose(Toolkit *t)
         drop(a);
     }
     t->annotList.clear();
+    recordFields(t);
     recordXmp(t);
     recordView(t);
     if (!t->tops.empty()) {
@@ -2082,6 +2521,7 @@ static void beforeClose(Toolkit *t)
 }
 static void afterOpenInput(Toolkit *t)
 {
+    readInputFields(t);
     for (Obj *a : t->inAnnots) { removeFrom(t->loadedAnnots, a); drop(a); }
     t->inAnnots.clear();
     t->inAnnotsRead = false;
@@ -2089,8 +2529,11 @@ static void afterOpenInput(Toolkit *t)
 
 /* CopyBookmarks (3313), or the older AddBookmarks (3001), brings the bookmarks of copied pages
    along; SetInputBookmark (3067) adds one bookmark for the first copied page. */
-static void afterCopy(Toolkit *t, const Doc &d, int first, int, int at)
+static void afterCopy(Toolkit *t, const Doc &d, int first, int last, int at)
 {
+    if (&d == &t->in)
+        for (Obj *f : t->fields)
+            if (getI(f, F_SRC) == 1 && getI(f, 2016) >= first && getI(f, 2016) <= last) setI(f, F_OUTPAGE, at + getI(f, 2016) - first);
     if (getI(t, 3313) || getI(t, 3001)) importTree(t, d, at - first);
     if (!getS(t, 3067).empty()) {
         ustr title = utf16(getS(t, 3067));
