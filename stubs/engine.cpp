@@ -295,6 +295,23 @@ static bool writeFile(const std::string &path, const std::string &data)
 }
 static bool exists(const std::string &path) { std::error_code e; return std::filesystem::is_regular_file(path, e); }
 
+/* A record's fingerprint: FNV-1a over its lines, its own fingerprint lines left out. This is a
+   stand-in's check sum, not a cryptographic digest. */
+static std::string digest(const std::string &text)
+{
+    std::istringstream in(text);
+    std::string line;
+    uint64_t h = 1469598103934665603ULL;
+    while (std::getline(in, line)) {
+        if (line.compare(0, 12, "Fingerprint ") == 0) continue;
+        for (unsigned char c : line + "\n") { h ^= c; h *= 1099511628211ULL; }
+    }
+    char b[20];
+    snprintf(b, sizeof b, "%016llx", (unsigned long long)h);
+    return b;
+}
+static std::string fingerprint(const std::string &text) { return "Fingerprint " + digest(text) + "\n"; }
+
 /* ---------- the toolkit ---------- */
 
 struct Bk : Obj {
@@ -320,6 +337,7 @@ struct Toolkit;
 static void beforeClose(Toolkit *t);   /* records what the managers hold into the output */
 static void afterOpenInput(Toolkit *t); /* forgets what was built from the previous input */
 static void afterCopy(Toolkit *t, const Doc &d, int first, int last, int at); /* pages first..last now start at page at */
+static int unlock(Toolkit *t, const Doc &d, const char *where); /* the input passwords against an encrypted record */
 
 /* An object's properties as record words, " code.index kind value" each, and back. */
 static std::string propsText(Obj *o)
@@ -384,6 +402,10 @@ struct Toolkit : Obj {
     std::vector<std::pair<std::string, std::string>> related; /* connection, query */
     std::vector<bool> relatedMulti;
     std::vector<std::pair<std::string, std::string>> dbMap;   /* field, column */
+    /* security and signatures: what the open output will carry, and the certificates found */
+    std::string pendingEncrypt;
+    std::vector<std::string> pendingSignatures;
+    std::vector<std::string> foundCerts; /* signer names, numbered from 1 */
 
     Toolkit() : Obj(T_TOOLKIT)
     {
@@ -470,7 +492,13 @@ struct Toolkit : Obj {
         for (auto &i : INFO)
             if (hasS(this, i.code)) out.info[i.key] = getS(this, i.code);
         if (out.pages.empty()) addPage();
+        if (getI(this, 3146)) docLine("Linearized");
+        if (!pendingEncrypt.empty()) docLine(pendingEncrypt);
+        for (auto &sig : pendingSignatures) docLine(sig);
+        pendingEncrypt.clear();
+        pendingSignatures.clear();
         std::string t = out.text();
+        if (getI(this, 3019)) t += fingerprint(t);
         if (outToMemory) { outMemory = t; hasOutMemory = true; }
         else writeFile(outName, t);
         outOpen = false;
@@ -492,6 +520,7 @@ struct Toolkit : Obj {
         inOpen = false;
         int r = load(name, in, "OpenInputFile");
         if (r < 0) return r;
+        if ((r = unlock(this, in, "OpenInputFile")) < 0) { in = Doc(); return r; }
         inOpen = true;
         inName = name;
         afterOpenInput(this);
@@ -538,6 +567,7 @@ static void resetFields(Toolkit *t);
 static void listItemAdd(Obj *f, wstr display, wstr exportValue);
 static void listItemDelete(Obj *f, int index);
 static int loadMapFile(Toolkit *t, const std::string &path);
+static std::string exportComments(Toolkit *t, int page);
 
 /* ---------- frame ---------- */
 
@@ -575,6 +605,7 @@ static bool toolkitVD(Toolkit *t, int code)
     case 3039: t->header.push_back("ResetHeaderTextColor"); return true;
     case 3029: t->masterConn.clear(); t->masterQuery.clear(); t->related.clear(); t->relatedMulti.clear(); return true;
     case 3038: resetFields(t); return true;
+    case 3230: t->pendingEncrypt.clear(); return true; /* ClearPDFSecurity */
     case 3034: if (t->bkLast) t->bkLevel = t->bkLast; return true; /* GotoNextBookmarkLevel */
     case 3035: if (t->bkLevel) t->bkLevel = ((Bk *)t->bkLevel)->parent; return true;
     }
@@ -655,6 +686,15 @@ EXPORT int APTK_SetPropertyString(H tk, int, H obj, int code, wstr v)
     Obj *o = OBJ(tk, obj);
     if (!o) return 0;
     if (o == t && code == 3291) { t->mergeQueue.push_back(utf8(v)); return 1; }
+    if (o == t && code == 3069) { /* WriteFingerprint */
+        std::string text, name = utf8(v);
+        if (!readFile(name, text)) return t->fail(-1, "Unable to find file: " + name, "WriteFingerprint");
+        Doc d;
+        if (!d.parse(text)) return t->fail(-2, "Not a record of this stand-in: " + name, "WriteFingerprint");
+        for (auto it = d.head.begin(); it != d.head.end();) it = it->compare(0, 12, "Fingerprint ") == 0 ? d.head.erase(it) : std::next(it);
+        text = d.text();
+        return writeFile(name, text + fingerprint(text)) ? 1 : t->fail(-2, "Unable to write file: " + name, "WriteFingerprint");
+    }
     setS(o, code, v);
     return 1;
 }
@@ -778,6 +818,7 @@ EXPORT char16_t *APTK_GetPropertyString_Indexed(H tk, H obj, int idx, int code)
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
     if (!o) return nullptr;
+    if (o == t && code == 3155) return give(exportComments(t, idx));
     if (o == t && code == 3318) { /* GetPageLabel of the input */
         if (!t->inOpen || idx < 1 || idx > (int)t->in.pages.size()) return nullptr;
         return give(pageLabel(t->in, idx));
@@ -897,6 +938,13 @@ EXPORT int APTK_GetPropertyLS(H tk, int, H obj, int code, wstr s)
     switch (o == t ? code : 0) {
     case 3083: /* IsFileLinearized */
         return t->load(name, d, "IsFileLinearized") == 0 && !d.find("Linearized").empty() ? 1 : 0;
+    case 3084: { /* IsFingerprintValid: 1 when the record still matches, 0 when it changed, -2 with none */
+        std::string text;
+        if (!readFile(name, text)) return t->fail(-1, "Unable to find file: " + name, "IsFingerprintValid");
+        size_t at = text.rfind("Fingerprint ");
+        if (at == std::string::npos || (at > 0 && text[at - 1] != '\n')) return -2;
+        return text.compare(at + 12, 16, digest(text)) == 0 ? 1 : 0;
+    }
     case 3085: /* DeleteFile */
         if (std::remove(name.c_str()) != 0) return t->fail(-1, "Unable to delete file: " + name, "DeleteFile");
         return 1;
@@ -2496,6 +2544,260 @@ EXPORT int APTK_DBToForm(H tk, int multiPage)
     }
     t->ok();
     return (int)rows.size();
+}
+
+/* ---------- security ---------- */
+
+/* "Encrypt level user owner print edit copy modify fill accessible assemble reproduce metadata".
+   No cryptography: the record keeps what it was given. */
+static std::string encryptLine(Toolkit *t, int level, wstr user, wstr owner, std::initializer_list<int> perms)
+{
+    std::string l = "Encrypt " + std::to_string(level) + " " + q(utf8(user)) + " " + q(utf8(owner));
+    for (int p : perms) l += p ? " 1" : " 0";
+    return l + " " + std::to_string(getI(t, 3243) ? 1 : 0);
+}
+static const std::vector<std::string> *encryption(const Doc &d)
+{
+    static std::vector<std::string> w;
+    auto all = d.find("Encrypt");
+    if (all.empty() || all[0].size() < 12) return nullptr;
+    w = all[0];
+    return &w;
+}
+/* The Input* permissions (3014 print, 3010 edit, 3009 copy, 3013 modify, 3011 fill, 3012
+   accessible, 3008 assemble, 3015 reproduce) and InputKeySize (3056) of a record; an encrypted
+   one opens only with a password that SetInputPasswords (3130) gave. */
+static int unlock(Toolkit *t, const Doc &d, const char *where)
+{
+    static const int PERM[] = {3014, 3010, 3009, 3013, 3011, 3012, 3008, 3015};
+    static const int KEY[] = {40, 128, 128, 256};
+    const std::vector<std::string> *e = encryption(d);
+    if (!e) {
+        for (int c : PERM) setI(t, c, 1);
+        setI(t, 3056, 0);
+        return 0;
+    }
+    std::string user = getS(t, 3130, 0), owner = getS(t, 3130, 1);
+    bool ok = ((*e)[2].empty() && (*e)[3].empty()) || (!user.empty() && (user == (*e)[2] || user == (*e)[3])) ||
+              (!owner.empty() && owner == (*e)[3]);
+    if (!ok) { setI(t, 3026, -3); return t->fail(-3, "The password does not open this file", where); }
+    for (int i = 0; i < 8; i++) setI(t, PERM[i], atoi((*e)[4 + i].c_str()));
+    int level = atoi((*e)[1].c_str());
+    setI(t, 3056, KEY[std::min(3, std::max(0, level))]);
+    setI(t, 3026, 0);
+    return 0;
+}
+EXPORT int APTK_EncryptPDF(H tk, int, int level, wstr in, wstr out, wstr user, wstr owner, int print, int edit, int copy, int modify, int fill, int access, int assemble, int reproduce)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    Doc d;
+    int r = t->load(utf8(in), d, "EncryptPDF");
+    if (r < 0) { setI(t, 3026, r); return r; }
+    for (auto it = d.head.begin(); it != d.head.end();) it = it->compare(0, 8, "Encrypt ") == 0 ? d.head.erase(it) : std::next(it);
+    d.head.push_back(encryptLine(t, level, user, owner, {print, edit, copy, modify, fill, access, assemble, reproduce}));
+    if (!writeFile(utf8(out), d.text())) { setI(t, 3026, -2); return t->fail(-2, "Unable to write file", "EncryptPDF"); }
+    setI(t, 3026, 0);
+    return 1;
+}
+EXPORT void APTK_SetPDFSecurity(H tk, int, int level, wstr user, wstr owner, int print, int edit, int copy, int modify, int fill, int access, int assemble, int reproduce)
+{
+    if (Toolkit *t = TK(tk)) t->pendingEncrypt = encryptLine(t, level, user, owner, {print, edit, copy, modify, fill, access, assemble, reproduce});
+}
+/* Succeeds only with the user or owner password that was recorded. */
+EXPORT int APTK_DecryptFile(H tk, int, wstr in, wstr out, wstr user, wstr owner)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    Doc d;
+    int r = t->load(utf8(in), d, "DecryptPDF");
+    if (r < 0) { setI(t, 3026, r); return r; }
+    if (const std::vector<std::string> *e = encryption(d)) {
+        std::string u = utf8(user), o = utf8(owner);
+        if (!((!u.empty() && (u == (*e)[2] || u == (*e)[3])) || (!o.empty() && o == (*e)[3]))) {
+            setI(t, 3026, -3);
+            return t->fail(-3, "Invalid password", "DecryptPDF");
+        }
+        for (auto it = d.head.begin(); it != d.head.end();) it = it->compare(0, 8, "Encrypt ") == 0 ? d.head.erase(it) : std::next(it);
+    }
+    if (!writeFile(utf8(out), d.text())) return t->fail(-2, "Unable to write file", "DecryptPDF");
+    setI(t, 3026, 0);
+    return 1;
+}
+/* Writes the input's record marked "Linearized"; an encrypted one needs its user password. */
+EXPORT int APTK_LinearizeFile(H tk, int, wstr in, wstr out, wstr user)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    Doc d;
+    int r = t->load(utf8(in), d, "LinearizeFile");
+    if (r < 0) return r;
+    if (const std::vector<std::string> *e = encryption(d))
+        if (!(*e)[2].empty() && utf8(user) != (*e)[2] && utf8(user) != (*e)[3]) return t->fail(-3, "Invalid password", "LinearizeFile");
+    if (d.find("Linearized").empty()) d.head.push_back("Linearized");
+    return writeFile(utf8(out), d.text()) ? 1 : t->fail(-2, "Unable to write file", "LinearizeFile");
+}
+
+/* ---------- certificates and signatures ---------- */
+
+/* The certificate stores that this stand-in keeps for the process: store name to the common
+   names in it. */
+static std::map<std::string, std::vector<std::string>> g_stores;
+static std::string storeKey(wstr store, int localMachine) { return (localMachine ? "machine:" : "user:") + utf8(store); }
+
+EXPORT int APTK_CreateSelfSignCertSigned(H tk, int, wstr cn, wstr, wstr, wstr, wstr, wstr, wstr, int lm, wstr store, short, int issuerLm, wstr issuer, wstr issuerStore)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    if (!cn || !*cn) return t->fail(-1, "A certificate needs a common name", "CreateCertificate");
+    if (issuer && *issuer) {
+        auto &v = g_stores[storeKey(issuerStore, issuerLm)];
+        if (std::find(v.begin(), v.end(), utf8(issuer)) == v.end()) return t->fail(-2, "Issuer not found: " + utf8(issuer), "CreateCertificate");
+    }
+    auto &v = g_stores[storeKey(store, lm)];
+    if (std::find(v.begin(), v.end(), utf8(cn)) == v.end()) v.push_back(utf8(cn));
+    return 1;
+}
+/* Returns the signature number that the Sign calls take, or -1 when the name is not in the store. */
+EXPORT int APTK_FindCertificate(H tk, int, wstr name, wstr store, int lm)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    auto &v = g_stores[storeKey(store, lm)];
+    if (std::find(v.begin(), v.end(), utf8(name)) == v.end()) return t->fail(-1, "Certificate not found: " + utf8(name), "FindCertificate");
+    t->foundCerts.push_back(utf8(name));
+    return (int)t->foundCerts.size();
+}
+static const std::string *signer(Toolkit *t, int sig)
+{
+    return sig >= 1 && sig <= (int)t->foundCerts.size() ? &t->foundCerts[sig - 1] : nullptr;
+}
+static std::string signatureLine(const std::string &who, wstr field, wstr location, wstr reason, wstr contact, wstr appearance, const std::string &place)
+{
+    return "Signature " + q(who) + " field=" + q(utf8(field)) + " location=" + q(utf8(location)) + " reason=" + q(utf8(reason)) +
+           " contact=" + q(utf8(contact)) + " appearance=" + q(utf8(appearance)) + place;
+}
+/* Signs a copy of an input file: the certificate must have been found and the input must exist. */
+static int signFile(Toolkit *t, int sig, wstr in, wstr out, wstr field, wstr location, wstr reason, wstr contact, wstr appearance, const std::string &place, const char *where)
+{
+    const std::string *who = signer(t, sig);
+    if (!who) return t->fail(-1, "No certificate was found for signature " + std::to_string(sig), where);
+    Doc d;
+    int r = t->load(utf8(in), d, where);
+    if (r < 0) return r == -1 ? -2 : r;
+    if (field && *field) {
+        bool found = false;
+        for (auto &p : d.pages)
+            for (auto &l : p.lines) {
+                auto w = words(l);
+                for (size_t i = 1; w[0] == "Field" && i + 2 < w.size(); i += 3)
+                    if (w[i] == "2022.0" && w[i + 2] == utf8(field)) found = true;
+            }
+        if (!found) return t->fail(-3, "No such field: " + utf8(field), where);
+    }
+    d.head.push_back(signatureLine(*who, field, location, reason, contact, appearance, place));
+    return writeFile(utf8(out), d.text()) ? 1 : t->fail(-2, "Unable to write file", where);
+}
+EXPORT int APTK_VisiblySignFile(H tk, int, int sig, wstr in, wstr out, wstr location, wstr reason, wstr contact, wstr appearance, int flags, wstr altText, wstr altFont, float altSize, float x, float y, float w, float h, int page, int)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    std::string place = " page=" + std::to_string(page) + " rect=" + q(num(x) + " " + num(y) + " " + num(w) + " " + num(h)) + " flags=" + std::to_string(flags) +
+                        " alt=" + q(utf8(altText)) + " altfont=" + q(utf8(altFont)) + " " + num(altSize);
+    return signFile(t, sig, in, out, nullptr, location, reason, contact, appearance, place, "VisiblySignFile");
+}
+EXPORT int APTK_InvisiblySignFile(H tk, int, int sig, wstr in, wstr out, wstr location, wstr reason, wstr contact, int)
+{
+    Toolkit *t = TK(tk);
+    return t ? signFile(t, sig, in, out, nullptr, location, reason, contact, nullptr, " invisible", "InvisiblySignFile") : 0;
+}
+EXPORT int APTK_SignExistingField(H tk, int, int sig, wstr in, wstr out, wstr field, wstr location, wstr reason, wstr contact, wstr appearance, int flags, wstr altText, wstr altFont, float altSize, int)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    std::string place = " flags=" + std::to_string(flags) + " alt=" + q(utf8(altText)) + " altfont=" + q(utf8(altFont)) + " " + num(altSize);
+    return signFile(t, sig, in, out, field, location, reason, contact, appearance, place, "SignExistingField");
+}
+/* The open output is signed when it is closed. */
+EXPORT int APTK_SignOutputFile(H tk, int, int sig, wstr location, wstr reason, wstr contact, int)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    const std::string *who = signer(t, sig);
+    if (!who) return t->fail(-1, "No certificate was found for signature " + std::to_string(sig), "SignOutputFile");
+    std::string stamp = getI(t, 3293) ? " timestamp=" + q(getS(t, 3292)) : "";
+    t->pendingSignatures.push_back(signatureLine(*who, nullptr, location, reason, contact, nullptr, stamp));
+    return 1;
+}
+/* Kept for the signature it names. */
+EXPORT int APTK_SetEPMParams(H tk, int, int sig, wstr user, wstr password)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    setS(t, -40, user, sig);
+    setS(t, -41, password, sig);
+    return 1;
+}
+
+/* ---------- links, comments, attachments ---------- */
+
+static std::string rect(short a, short b, short c, short d) { return nums({(double)a, (double)b, (double)c, (double)d}); }
+EXPORT void APTK_AddHyperlink(H tk, int, int page, short a, short b, short c, short d, wstr url, short style)
+{
+    if (Toolkit *t = TK(tk)) t->line(page, "Hyperlink" + rect(a, b, c, d) + " " + q(utf8(url)) + " " + std::to_string(style));
+}
+EXPORT void APTK_AddInternalLink(H tk, int page, short a, short b, short c, short d, int dest, short x, short y, short style)
+{
+    if (Toolkit *t = TK(tk)) t->line(page, "InternalLink" + rect(a, b, c, d) + " " + std::to_string(dest) + nums({(double)x, (double)y}) + " " + std::to_string(style));
+}
+EXPORT void APTK_AddExternalLink(H tk, int, int page, short a, short b, short c, short d, wstr file, int dest, short x, short y, short style)
+{
+    if (Toolkit *t = TK(tk)) t->line(page, "ExternalLink" + rect(a, b, c, d) + " " + q(utf8(file)) + " " + std::to_string(dest) + nums({(double)x, (double)y}) + " " + std::to_string(style));
+}
+EXPORT void APTK_AddLaunchLink(H tk, int, int page, short a, short b, short c, short d, wstr command, short style)
+{
+    if (Toolkit *t = TK(tk)) t->line(page, "LaunchLink" + rect(a, b, c, d) + " " + q(utf8(command)) + " " + std::to_string(style));
+}
+/* "Comment name author subject text open x y w h popupx popupy popupw popuph type flags color" */
+EXPORT H APTK_AddComment(H tk, int, float x, float y, float w, float h, wstr text, wstr name, int type, int flags, wstr color, int open, int page,
+                         wstr user, wstr subject, float px, float py, float pw, float ph)
+{
+    if (Toolkit *t = TK(tk))
+        t->line(page, "Comment " + q(utf8(name)) + " " + q(utf8(user)) + " " + q(utf8(subject)) + " " + q(utf8(text)) + " " + std::to_string(open != 0) +
+                          nums({x, y, w, h, px, py, pw, ph}) + " " + std::to_string(type) + " " + std::to_string(flags) + " " + q(utf8(color)));
+    return nullptr;
+}
+/* The comments of a page of the open output, else of the open input. */
+static std::string exportComments(Toolkit *t, int page)
+{
+    const Doc &d = t->outOpen || !t->inOpen ? t->out : t->in;
+    std::string o = "<comments page=\"" + std::to_string(page) + "\">";
+    if (page >= 1 && page <= (int)d.pages.size())
+        for (auto &l : d.pages[page - 1].lines) {
+            auto w = words(l);
+            if (w[0] != "Comment" || w.size() < 5) continue;
+            o += "<comment name=\"" + xmlText(w[1]) + "\" author=\"" + xmlText(w[2]) + "\" subject=\"" + xmlText(w[3]) + "\">" + xmlText(w[4]) + "</comment>";
+        }
+    return o + "</comments>";
+}
+EXPORT int APTK_EmbedAnyFile(H tk, int, float x, float y, wstr file, int type, int flags, wstr color, int page, wstr user, wstr subject)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    std::string name = utf8(file), data;
+    if (!readFile(name, data)) return t->fail(-1, "Unable to find file: " + name, "EmbedAnyFile");
+    t->line(page, "EmbeddedFile " + q(name) + " " + std::to_string(data.size()) + nums({x, y}) + " " + std::to_string(type) + " " + std::to_string(flags) + " " +
+                      q(utf8(color)) + " " + q(utf8(user)) + " " + q(utf8(subject)));
+    return 1;
+}
+EXPORT int APTK_EmbedFlashFile(H tk, int, wstr file, float x, float y, float w, float h, wstr rendition, wstr annot, int flags, wstr params, int page)
+{
+    Toolkit *t = TK(tk);
+    if (!t) return 0;
+    std::string name = utf8(file);
+    if (!exists(name)) return t->fail(-1, "Unable to find file: " + name, "EmbedFlashFile");
+    t->line(page, "EmbeddedFlash " + q(name) + nums({x, y, w, h}) + " " + q(utf8(rendition)) + " " + q(utf8(annot)) + " " + std::to_string(flags) + " " + q(utf8(params)));
+    return 1;
 }
 
 /* ---------- hooks of the toolkit ---------- */
