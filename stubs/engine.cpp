@@ -334,6 +334,8 @@ struct Xmp : Obj {
 };
 
 struct Toolkit;
+static void forgetObjects(Toolkit *t);
+static void dropValue(Obj *v);
 static void beforeClose(Toolkit *t);   /* records what the managers hold into the output */
 static void afterOpenInput(Toolkit *t); /* forgets what was built from the previous input */
 static void afterCopy(Toolkit *t, const Doc &d, int first, int last, int at); /* pages first..last now start at page at */
@@ -406,6 +408,9 @@ struct Toolkit : Obj {
     std::string pendingEncrypt;
     std::vector<std::string> pendingSignatures;
     std::vector<std::string> foundCerts; /* signer names, numbered from 1 */
+    /* the Explorer: the input's object table, and values made by Val_New_* */
+    std::vector<Obj *> objects, newValues;
+    bool objectsBuilt = false;
 
     Toolkit() : Obj(T_TOOLKIT)
     {
@@ -427,6 +432,8 @@ struct Toolkit : Obj {
         dropTree(tops);
         for (Obj *f : fields) drop(f);
         drop(xmpField);
+        forgetObjects(this);
+        for (Obj *v : newValues) dropValue(v);
     }
 
     int fail(int code, const std::string &what, const std::string &where)
@@ -1837,8 +1844,11 @@ EXPORT void APTK_AddLaunchBookmark(H tk, int, wstr title, wstr command)
 }
 
 /* HasRoot (3315) and HasBookmarks (3317) are read from the tree. */
+static std::vector<Obj *> &objectTable(Toolkit *t);
 static int toolkitGetLong(Toolkit *t, int code, int v)
 {
+    if (code == 3024) return (int)objectTable(t).size();             /* CountObjects */
+    if (code == 3025) return objectTable(t).empty() ? 0 : 1;         /* GetRootObject */
     if (code == 3315) return t->hasRoot && !t->tops.empty();
     if (code == 3317) return !t->tops.empty();
     return v;
@@ -2253,6 +2263,8 @@ EXPORT int APTK_GetPropertyLL(H tk, H obj, int code, int v)
     Toolkit *t = TK(tk);
     Obj *o = OBJ(tk, obj);
     if (!o) return 0;
+    if (o == t && code == 3145) /* GetPageNbrForObject: a page's dictionary and content stream */
+        return v >= 4 && v <= (int)objectTable(t).size() ? (v - 2) / 2 : 0;
     if (o == t && code == 3326) {
         size_t before = t->fields.size();
         deleteFields(t, "", v);
@@ -2800,6 +2812,291 @@ EXPORT int APTK_EmbedFlashFile(H tk, int, wstr file, float x, float y, float w, 
     return 1;
 }
 
+/* ---------- the Explorer: low-level objects ---------- */
+
+/* Value kinds, as Obj_GetKind gives them. */
+enum { K_INTEGER = 1, K_FLOAT, K_STRING, K_NAME, K_ARRAY, K_DICT, K_REF, K_STREAM };
+
+struct PV : Obj {
+    int kind;
+    long long i = 0;
+    double f = 0;
+    std::string s;                                  /* string or name */
+    std::vector<std::pair<std::string, PV *>> dict; /* a dictionary, or a stream's dictionary */
+    std::vector<PV *> arr;
+    std::string stream;
+    PV *holder = nullptr; /* the dictionary or array that holds this value */
+    int id = 0;           /* for an object of the table */
+    explicit PV(int k) : Obj(T_PDFVAL), kind(k) {}
+};
+static void dropValue(Obj *o)
+{
+    PV *v = (PV *)o;
+    if (!g_live.count(o)) return;
+    for (auto &kv : v->dict) dropValue(kv.second);
+    for (PV *a : v->arr) dropValue(a);
+    drop(v);
+}
+static PV *pv(H h) { return as<PV>(h, T_PDFVAL); }
+static PV *newInt(long long n) { PV *v = make(new PV(K_INTEGER)); v->i = n; return v; }
+static PV *newName(const std::string &s) { PV *v = make(new PV(K_NAME)); v->s = s; return v; }
+static PV *newStr(const std::string &s) { PV *v = make(new PV(K_STRING)); v->s = s; return v; }
+static PV *newRef(int id) { PV *v = make(new PV(K_REF)); v->i = id; return v; }
+static void dictSet(PV *d, const std::string &k, PV *v)
+{
+    v->holder = d;
+    for (auto &kv : d->dict)
+        if (kv.first == k) { if (kv.second != v) dropValue(kv.second); kv.second = v; return; }
+    d->dict.push_back({k, v});
+}
+static PV *arrayOf(std::initializer_list<PV *> items)
+{
+    PV *a = make(new PV(K_ARRAY));
+    for (PV *v : items) { v->holder = a; a->arr.push_back(v); }
+    return a;
+}
+static PV *dictGet(PV *d, const std::string &k)
+{
+    if (d) for (auto &kv : d->dict) if (kv.first == k) return kv.second;
+    return nullptr;
+}
+
+static void forgetObjects(Toolkit *t)
+{
+    for (Obj *o : t->objects) dropValue(o);
+    t->objects.clear();
+    t->objectsBuilt = false;
+}
+/* The object table of the open input, built from its record: 1 the catalog, 2 the pages, 3 the
+   info, then for each page its dictionary and its content stream (the page's recorded lines). */
+static std::vector<Obj *> &objectTable(Toolkit *t)
+{
+    if (t->objectsBuilt || !t->inOpen) return t->objects;
+    t->objectsBuilt = true;
+    const Doc &d = t->in;
+    PV *catalog = make(new PV(K_DICT)), *pages = make(new PV(K_DICT)), *info = make(new PV(K_DICT));
+    dictSet(catalog, "Type", newName("Catalog"));
+    dictSet(catalog, "Pages", newRef(2));
+    dictSet(pages, "Type", newName("Pages"));
+    dictSet(pages, "Count", newInt((long long)d.pages.size()));
+    PV *kids = make(new PV(K_ARRAY));
+    dictSet(pages, "Kids", kids);
+    for (auto &kv : d.info) dictSet(info, kv.first, newStr(kv.second));
+    t->objects = {catalog, pages, info};
+    for (size_t p = 0; p < d.pages.size(); p++) {
+        int pageId = 4 + 2 * (int)p;
+        PV *page = make(new PV(K_DICT)), *content = make(new PV(K_STREAM)), *res = make(new PV(K_DICT));
+        PV *ref = newRef(pageId);
+        ref->holder = kids;
+        kids->arr.push_back(ref);
+        dictSet(page, "Type", newName("Page"));
+        dictSet(page, "Parent", newRef(2));
+        PV *w = make(new PV(K_FLOAT)), *h = make(new PV(K_FLOAT));
+        w->f = d.pages[p].w; h->f = d.pages[p].h;
+        dictSet(page, "MediaBox", arrayOf({newInt(0), newInt(0), w, h}));
+        dictSet(page, "Rotate", newInt(d.pages[p].rot));
+        PV *fonts = make(new PV(K_DICT));
+        for (auto &l : d.pages[p].lines) {
+            auto wd = words(l);
+            if (wd.size() > 1 && wd[0] == "SetFont") dictSet(fonts, wd[1], newName(wd[1]));
+        }
+        dictSet(res, "Font", fonts);
+        dictSet(page, "Resources", res);
+        dictSet(page, "Contents", newRef(pageId + 1));
+        for (auto &l : d.pages[p].lines) content->stream += l + "\n";
+        dictSet(content, "Length", newInt((long long)content->stream.size()));
+        t->objects.push_back(page);
+        t->objects.push_back(content);
+    }
+    for (size_t i = 0; i < t->objects.size(); i++) ((PV *)t->objects[i])->id = (int)i + 1;
+    return t->objects;
+}
+static PV *objectById(Toolkit *t, long long id)
+{
+    auto &v = objectTable(t);
+    return id >= 1 && id <= (long long)v.size() ? (PV *)v[id - 1] : nullptr;
+}
+/* An object's text form: its size is Obj_GetSize, and the sizes before it give Obj_GetFileOffset. */
+static std::string valueText(PV *v)
+{
+    switch (v->kind) {
+    case K_INTEGER: return std::to_string(v->i);
+    case K_FLOAT: return num(v->f);
+    case K_STRING: return "(" + v->s + ")";
+    case K_NAME: return "/" + v->s;
+    case K_REF: return std::to_string(v->i) + " 0 R";
+    case K_ARRAY: { std::string o = "["; for (PV *a : v->arr) o += " " + valueText(a); return o + " ]"; }
+    }
+    std::string o = "<<";
+    for (auto &kv : v->dict) o += " /" + kv.first + " " + valueText(kv.second);
+    o += " >>";
+    if (v->kind == K_STREAM) o += "\nstream\n" + v->stream + "endstream";
+    return o;
+}
+static std::string objectText(PV *o) { return std::to_string(o->id) + " 0 obj\n" + valueText(o) + "\nendobj\n"; }
+
+EXPORT H APTK_GetPropertyLSizeT(H tk, H obj, int code, H arg)
+{
+    Toolkit *t = TK(tk);
+    Obj *o = OBJ(tk, obj);
+    if (!t || o != t) return nullptr;
+    PV *v = pv(arg);
+    long long n = (long long)(intptr_t)arg;
+    switch (code) {
+    case 3094: return objectById(t, n);                                     /* GetObject */
+    case 3095: return v && v->kind == K_REF ? objectById(t, v->i) : v;     /* Obj_AttrVal */
+    case 3096: return (H)(intptr_t)(v && v->kind == K_DICT);
+    case 3097: return (H)(intptr_t)(v && v->kind == K_REF);
+    case 3098: return (H)(intptr_t)(v && v->kind == K_STRING);
+    case 3099: return (H)(intptr_t)(v && v->kind == K_ARRAY);
+    case 3100: return (H)(intptr_t)(v && (v->kind == K_INTEGER || v->kind == K_FLOAT));
+    case 3101: return v && (v->kind == K_DICT || v->kind == K_STREAM) ? v : nullptr; /* Val_GetDict */
+    case 3102: return (H)(intptr_t)(v && v->kind == K_STREAM);
+    case 3103: return (H)(intptr_t)(!v ? 0 : v->kind == K_FLOAT ? (long long)v->f : v->i);
+    case 3104: return (H)(intptr_t)(v && v->kind == K_STREAM ? (long long)v->stream.size() : 0);
+    case 3105: return v && v->kind == K_ARRAY && !v->arr.empty() ? v->arr[0] : nullptr; /* Val_GetFirstElem */
+    case 3106:                                                                         /* Val_GetNextElem */
+        if (v && v->holder && v->holder->kind == K_ARRAY)
+            for (size_t i = 0; i + 1 < v->holder->arr.size(); i++)
+                if (v->holder->arr[i] == v) return v->holder->arr[i + 1];
+        return nullptr;
+    case 3107: return (H)(intptr_t)(v ? v->kind : 0);
+    case 3108: { /* Obj_GetFileOffset */
+        if (!v || !v->id) return 0;
+        long long off = (long long)strlen(RECORD_MARK) + 1;
+        for (int i = 1; i < v->id; i++) off += (long long)objectText(objectById(t, i)).size();
+        return (H)(intptr_t)off;
+    }
+    case 3109: return (H)(intptr_t)(v && v->id ? (long long)objectText(v).size() : 0);
+    case 3110: { /* Obj_GetResourcesForPage */
+        PV *page = objectById(t, 2 + 2 * n);
+        return n >= 1 && page ? dictGet(page, "Resources") : nullptr;
+    }
+    }
+    return nullptr;
+}
+
+/* A BSTR as Mono lays one out: a 4-byte length in bytes, then the UTF-16 text and a NUL; the
+   pointer handed out is past the length, and Marshal.FreeBSTR frees from the length on. */
+static char16_t *giveBstr(const std::string &bytes)
+{
+    uint32_t len = (uint32_t)bytes.size() * 2;
+    char *m = (char *)malloc(4 + len + 2);
+    memcpy(m, &len, 4);
+    char16_t *text = (char16_t *)(m + 4);
+    for (size_t i = 0; i < bytes.size(); i++) text[i] = (unsigned char)bytes[i];
+    text[bytes.size()] = 0;
+    return text;
+}
+EXPORT char16_t *APTK_Val_GetStreamCharsW(H tk, H val)
+{
+    PV *v = pv(val);
+    return TK(tk) && v && v->kind == K_STREAM ? give(utf16(v->stream)) : nullptr;
+}
+EXPORT char16_t *APTK_Val_GetStreamCharsB(H tk, H val)
+{
+    PV *v = pv(val);
+    return TK(tk) && v && v->kind == K_STREAM ? giveBstr(v->stream) : nullptr;
+}
+EXPORT char16_t *APTK_Val_GetStringW(H tk, H val)
+{
+    PV *v = pv(val);
+    return TK(tk) && v && (v->kind == K_STRING || v->kind == K_NAME) ? give(utf16(v->s)) : nullptr;
+}
+EXPORT float APTK_Val_GetFloatVal(H tk, H val)
+{
+    PV *v = pv(val);
+    return TK(tk) && v ? (float)(v->kind == K_FLOAT ? v->f : (double)v->i) : 0;
+}
+EXPORT char16_t *APTK_Dict_GetName(H tk, H dict, int pos)
+{
+    PV *d = pv(dict);
+    return TK(tk) && d && pos >= 0 && pos < (int)d->dict.size() ? give(utf16(d->dict[pos].first)) : nullptr;
+}
+EXPORT H APTK_Dict_GetValue(H tk, H dict, int pos)
+{
+    PV *d = pv(dict);
+    return TK(tk) && d && pos >= 0 && pos < (int)d->dict.size() ? d->dict[pos].second : nullptr;
+}
+EXPORT H APTK_Dict_GetAttrVal(H tk, int, H dict, wstr key)
+{
+    return TK(tk) ? dictGet(pv(dict), utf8(key)) : nullptr;
+}
+
+static H keepNew(H tk, PV *v)
+{
+    Toolkit *t = TK(tk);
+    if (!t) { dropValue(v); return nullptr; }
+    t->newValues.push_back(v);
+    return v;
+}
+EXPORT H APTK_Val_New_String(H tk, bool, wstr s) { return keepNew(tk, newStr(utf8(s))); }
+EXPORT H APTK_Val_New_Name(H tk, bool, wstr s) { return keepNew(tk, newName(utf8(s))); }
+EXPORT H APTK_Val_New_Integer(H tk, int n) { return keepNew(tk, newInt(n)); }
+EXPORT H APTK_Val_New_Float(H tk, float f) { PV *v = make(new PV(K_FLOAT)); v->f = f; return keepNew(tk, v); }
+EXPORT H APTK_Val_New_Ref(H tk, int id) { return keepNew(tk, newRef(id)); }
+EXPORT H APTK_Val_New_Dict(H tk) { return keepNew(tk, make(new PV(K_DICT))); }
+EXPORT H APTK_Val_New_Array(H tk) { return keepNew(tk, make(new PV(K_ARRAY))); }
+/* Frees a value that no dictionary or array holds; one that is held stays. */
+EXPORT void APTK_Val_DeleteUnusedItem(H tk, H val)
+{
+    Toolkit *t = TK(tk);
+    PV *v = pv(val);
+    if (!t || !v || v->holder || v->id) return;
+    removeFrom(t->newValues, v);
+    dropValue(v);
+}
+EXPORT int APTK_Val_SetDictItem(H tk, int, H dict, wstr key, H val)
+{
+    Toolkit *t = TK(tk);
+    PV *d = pv(dict), *v = pv(val);
+    if (!t || !d || !v || (d->kind != K_DICT && d->kind != K_STREAM) || v->holder) return 0;
+    removeFrom(t->newValues, v);
+    dictSet(d, utf8(key), v);
+    return 1;
+}
+EXPORT int APTK_Val_DeleteDictItem(H tk, int, H dict, wstr key)
+{
+    PV *d = pv(dict);
+    if (!TK(tk) || !d) return 0;
+    for (auto it = d->dict.begin(); it != d->dict.end(); ++it)
+        if (it->first == utf8(key)) { dropValue(it->second); d->dict.erase(it); return 1; }
+    return 0;
+}
+EXPORT int APTK_Val_AppendToArray(H tk, H array, H val)
+{
+    Toolkit *t = TK(tk);
+    PV *a = pv(array), *v = pv(val);
+    if (!t || !a || !v || a->kind != K_ARRAY || v->holder) return 0;
+    removeFrom(t->newValues, v);
+    v->holder = a;
+    a->arr.push_back(v);
+    return 1;
+}
+
+/* A PDF text string, one byte a character: UTF-16BE after its byte-order mark (the text ends at
+   a NUL, as the string arrives NUL-terminated), else PDFDocEncoding (Latin-1 but for the codes
+   below). */
+EXPORT char16_t *APTK_Val_DecodePDFString(H tk, int, wstr s)
+{
+    static const char16_t LOW[8] = {0x02D8, 0x02C7, 0x02C6, 0x02D9, 0x02DD, 0x02DB, 0x02DA, 0x02DC}; /* 0x18-0x1F */
+    static const char16_t HIGH[33] = {0x2022, 0x2020, 0x2021, 0x2026, 0x2014, 0x2013, 0x0192, 0x2044, 0x2039, 0x203A, 0x2212,
+                                      0x2030, 0x201E, 0x201C, 0x201D, 0x2018, 0x2019, 0x201A, 0x2122, 0xFB01, 0xFB02, 0x0141,
+                                      0x0152, 0x0160, 0x0178, 0x017D, 0x0131, 0x0142, 0x0153, 0x0161, 0x017E, 0xFFFD, 0x20AC}; /* 0x80-0xA0 */
+    if (!TK(tk) || !s) return nullptr;
+    ustr in = s, out;
+    if (!in.empty() && in[0] == 0xFEFF) return give(in.substr(1)); /* a mark already read as one character */
+    if (in.size() >= 2 && in[0] == 0xFE && in[1] == 0xFF) {
+        for (size_t i = 2; i + 1 < in.size(); i += 2) out += (char16_t)((in[i] & 0xFF) << 8 | (in[i + 1] & 0xFF));
+        return give(out);
+    }
+    for (char16_t c : in) {
+        unsigned b = c & 0xFF;
+        out += b >= 0x18 && b <= 0x1F ? LOW[b - 0x18] : b >= 0x80 && b <= 0xA0 ? HIGH[b - 0x80] : b == 0xAD ? 0xFFFD : (char16_t)b;
+    }
+    return give(out);
+}
+
 /* ---------- hooks of the toolkit ---------- */
 
 static void beforeClose(Toolkit *t)
@@ -2824,6 +3121,7 @@ static void beforeClose(Toolkit *t)
 static void afterOpenInput(Toolkit *t)
 {
     readInputFields(t);
+    forgetObjects(t);
     for (Obj *a : t->inAnnots) { removeFrom(t->loadedAnnots, a); drop(a); }
     t->inAnnots.clear();
     t->inAnnotsRead = false;
