@@ -277,6 +277,12 @@ struct Doc {
     }
 };
 
+/* Takes the document-level lines that start with key off a record. */
+static void dropHead(Doc &d, const std::string &key)
+{
+    for (auto it = d.head.begin(); it != d.head.end();) it = it->compare(0, key.size(), key) == 0 ? d.head.erase(it) : std::next(it);
+}
+
 static bool readFile(const std::string &path, std::string &out)
 {
     std::ifstream f(path, std::ios::binary);
@@ -698,7 +704,7 @@ EXPORT int APTK_SetPropertyString(H tk, int, H obj, int code, wstr v)
         if (!readFile(name, text)) return t->fail(-1, "Unable to find file: " + name, "WriteFingerprint");
         Doc d;
         if (!d.parse(text)) return t->fail(-2, "Not a record of this stand-in: " + name, "WriteFingerprint");
-        for (auto it = d.head.begin(); it != d.head.end();) it = it->compare(0, 12, "Fingerprint ") == 0 ? d.head.erase(it) : std::next(it);
+        dropHead(d, "Fingerprint ");
         text = d.text();
         return writeFile(name, text + fingerprint(text)) ? 1 : t->fail(-2, "Unable to write file: " + name, "WriteFingerprint");
     }
@@ -1453,59 +1459,42 @@ static void setStroke(Obj *a, wstr icolor, float thickness, int style)
     setS(a, 3271, icolor); setD(a, 3272, thickness); setI(a, 3273, style);
 }
 
-EXPORT H APTK_AddHighlight(H tk, int, int page, const float *v, int points, wstr name, wstr color)
+static Obj *vertexAnnot(H tk, int kind, int page, const float *v, int values, wstr name, wstr color)
 {
     Toolkit *t = TK(tk);
     if (!t) return nullptr;
-    Obj *a = newAnnot(t, A_HIGHLIGHT, page, name, color);
-    setVertices(a, v, points * 2);
+    Obj *a = newAnnot(t, kind, page, name, color);
+    setVertices(a, v, values);
     return a;
+}
+EXPORT H APTK_AddHighlight(H tk, int, int page, const float *v, int points, wstr name, wstr color)
+{
+    return vertexAnnot(tk, A_HIGHLIGHT, page, v, points * 2, name, color);
 }
 EXPORT H APTK_AddStrikeout(H tk, int, int page, const float *v, int points, wstr name, wstr color)
 {
-    Toolkit *t = TK(tk);
-    if (!t) return nullptr;
-    Obj *a = newAnnot(t, A_STRIKEOUT, page, name, color);
-    setVertices(a, v, points * 2);
-    return a;
+    return vertexAnnot(tk, A_STRIKEOUT, page, v, points * 2, name, color);
 }
 EXPORT H APTK_AddUnderline(H tk, int, int page, const float *v, int points, wstr name, wstr color)
 {
-    Toolkit *t = TK(tk);
-    if (!t) return nullptr;
-    Obj *a = newAnnot(t, A_UNDERLINE, page, name, color);
-    setVertices(a, v, points * 2);
-    return a;
+    return vertexAnnot(tk, A_UNDERLINE, page, v, points * 2, name, color);
 }
 EXPORT H APTK_AddLine(H tk, int, int page, const float *v, wstr name, wstr color, wstr icolor, float thickness, int style, int start, int end)
 {
-    Toolkit *t = TK(tk);
-    if (!t) return nullptr;
-    Obj *a = newAnnot(t, A_LINE, page, name, color);
-    setVertices(a, v, 4);
-    setStroke(a, icolor, thickness, style);
-    setI(a, 3275, start, 1);
-    setI(a, 3275, end, 0);
+    Obj *a = vertexAnnot(tk, A_LINE, page, v, 4, name, color);
+    if (a) { setStroke(a, icolor, thickness, style); setI(a, 3275, start, 1); setI(a, 3275, end, 0); }
     return a;
 }
 EXPORT H APTK_AddPolygon(H tk, int, int page, const float *v, int points, wstr name, wstr color, wstr icolor, float thickness, int style)
 {
-    Toolkit *t = TK(tk);
-    if (!t) return nullptr;
-    Obj *a = newAnnot(t, A_POLYGON, page, name, color);
-    setVertices(a, v, points * 2);
-    setStroke(a, icolor, thickness, style);
+    Obj *a = vertexAnnot(tk, A_POLYGON, page, v, points * 2, name, color);
+    if (a) setStroke(a, icolor, thickness, style);
     return a;
 }
 EXPORT H APTK_AddPolyline(H tk, int, int page, const float *v, int points, wstr name, wstr color, wstr icolor, float thickness, int style, int start, int end)
 {
-    Toolkit *t = TK(tk);
-    if (!t) return nullptr;
-    Obj *a = newAnnot(t, A_POLYLINE, page, name, color);
-    setVertices(a, v, points * 2);
-    setStroke(a, icolor, thickness, style);
-    setI(a, 3275, start, 1);
-    setI(a, 3275, end, 0);
+    Obj *a = vertexAnnot(tk, A_POLYLINE, page, v, points * 2, name, color);
+    if (a) { setStroke(a, icolor, thickness, style); setI(a, 3275, start, 1); setI(a, 3275, end, 0); }
     return a;
 }
 static H boxAnnot(H tk, int kind, int page, float x, float y, float w, float h, wstr name, wstr color, wstr icolor, float thickness, int style)
@@ -2576,6 +2565,11 @@ static const std::vector<std::string> *encryption(const Doc &d)
     w = all[0];
     return &w;
 }
+/* The user password, or the owner password given as either, opens an encrypted record. */
+static bool opens(const std::vector<std::string> &e, const std::string &user, const std::string &owner)
+{
+    return (!user.empty() && (user == e[2] || user == e[3])) || (!owner.empty() && owner == e[3]);
+}
 /* The Input* permissions (3014 print, 3010 edit, 3009 copy, 3013 modify, 3011 fill, 3012
    accessible, 3008 assemble, 3015 reproduce) and InputKeySize (3056) of a record; an encrypted
    one opens only with a password that SetInputPasswords (3130) gave. */
@@ -2589,9 +2583,7 @@ static int unlock(Toolkit *t, const Doc &d, const char *where)
         setI(t, 3056, 0);
         return 0;
     }
-    std::string user = getS(t, 3130, 0), owner = getS(t, 3130, 1);
-    bool ok = ((*e)[2].empty() && (*e)[3].empty()) || (!user.empty() && (user == (*e)[2] || user == (*e)[3])) ||
-              (!owner.empty() && owner == (*e)[3]);
+    bool ok = ((*e)[2].empty() && (*e)[3].empty()) || opens(*e, getS(t, 3130, 0), getS(t, 3130, 1));
     if (!ok) { setI(t, 3026, -3); return t->fail(-3, "The password does not open this file", where); }
     for (int i = 0; i < 8; i++) setI(t, PERM[i], atoi((*e)[4 + i].c_str()));
     int level = atoi((*e)[1].c_str());
@@ -2606,7 +2598,7 @@ EXPORT int APTK_EncryptPDF(H tk, int, int level, wstr in, wstr out, wstr user, w
     Doc d;
     int r = t->load(utf8(in), d, "EncryptPDF");
     if (r < 0) { setI(t, 3026, r); return r; }
-    for (auto it = d.head.begin(); it != d.head.end();) it = it->compare(0, 8, "Encrypt ") == 0 ? d.head.erase(it) : std::next(it);
+    dropHead(d, "Encrypt ");
     d.head.push_back(encryptLine(t, level, user, owner, {print, edit, copy, modify, fill, access, assemble, reproduce}));
     if (!writeFile(utf8(out), d.text())) { setI(t, 3026, -2); return t->fail(-2, "Unable to write file", "EncryptPDF"); }
     setI(t, 3026, 0);
@@ -2625,12 +2617,11 @@ EXPORT int APTK_DecryptFile(H tk, int, wstr in, wstr out, wstr user, wstr owner)
     int r = t->load(utf8(in), d, "DecryptPDF");
     if (r < 0) { setI(t, 3026, r); return r; }
     if (const std::vector<std::string> *e = encryption(d)) {
-        std::string u = utf8(user), o = utf8(owner);
-        if (!((!u.empty() && (u == (*e)[2] || u == (*e)[3])) || (!o.empty() && o == (*e)[3]))) {
+        if (!opens(*e, utf8(user), utf8(owner))) {
             setI(t, 3026, -3);
             return t->fail(-3, "Invalid password", "DecryptPDF");
         }
-        for (auto it = d.head.begin(); it != d.head.end();) it = it->compare(0, 8, "Encrypt ") == 0 ? d.head.erase(it) : std::next(it);
+        dropHead(d, "Encrypt ");
     }
     if (!writeFile(utf8(out), d.text())) return t->fail(-2, "Unable to write file", "DecryptPDF");
     setI(t, 3026, 0);
