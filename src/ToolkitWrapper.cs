@@ -372,8 +372,8 @@ namespace AlnoNo
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private delegate void fpAPTK_SetHeaderWPgNbr(IntPtr zToolkit, bool isAnsi, float X, float Y, IntPtr hGlobal, int firstPageNbr);
         /// <summary>
-        /// The byte array is pinned only while the call runs, so the library must copy the data
-        /// before returning. len must not exceed the array length.
+        /// The caller frees the memory after the call, so the library must copy the data before
+        /// returning. size must not exceed the memory's length.
         /// </summary>
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private delegate int fpAPTK_SetImageMemory(IntPtr zToolkit, IntPtr memoryStream, int size);

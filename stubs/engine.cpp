@@ -1023,6 +1023,10 @@ EXPORT int APTK_GetBoundingBox(H tk, int, wstr file, int page)
     setD(t, 3240, box[3]);
     setD(t, 3241, box[2] - box[0]);
     setD(t, 3238, box[3] - box[1]);
+    setI(t, 3051, (long long)box[0]); /* and the older short forms: BBLeft, BBTop, BBWidth, BBHeight */
+    setI(t, 3052, (long long)box[3]);
+    setI(t, 3053, (long long)(box[2] - box[0]));
+    setI(t, 3050, (long long)(box[3] - box[1]));
     return 1;
 }
 /* Writes the record as it stood at an earlier version. */
