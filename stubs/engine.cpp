@@ -31,6 +31,7 @@
 #include <map>
 #include <sqlite3.h>
 #include <memory>
+#include <mutex>
 #include <set>
 #include <sstream>
 #include <string>
@@ -158,13 +159,21 @@ struct Obj {
 
 enum { T_TOOLKIT = 1, T_XMP, T_VIEW, T_ANNOTMGR, T_BOOKMARKMGR, T_FIELD, T_ANNOT, T_BOOKMARK, T_XML, T_T2P, T_PDFVAL };
 
+/* The live handles. A toolkit that is not disposed is destroyed on the finalizer thread, so the
+   set is guarded; each toolkit's own objects are used by one thread at a time. */
 static std::set<Obj *> g_live;
-template <class T> static T *make(T *o) { g_live.insert(o); return o; }
-static void drop(Obj *o) { if (g_live.erase(o)) delete o; }
+static std::recursive_mutex g_lock;
+static bool live(Obj *o) { std::lock_guard<std::recursive_mutex> l(g_lock); return g_live.count(o) != 0; }
+template <class T> static T *make(T *o) { std::lock_guard<std::recursive_mutex> l(g_lock); g_live.insert(o); return o; }
+static void drop(Obj *o)
+{
+    std::lock_guard<std::recursive_mutex> l(g_lock);
+    if (g_live.erase(o)) delete o;
+}
 template <class T> static T *as(H h, int type)
 {
     Obj *o = (Obj *)h;
-    return g_live.count(o) && o->type == type ? (T *)o : nullptr;
+    return live(o) && o->type == type ? (T *)o : nullptr;
 }
 
 static void setI(Obj *o, int code, long long v, int idx = 0) { Val &x = o->props[{code, idx}]; x.k = Val::Int; x.i = v; }
@@ -566,9 +575,9 @@ static Obj *OBJ(H tk, H obj)
 {
     bool self = obj == (H)-1 || obj == nullptr || obj == tk;
     if (TK(tk)) { if (self) return TK(tk); }
-    else if (self) return g_live.count((Obj *)tk) ? (Obj *)tk : nullptr; /* a manager's own property */
+    else if (self) return live((Obj *)tk) ? (Obj *)tk : nullptr; /* a manager's own property */
     Obj *o = (Obj *)obj;
-    return g_live.count(o) ? o : nullptr;
+    return live(o) ? o : nullptr;
 }
 
 /* Form fields and database merge, defined further down. */
@@ -1695,6 +1704,7 @@ static std::vector<Bk *> allBookmarks(Toolkit *t)
 }
 static Toolkit *ownerOf(H mgr)
 {
+    std::lock_guard<std::recursive_mutex> l(g_lock);
     for (Obj *o : g_live)
         if (o->type == T_TOOLKIT && (((Toolkit *)o)->annots == mgr || ((Toolkit *)o)->bookmarks == mgr)) return (Toolkit *)o;
     return nullptr;
@@ -1702,6 +1712,7 @@ static Toolkit *ownerOf(H mgr)
 static Toolkit *ownerOfManager(H mgr) { return ownerOf(mgr); }
 static Toolkit *ownerOfXmp(H mgr)
 {
+    std::lock_guard<std::recursive_mutex> l(g_lock);
     for (Obj *o : g_live)
         if (o->type == T_TOOLKIT && ((Toolkit *)o)->xmp == mgr) return (Toolkit *)o;
     return nullptr;
@@ -2827,7 +2838,7 @@ struct PV : Obj {
 static void dropValue(Obj *o)
 {
     PV *v = (PV *)o;
-    if (!g_live.count(o)) return;
+    if (!live(o)) return;
     for (auto &kv : v->dict) dropValue(kv.second);
     for (PV *a : v->arr) dropValue(a);
     drop(v);
