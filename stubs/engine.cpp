@@ -664,7 +664,7 @@ EXPORT int APTK_SetPropertyLong(H tk, H obj, int code, int v)
     if (o == t && toolkitLong(t, code, v)) return 1;
     if (o->type == T_FIELD && code == 2064) { listItemDelete(o, v); return 1; }
     setI(o, code, v);
-    if (o == t && t->outOpen && code >= 3157) t->docLine("Set " + std::to_string(code) + " " + std::to_string(v));
+    if (o == t && t->outOpen && code >= 3157 && code <= 3178) t->docLine("Set " + std::to_string(code) + " " + std::to_string(v));
     return 1;
 }
 EXPORT int APTK_SetPropertyShort(H tk, H obj, int code, short v)
