@@ -12,10 +12,14 @@
  *   the record as the output file (or keeps it as output memory). The record is a text file whose
  *   first line says that this stand-in wrote it; it is not a PDF;
  * - a call that reads a file checks that it exists and reads back the record that the stand-in
- *   wrote there (pages, info, rotation, labels).
+ *   wrote there (pages, info, rotation, labels, fields, annotations, bookmarks, metadata, security).
+ * It does no cryptography: passwords and signatures are recorded as given, and a fingerprint is a
+ * check sum. The database merge runs its queries on SQLite (see "database merge" below).
+ * Dates cross as OLE Automation dates (a double), which is how Mono marshals a DateTime.
  *
- * Results: opening a file gives 0, or -1 when it is missing or unreadable (-2 when it is not a
- * record of this stand-in); counts are returned as such, or -1; other status calls give 1, or a
+ * Results: opening a file (or reading its info) gives 0, or -1 when it is missing or unreadable
+ * (-2 when it is not a record of this stand-in, -3 when its password is wrong); counts are
+ * returned as such, or -1; other status calls give 1, or a
  * negative value on failure, and set ExtendedErrorCode/Description/Location. Text has no font
  * metrics here: a character is half the font size wide and a line is one font size high.
  */
