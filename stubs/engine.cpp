@@ -1594,14 +1594,14 @@ EXPORT long long APTK_SetPopupInfo(H annot, double x, double y, double w, double
     return 1;
 }
 
-static Toolkit *ownerOfManager(H mgr);
+static Toolkit *ownerOf(H mgr); /* the toolkit of an annotation or bookmark manager */
 static void removeFrom(std::vector<Obj *> &v, Obj *o)
 {
     for (auto it = v.begin(); it != v.end();) it = *it == o ? v.erase(it) : std::next(it);
 }
 EXPORT void APTK_DeleteAnnotationObject(H mgr, H annot)
 {
-    Toolkit *t = ownerOfManager(mgr);
+    Toolkit *t = ownerOf(mgr);
     Obj *a = as<Obj>(annot, T_ANNOT);
     if (!t || !a) return;
     removeFrom(t->annotList, a);
@@ -1673,7 +1673,7 @@ EXPORT int APTK_DeleteAnnotations(H tk, int, int key, wstr value, int page)
 /* By ID (3261), by name (3262) or by index among those loaded (3263). */
 EXPORT H APTK_GetAnnotation(H mgr, wstr name, int code, int page, int id)
 {
-    Toolkit *t = ownerOfManager(mgr);
+    Toolkit *t = ownerOf(mgr);
     if (!t) return nullptr;
     if (code == 3263) return id >= 0 && id < (int)t->loadedAnnots.size() ? t->loadedAnnots[id] : nullptr;
     for (Obj *a : currentAnnots(t))
@@ -1713,7 +1713,6 @@ static Toolkit *ownerOf(H mgr)
         if (o->type == T_TOOLKIT && (((Toolkit *)o)->annots == mgr || ((Toolkit *)o)->bookmarks == mgr)) return (Toolkit *)o;
     return nullptr;
 }
-static Toolkit *ownerOfManager(H mgr) { return ownerOf(mgr); }
 static Toolkit *ownerOfXmp(H mgr)
 {
     std::lock_guard<std::recursive_mutex> l(g_lock);
