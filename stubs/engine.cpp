@@ -1594,7 +1594,7 @@ EXPORT long long APTK_SetPopupInfo(H annot, double x, double y, double w, double
     return 1;
 }
 
-static Toolkit *ownerOf(H mgr); /* the toolkit of an annotation or bookmark manager */
+static Toolkit *ownerOf(H mgr); /* the toolkit of an annotation, bookmark or XMP manager */
 static void removeFrom(std::vector<Obj *> &v, Obj *o)
 {
     for (auto it = v.begin(); it != v.end();) it = *it == o ? v.erase(it) : std::next(it);
@@ -1710,16 +1710,10 @@ static Toolkit *ownerOf(H mgr)
 {
     std::lock_guard<std::recursive_mutex> l(g_lock);
     for (Obj *o : g_live)
-        if (o->type == T_TOOLKIT && (((Toolkit *)o)->annots == mgr || ((Toolkit *)o)->bookmarks == mgr)) return (Toolkit *)o;
+        if (o->type == T_TOOLKIT && (((Toolkit *)o)->annots == mgr || ((Toolkit *)o)->bookmarks == mgr || ((Toolkit *)o)->xmp == mgr)) return (Toolkit *)o;
     return nullptr;
 }
-static Toolkit *ownerOfXmp(H mgr)
-{
-    std::lock_guard<std::recursive_mutex> l(g_lock);
-    for (Obj *o : g_live)
-        if (o->type == T_TOOLKIT && ((Toolkit *)o)->xmp == mgr) return (Toolkit *)o;
-    return nullptr;
-}
+
 
 /* What the older Toolkit calls add: a bookmark at the current level, after the ones there. */
 static Obj *legacyBookmark(Toolkit *t, wstr title)
@@ -1970,7 +1964,7 @@ EXPORT int APTK_InvokeXMPMethod(H mgr, int, int code, wstr d1, wstr d2, long lon
 EXPORT int APTK_InvokeXMPMethod2(H mgr, int, int code, int mode, int fromFile)
 {
     Xmp *x = as<Xmp>(mgr, T_XMP);
-    Toolkit *t = ownerOfXmp(mgr);
+    Toolkit *t = ownerOf(mgr);
     if (!x || !t) return 0;
     if (code != 3214) return xmpFail(x, "Unknown XMP call " + std::to_string(code));
     if (!t->inOpen) return xmpFail(x, "No input file is open");
@@ -2350,7 +2344,7 @@ EXPORT char16_t *APTK_ExportFormAsXML(H tk, int, wstr top, wstr)
 /* GetXMPFieldInfo: a snapshot of one field under the XMP field codes, or none. */
 EXPORT H APTK_GetXMPFieldInfo(H mgr, wstr name, wstr instance)
 {
-    Toolkit *t = ownerOfXmp(mgr);
+    Toolkit *t = ownerOf(mgr);
     if (!t) return nullptr;
     int n = instance && *instance ? atoi(utf8(instance).c_str()) : 1;
     Obj *f = fieldByName(t, utf8(name), n);
