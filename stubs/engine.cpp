@@ -400,7 +400,6 @@ struct Toolkit : Obj {
     /* input */
     bool inOpen = false;
     Doc in;
-    std::string inName;
     std::string inMemory, imageMemory;
     /* state applied to pages */
     std::vector<std::string> header;
@@ -548,7 +547,6 @@ struct Toolkit : Obj {
         if (r < 0) return r;
         if ((r = unlock(this, in, "OpenInputFile")) < 0) { in = Doc(); return r; }
         inOpen = true;
-        inName = name;
         afterOpenInput(this);
         ok();
         return 0;
@@ -604,11 +602,6 @@ EXPORT int APTK_Destroy(H tk)
     return 0;
 }
 EXPORT H APTK_FreeMemory(H, H p)
-{
-    free(p);
-    return nullptr;
-}
-EXPORT H APTK_FreeBaseMemory(H p)
 {
     free(p);
     return nullptr;
@@ -779,11 +772,6 @@ EXPORT float APTK_GetPropertyFloat_Indexed(H tk, H obj, int idx, int code)
 {
     Obj *o = OBJ(tk, obj);
     return o ? (float)getD(o, code, idx) : 0;
-}
-EXPORT double APTK_GetPropertyDouble(H tk, H obj, int code)
-{
-    Obj *o = OBJ(tk, obj);
-    return o ? getD(o, code) : 0;
 }
 
 static std::string romanOf(int n)
@@ -2648,7 +2636,7 @@ EXPORT int APTK_LinearizeFile(H tk, int, wstr in, wstr out, wstr user)
     int r = t->load(utf8(in), d, "LinearizeFile");
     if (r < 0) return r;
     if (const std::vector<std::string> *e = encryption(d))
-        if (!(*e)[2].empty() && utf8(user) != (*e)[2] && utf8(user) != (*e)[3]) return t->fail(-3, "Invalid password", "LinearizeFile");
+        if (!(*e)[2].empty() && !opens(*e, utf8(user), "")) return t->fail(-3, "Invalid password", "LinearizeFile");
     if (d.find("Linearized").empty()) d.head.push_back("Linearized");
     return writeFile(utf8(out), d.text()) ? 1 : t->fail(-2, "Unable to write file", "LinearizeFile");
 }
