@@ -648,9 +648,7 @@ namespace AlnoNo
         {
 	        set
             {
-		        // This writes the same "ShowHRText" key as ShowHRText below, so the two setters
-		        // overwrite each other and whichever runs last decides the stored value.
-		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:ShowHRText", Convert.ToBoolean(value) ? 1 : 0, "");
+		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:ShowHRComment", Convert.ToBoolean(value) ? 1 : 0, "");
 	        }
         }
 

@@ -53,6 +53,20 @@ namespace AlnoNo
         {
             // Child managers are disposed before the native toolkit is destroyed in Dispose(bool),
             // because they were built from its pointer.
+            DisposeManagers();
+
+            Dispose(true);
+            // The finalizer is suppressed because the native handle has already been released
+            // above.
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Disposes the child managers and drops them, so that the next Get...Manager call builds
+        /// a new one on the current native instance.
+        /// </summary>
+        private void DisposeManagers()
+        {
             if (_XMPManager != null)
             {
                 _XMPManager.Dispose();
@@ -69,11 +83,10 @@ namespace AlnoNo
             {
                 _BookmarkManager.Dispose();
             }
-
-            Dispose(true);
-            // The finalizer is suppressed because the native handle has already been released
-            // above.
-            GC.SuppressFinalize(this);
+            _XMPManager = null;
+            _InitialViewInfo = null;
+            _AnnotationManager = null;
+            _BookmarkManager = null;
         }
         /// <remarks/>
         protected virtual void Dispose(bool disposing)
@@ -145,12 +158,13 @@ namespace AlnoNo
             // that the next ToolkitPointer call creates a new one.
             if ((m_Toolkit != (IntPtr)0) && (m_InternalWrapper != null))
             {
+                // Managers that were already handed out hold the old wrapper and native pointer,
+                // so they are dropped and the next Get...Manager call builds them anew.
+                DisposeManagers();
                 m_InternalWrapper.Int_APTK_Destroy(m_Toolkit);
                 
                 m_InternalWrapper.Dispose();
                 m_InternalWrapper = null;
-                // Managers that were already handed out still hold the old wrapper and the old
-                // native pointer. They are not rebuilt here.
                 m_InternalWrapper = new ToolkitWrapper();
                 m_Toolkit = (IntPtr)0;
             }
@@ -159,15 +173,15 @@ namespace AlnoNo
         /// <remarks/>
         public BookmarkManager GetBookmarkManager()
         {
-            // Managers are created once and cached. Each one holds the native pointer and wrapper
-            // that were current when it was built.
+            // Managers are created once and cached until GarbageCollect. Each one holds the native
+            // pointer and wrapper that were current when it was built.
             if (_BookmarkManager == null)
             {
                 _BookmarkManager = new BookmarkManager((IntPtr)ToolkitPointer());
                 _BookmarkManager.InternalUseOnly(m_InternalWrapper);
 
-                // This native flag is switched on only the first time the bookmark manager is
-                // created. Later calls return the cached manager and do not set it again.
+                // This native flag is switched on each time the bookmark manager is created. Later
+                // calls return the cached manager and do not set it again.
                 m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3314, 1);
             }
             return _BookmarkManager;
@@ -433,10 +447,10 @@ namespace AlnoNo
             {
                 IntPtr image;
                 int ByteCount;
-                ByteCount = value.Length;
+                ByteCount = System.Text.Encoding.Default.GetByteCount(value);
 
-                // The string is marshalled as ANSI, and its character count is passed as the
-                // length.
+                // The string is marshalled as ANSI (UTF-8 under Mono), and the byte count of that
+                // buffer is passed as the length.
                 image = Marshal.StringToHGlobalAnsi(value);
                 m_InternalWrapper.Int_APTK_SetImageMemory(ToolkitPointer(), image, ByteCount);
                 // The buffer is freed as soon as the native call returns, so the native side must
@@ -481,7 +495,7 @@ namespace AlnoNo
             {
                 IntPtr input;
                 int ByteCount;
-                ByteCount = value.Length;
+                ByteCount = System.Text.Encoding.Default.GetByteCount(value);
 
                 input = Marshal.StringToHGlobalAnsi(value);
                 m_InternalWrapper.Int_APTK_SetInputMemory(ToolkitPointer(), input, ByteCount);

@@ -78,6 +78,20 @@ namespace AlnoNo.Tests
         }
 
         [Fact]
+        public void AnInputStringWithAccentedLettersIsReadWhole()
+        {
+            using (var tk = new Toolkit())
+            {
+                tk.OpenOutputFile("MEMORY");
+                tk.Title = "àéîõüçñø";
+                tk.CloseOutputFile();
+                tk.InputByteStream = tk.OutputByteStream;
+                Assert.Equal(0, tk.OpenInputFile("MEMORY"));
+                Assert.Equal(1, tk.NumPages(""));
+            }
+        }
+
+        [Fact]
         public void AMissingInputFileGivesAnErrorResult()
         {
             using (var tk = new Toolkit())

@@ -109,6 +109,17 @@ namespace AlnoNo.Tests
         }
 
         [Fact]
+        public void BarCodeHumanReadableCommentAndTextKeepTheirOwnKeys()
+        {
+            using (var bc = new BarCode())
+            {
+                bc.ShowHRComment = true;
+                bc.ShowHRText = false;
+                Assert.Contains("<aptk:bc:ShowHRComment>1</aptk:bc:ShowHRComment><aptk:bc:ShowHRText>0</aptk:bc:ShowHRText>", bc.AsString());
+            }
+        }
+
+        [Fact]
         public void TextToPdfLaysLinesOnPages()
         {
             string input = temp["in.txt"], output = temp["text.pdf"];

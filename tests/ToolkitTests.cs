@@ -37,6 +37,24 @@ namespace AlnoNo.Tests
         }
 
         [Fact]
+        public void ManagersAfterGarbageCollectWorkOnTheNewInstance()
+        {
+            using (var tk = new Toolkit())
+            {
+                tk.GetAnnotationManager(); tk.GetBookmarkManager(); tk.GetInitialViewInfo();
+                tk.GarbageCollect();
+                tk.OpenOutputFile("MEMORY");
+                Assert.NotNull(tk.GetAnnotationManager().AddSquare(1, 0, 0, 10, 10));
+                Assert.NotNull(tk.GetBookmarkManager().MakeRoot("Top"));
+                tk.GetInitialViewInfo().PageLayout = IVPageLayout.IVPageLayout_SinglePage;
+                Assert.Equal(IVPageLayout.IVPageLayout_SinglePage, tk.GetInitialViewInfo().PageLayout);
+                tk.CloseOutputFile();
+                Assert.Contains("InitialView", tk.OutputByteStream);
+                Assert.Contains("Annot ", tk.OutputByteStream);
+            }
+        }
+
+        [Fact]
         public void DocumentInfoAndSettingsReadBackWhatWasSet()
         {
             using (var tk = new Toolkit())
