@@ -359,6 +359,8 @@ static void beforeClose(Toolkit *t);   /* records what the managers hold into th
 static void afterOpenInput(Toolkit *t); /* forgets what was built from the previous input */
 static void afterCopy(Toolkit *t, const Doc &d, int first, int last, int at); /* pages first..last now start at page at */
 static int unlock(Toolkit *t, const Doc &d, const char *where); /* the input passwords against an encrypted record */
+static void explored(Toolkit *t, int n, Page &p); /* input page n as Explorer left its objects */
+static int duplexMode(Toolkit *t);               /* the input catalog's /ViewerPreferences /Duplex */
 
 /* An object's properties as record words, " code.index kind value" each, and back. */
 static std::string propsText(Obj *o)
@@ -560,7 +562,8 @@ struct Toolkit : Obj {
             return fail(-3, "Page range " + std::to_string(first) + "-" + std::to_string(last) + " is outside 1-" + std::to_string(n), where);
         int at = (int)out.pages.size() + 1;
         for (int i = first; i <= last; i++) {
-            const Page &src = d.pages[i - 1];
+            Page src = d.pages[i - 1];
+            if (&d == &in) explored(this, i, src);
             Page &p = addPage(src.w, src.h, src.rot);
             p.lines.insert(p.lines.end(), src.lines.begin(), src.lines.end());
         }
@@ -1840,6 +1843,7 @@ static int toolkitGetLong(Toolkit *t, int code, int v)
     if (code == 3025) return objectTable(t).empty() ? 0 : 1;         /* GetRootObject */
     if (code == 3315) return t->hasRoot && !t->tops.empty();
     if (code == 3317) return !t->tops.empty();
+    if (code == 3258) return duplexMode(t);
     return v;
 }
 
@@ -2907,6 +2911,32 @@ static PV *objectById(Toolkit *t, long long id)
     auto &v = objectTable(t);
     return id >= 1 && id <= (long long)v.size() ? (PV *)v[id - 1] : nullptr;
 }
+static PV *deref(Toolkit *t, PV *v) { return v && v->kind == K_REF ? objectById(t, v->i) : v; }
+/* A number, or the number that a string spells. */
+static double numOf(PV *v) { return !v ? 0 : v->kind == K_FLOAT ? v->f : v->kind == K_STRING ? atof(v->s.c_str()) : (double)v->i; }
+static void explored(Toolkit *t, int n, Page &p)
+{
+    PV *page = t->objectsBuilt ? objectById(t, 2 + 2 * n) : nullptr;
+    if (!page) return;
+    PV *box = deref(t, dictGet(page, "MediaBox")), *rot = deref(t, dictGet(page, "Rotate")), *content = deref(t, dictGet(page, "Contents"));
+    if (box && box->kind == K_ARRAY && box->arr.size() == 4) {
+        p.w = (float)(numOf(box->arr[2]) - numOf(box->arr[0]));
+        p.h = (float)(numOf(box->arr[3]) - numOf(box->arr[1]));
+    }
+    if (rot) p.rot = (int)numOf(rot);
+    if (content && content->kind == K_STREAM) {
+        p.lines.clear();
+        std::istringstream in(content->stream);
+        for (std::string l; std::getline(in, l);) p.lines.push_back(l);
+    }
+}
+/* The ADuplexMode number of the name, Simplex when there is none. */
+static int duplexMode(Toolkit *t)
+{
+    PV *prefs = deref(t, dictGet(objectById(t, 1), "ViewerPreferences")), *mode = deref(t, dictGet(prefs, "Duplex"));
+    if (!mode || mode->kind != K_NAME) return 0;
+    return mode->s == "DuplexFlipLongEdge" ? 1 : mode->s == "DuplexFlipShortEdge" ? 2 : 0;
+}
 /* An object's text form: its size is Obj_GetSize, and the sizes before it give Obj_GetFileOffset. */
 static std::string valueText(PV *v)
 {
@@ -2935,7 +2965,7 @@ EXPORT H APTK_GetPropertyLSizeT(H tk, H obj, int code, H arg)
     long long n = (long long)(intptr_t)arg;
     switch (code) {
     case 3094: return objectById(t, n);                                     /* GetObject */
-    case 3095: return v && v->kind == K_REF ? objectById(t, v->i) : v;     /* Obj_AttrVal */
+    case 3095: return deref(t, v);                                          /* Obj_AttrVal */
     case 3096: return (H)(intptr_t)(v && v->kind == K_DICT);
     case 3097: return (H)(intptr_t)(v && v->kind == K_REF);
     case 3098: return (H)(intptr_t)(v && v->kind == K_STRING);
@@ -2943,7 +2973,7 @@ EXPORT H APTK_GetPropertyLSizeT(H tk, H obj, int code, H arg)
     case 3100: return (H)(intptr_t)(v && (v->kind == K_INTEGER || v->kind == K_FLOAT));
     case 3101: return v && (v->kind == K_DICT || v->kind == K_STREAM) ? v : nullptr; /* Val_GetDict */
     case 3102: return (H)(intptr_t)(v && v->kind == K_STREAM);
-    case 3103: return (H)(intptr_t)(!v ? 0 : v->kind == K_FLOAT ? (long long)v->f : v->i);
+    case 3103: return (H)(intptr_t)(long long)numOf(v);
     case 3104: return (H)(intptr_t)(v && v->kind == K_STREAM ? (long long)v->stream.size() : 0);
     case 3105: return v && v->kind == K_ARRAY && !v->arr.empty() ? v->arr[0] : nullptr; /* Val_GetFirstElem */
     case 3106:                                                                         /* Val_GetNextElem */

@@ -59,6 +59,39 @@ namespace AlnoNo.Tests
         }
 
         [Fact]
+        public void EditsReachCopiedPagesAndTheDuplexMode()
+        {
+            string path = temp["edit.pdf"], output = temp["edited.pdf"];
+            using (var tk = new Toolkit())
+            {
+                tk.OpenOutputFile(path);
+                tk.PrintText(72, 720, "one");
+                tk.NewPage();
+                tk.PrintText(72, 720, "two");
+                tk.CloseOutputFile();
+            }
+            using (var tk = new Toolkit())
+            {
+                var ex = tk.Explorer;
+                tk.OpenInputFile(path);
+                IntPtr page1 = ex.GetObject(4), box = ex.Val_New_Array(), prefs = ex.Val_New_Dict();
+                foreach (int n in new[] { 0, 0, 500, 600 }) ex.Val_AppendToArray(box, ex.Val_New_Integer(n));
+                ex.Val_SetDictItem(page1, "MediaBox", box);
+                ex.Val_SetDictItem(page1, "Rotate", ex.Val_New_Integer(180));
+                ex.Val_SetDictItem(page1, "Contents", ex.Val_New_Ref(7));
+                ex.Val_SetDictItem(prefs, "Duplex", ex.Val_New_Name("DuplexFlipLongEdge"));
+                ex.Val_SetDictItem(ex.GetObject(1), "ViewerPreferences", prefs);
+                Assert.Equal(ADuplexMode.ADuplexMode_DuplexFlipLongEdge, tk.GetDuplexMode());
+                Assert.Equal(42, ex.Val_GetNumVal(ex.Val_New_String("42")));
+                tk.OpenOutputFile(output);
+                Assert.Equal(1, tk.CopyForm(1, 1));
+                tk.CloseOutputFile();
+            }
+            string[] record = System.IO.File.ReadAllLines(output);
+            Assert.Equal("  PrintText 72 720 \"two\"", record[System.Array.IndexOf(record, "page 500 600 180") + 1]);
+        }
+
+        [Fact]
         public void BuildsDictionariesAndArrays()
         {
             using (var tk = new Toolkit())
