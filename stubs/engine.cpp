@@ -489,10 +489,14 @@ struct Toolkit : Obj {
         return out.pages[cur];
     }
     void line(int pg, const std::string &l) { page(pg).lines.push_back(l); }
+    /* Page n (from 1) of the output exists, or is the first page, which a call on it starts. */
+    bool hasPage(long long n) { return n == 1 || (n >= 1 && n <= (long long)out.pages.size()); }
     void docLine(const std::string &l) { out.head.push_back(l); }
 
     int openOutput(const std::string &name, bool append)
     {
+        std::map<std::string, std::string> custom; /* given before the open, kept like the info */
+        custom.swap(out.custom);
         out = Doc();
         cur = -1;
         outToMemory = ieq(name, "MEMORY");
@@ -508,6 +512,7 @@ struct Toolkit : Obj {
             std::ofstream f(name, std::ios::binary | std::ios::trunc);
             if (!f) return fail(-1, "Unable to open output file: " + name, "OpenOutputFile");
         }
+        for (auto &kv : custom) out.custom[kv.first] = kv.second;
         outOpen = true;
         ok();
         return 0;
@@ -520,6 +525,11 @@ struct Toolkit : Obj {
             if (hasS(this, i.code)) out.info[i.key] = getS(this, i.code);
         if (out.pages.empty()) addPage();
         if (getI(this, 3146)) docLine("Linearized");
+        for (auto &kv : props) { /* the settings that shape the output: 3157-3178 but the error, and PDFVersion */
+            int c = kv.first.first;
+            if ((c >= 3157 && c <= 3178 && (c < 3175 || c > 3177)) || c == 3065)
+                docLine("Set " + std::to_string(c) + " " + (kv.second.k == Val::Str ? q(utf8(kv.second.s)) : std::to_string(kv.second.i)));
+        }
         if (!pendingEncrypt.empty()) docLine(pendingEncrypt);
         for (auto &sig : pendingSignatures) docLine(sig);
         pendingEncrypt.clear();
@@ -664,7 +674,6 @@ EXPORT int APTK_SetPropertyLong(H tk, H obj, int code, int v)
     if (o == t && toolkitLong(t, code, v)) return 1;
     if (o->type == T_FIELD && code == 2064) { listItemDelete(o, v); return 1; }
     setI(o, code, v);
-    if (o == t && t->outOpen && code >= 3157 && code <= 3178) t->docLine("Set " + std::to_string(code) + " " + std::to_string(v));
     return 1;
 }
 EXPORT int APTK_SetPropertyShort(H tk, H obj, int code, short v)
@@ -684,6 +693,7 @@ EXPORT int APTK_SetPropertyShort(H tk, H obj, int code, short v)
         std::string l = std::string(it->second) + " " + std::to_string(v);
         if (code == 3059 || code == 3060 || code == 3061) t->header.push_back(l);
         else if (code == 3062) { t->docLine(l); for (auto &p : t->out.pages) p.rot = v; }
+        else if (code == 3057 || code == 3058) t->docLine(l);
         else if (t->outOpen) t->line(0, l);
     }
     return 1;
@@ -726,6 +736,7 @@ EXPORT int APTK_SetPropertyLong_Indexed(H tk, H obj, int idx, int code, int v)
     Obj *o = OBJ(tk, obj);
     if (!o) return 0;
     if (o == t && code == 3062) { /* SetOutputRotation of one page */
+        if (idx > 0 && !t->hasPage(idx)) return t->fail(-3, "No such page: " + std::to_string(idx), "SetOutputRotation");
         Page &p = t->page(idx);
         p.rot = v;
         return 1;
@@ -1020,7 +1031,10 @@ EXPORT int APTK_GetBoundingBox(H tk, int, wstr file, int page)
     if (page < 1 || page > (int)d.pages.size()) return t->fail(-3, "No such page", "GetBoundingBox");
     const Page &p = d.pages[page - 1];
     float box[4] = {0, 0, p.w, p.h};
-    for (auto &w : d.find("MediaBox"))
+    auto boxes = d.find("MediaBox"); /* the document's, then the page's own */
+    for (auto &l : p.lines)
+        if (l.compare(0, 9, "MediaBox ") == 0) { boxes.push_back(words(l)); boxes.back().push_back(std::to_string(page)); }
+    for (auto &w : boxes)
         if (w.size() > 5 && (atoi(w[5].c_str()) == 0 || atoi(w[5].c_str()) == page))
             for (int i = 0; i < 4; i++) box[i] = (float)atof(w[i + 1].c_str());
     setD(t, 3239, box[0]);
@@ -1172,10 +1186,17 @@ static float measure(int code, const ustr &s, float size)
     }
     return 0.5f * size * (float)s.size();
 }
-EXPORT float APTK_GetPropertyFSL(H tk, int, H, int code, wstr s, int)
+EXPORT float APTK_GetPropertyFSL(H tk, int, H, int code, wstr s, int page)
 {
     Toolkit *t = TK(tk);
-    return t ? measure(code, U(s), t->fontSize) : 0;
+    if (!t) return 0;
+    float size = t->fontSize;
+    if (page >= 1 && page <= (int)t->out.pages.size()) /* the last font set on the page named */
+        for (auto &l : t->out.pages[page - 1].lines) {
+            auto w = words(l);
+            if (w.size() > 2 && w[0] == "SetFont") size = (float)atof(w[2].c_str());
+        }
+    return measure(code, U(s), size);
 }
 EXPORT float APTK_GetPropertyFS(H tk, int, H, int code, wstr s)
 {
@@ -1359,7 +1380,8 @@ static int box(H tk, const char *what, float a, float b, float c, float d, long 
     Toolkit *t = TK(tk);
     if (!t) return 0;
     std::string l = std::string(what) + nums({a, b, c, d});
-    if (page == 0) t->docLine(l + " 0");
+    if (page <= 0) t->docLine(l + " 0"); /* 0 or negative: all pages */
+    else if (!t->hasPage(page)) return t->fail(-3, "No such page: " + std::to_string(page), what);
     else t->line((int)page, l);
     return 1;
 }
@@ -1402,8 +1424,9 @@ static const long long OA_EPOCH = daysFromCivil(1899, 12, 30);
 EXPORT char16_t *APTK_ToPDFDate(H tk, double oa)
 {
     if (!TK(tk)) return nullptr;
-    long long secs = (long long)llround(oa * 86400.0);
-    long long days = (secs - ((secs % 86400) + 86400) % 86400) / 86400, rest = secs - days * 86400;
+    /* whole days, and the fraction as the time of day even when the days are negative */
+    long long days = (long long)std::trunc(oa), rest = llround(std::fabs(oa - std::trunc(oa)) * 86400.0);
+    if (rest == 86400) { rest = 0; days++; }
     int y, m, d;
     civilFromDays(OA_EPOCH + days, y, m, d);
     char b[40];
@@ -1422,7 +1445,8 @@ EXPORT double APTK_FromPDFDate(H tk, int, wstr s)
     for (int i = 0; i < 6 && pos + len[i] <= v.size() && isdigit((unsigned char)v[pos]); pos += len[i], i++)
         part[i] = atoi(v.substr(pos, len[i]).c_str());
     if (pos < 4) { t->fail(-1, "Not a PDF date: " + utf8(s), "FromPDFDate"); return 0; }
-    return (double)(daysFromCivil(part[0], part[1], part[2]) - OA_EPOCH) + (part[3] * 3600 + part[4] * 60 + part[5]) / 86400.0;
+    double days = (double)(daysFromCivil(part[0], part[1], part[2]) - OA_EPOCH), time = (part[3] * 3600 + part[4] * 60 + part[5]) / 86400.0;
+    return days < 0 ? days - time : days + time;
 }
 
 /* ---------- annotations ---------- */
@@ -2310,7 +2334,7 @@ static std::string xmlUnescape(std::string s)
     return s;
 }
 /* XMLSetFormFieldData: each element named as a field gives that field its text. */
-EXPORT int APTK_SetFormStream(H tk, int, wstr xml, int, int, wstr, int)
+EXPORT int APTK_SetFormStream(H tk, int, wstr xml, int, int defaultFlag, wstr, int)
 {
     Toolkit *t = TK(tk);
     if (!t || !xml) return 0;
@@ -2320,7 +2344,7 @@ EXPORT int APTK_SetFormStream(H tk, int, wstr xml, int, int, wstr, int)
         std::string open = "<" + name + ">", close = "</" + name + ">";
         size_t a = s.find(open), b = a == std::string::npos ? a : s.find(close, a);
         if (b == std::string::npos) continue;
-        setFieldData(t, name, xmlUnescape(s.substr(a + open.size(), b - a - open.size())), 0);
+        setFieldData(t, name, xmlUnescape(s.substr(a + open.size(), b - a - open.size())), defaultFlag);
         n++;
     }
     return n;
@@ -2356,6 +2380,7 @@ static void readInputFields(Toolkit *t)
     for (auto it = t->fields.begin(); it != t->fields.end();)
         if (getI(*it, F_SRC) == 1) { drop(*it); it = t->fields.erase(it); }
         else ++it;
+    size_t kept = t->fields.size();
     for (size_t p = 0; p < t->in.pages.size(); p++) {
         auto &lines = t->in.pages[p].lines;
         for (auto it = lines.begin(); it != lines.end();) {
@@ -2368,24 +2393,32 @@ static void readInputFields(Toolkit *t)
             setI(f, F_SRC, 1);
             setI(f, F_OUTPAGE, 0);
             setI(f, 2016, (long long)p + 1);
+            setS(f, 2069, getS(f, 2067)); /* OriginalValue */
             it = lines.erase(it);
         }
     }
+    std::vector<std::string> order; /* the form's order, from its FieldOrder lines */
+    for (auto &w : t->in.find("FieldOrder")) order.insert(order.end(), w.begin() + 1, w.end());
+    auto rank = [&](Obj *f) { return std::find(order.begin(), order.end(), getS(f, 2022)) - order.begin(); };
+    std::stable_sort(t->fields.begin() + (long)kept, t->fields.end(), [&](Obj *a, Obj *b) { return rank(a) < rank(b); });
 }
-/* Output fields, and input fields whose page was copied, as "Field" lines on their pages; with
-   FlattenRemainingFormFields (3007) as flattened text instead. */
+/* Output fields, and input fields whose page was copied, as "Field" lines on their pages and
+   their names in the form's order on a "FieldOrder" line; with FlattenRemainingFormFields (3007)
+   as flattened text instead. */
 static void recordFields(Toolkit *t)
 {
+    std::string order;
     for (auto it = t->fields.begin(); it != t->fields.end();) {
         Obj *f = *it;
         int page = getI(f, F_SRC) == 1 ? (int)getI(f, F_OUTPAGE) : (int)getI(f, 2016);
         if (page > 0) {
             if (getI(t, 3007)) t->line(page, "FlattenedField " + q(getS(f, 2022)) + " " + q(getS(f, 2067)) + nums({getD(f, 2002), getD(f, 2068)}));
-            else t->line(page, "Field" + propsText(f));
+            else { t->line(page, "Field" + propsText(f)); order += " " + q(getS(f, 2022)); }
         }
         if (getI(f, F_SRC) == 1) { setI(f, F_OUTPAGE, 0); ++it; }
         else { drop(f); it = t->fields.erase(it); }
     }
+    if (!order.empty()) t->docLine("FieldOrder" + order);
 }
 
 /* ---------- database merge (SQLite) ---------- */
@@ -2542,7 +2575,10 @@ EXPORT int APTK_DBToForm(H tk, int multiPage)
                     column = m ? *m : "";
                 }
                 for (auto &v : values)
-                    if (!column.empty() && ieq(v.first, column.c_str())) setS(&f, 2067, v.second);
+                    if (!column.empty() && ieq(v.first, column.c_str())) {
+                        setS(&f, 2067, v.second);
+                        if (getI(t, 3058)) setI(&f, 2028, 1); /* SetDefaultDBMergeFlag, as SetFormFieldData's flag */
+                    }
                 p.lines.push_back("Field" + propsText(&f));
             }
         }

@@ -153,9 +153,13 @@ namespace AlnoNo.Tests
                 tk.GreyBar(0, 0, 50, 10, 0.5f);
                 tk.ResetTextColor();
                 Assert.Equal("Helvetica", tk.ExtractFontInformation());
+                tk.NewPage();
+                tk.SetFont("Courier", 20);
+                Assert.Equal(20f, tk.GetTextWidth("abcd", 1));
+                Assert.Equal(40f, tk.GetTextWidth("abcd", 2));
                 tk.CloseOutputFile();
             }
-            string[] page = Lines(path).SkipWhile(l => !l.StartsWith("page ")).Skip(1).Select(l => l.Trim()).ToArray();
+            string[] page = Lines(path).SkipWhile(l => !l.StartsWith("page ")).Skip(1).TakeWhile(l => !l.StartsWith("page ")).Select(l => l.Trim()).ToArray();
             Assert.Equal(new[] { "SetFont \"Helvetica\" 10", "SetTextColor 255 0 0 0", "SetTextStrokeColorCMYK 1 2 3 4",
                 "SetTextTransparency 50 60", "ResetTextTransparency", "PrintMultilineText \"Courier\" 9 10 700 200 100 \"two\\nlines\" 0",
                 "MoveTo 10 10", "LineWidth 2", "SetLineColor 0 0 255", "DrawTo 100 10", "GreyBar 0 0 50 10 0.5", "ResetTextColor" }, page);
@@ -232,7 +236,15 @@ namespace AlnoNo.Tests
                 tk.SetOutputRotation(90);
                 tk.NewPage(); tk.NewPage();
                 tk.SetOutputRotation(180, 3);
+                tk.SetOutputMediaBox(36, 36, 806, 559, 3);
+                tk.SetOutputTrimBox(1, 2, 3, 4, -1);
+                tk.SetOutputRotation(270, 9);
+                Assert.Equal(-3, tk.ExtendedErrorCode);
+                tk.SetOutputMediaBox(0, 0, 1, 1, 9);
                 tk.CloseOutputFile();
+
+                Assert.Equal(1, tk.GetBoundingBox(path, 3));
+                Assert.Equal(770f, tk.BoundingBoxWidth);
 
                 Assert.Equal(1, tk.GetBoundingBox(path, 1));
                 Assert.Equal(300f, tk.BoundingBoxWidth);
@@ -245,6 +257,8 @@ namespace AlnoNo.Tests
                 Assert.Null(tk.GetPageLabel(4));
             }
             Assert.Contains("  CropBox 10 10 290 390", Lines(path));
+            Assert.Contains("TrimBox 1 2 3 4 0", Lines(path));
+            Assert.DoesNotContain(Lines(path), l => l.Contains("MediaBox 0 0 1 1"));
         }
 
         [Fact]
@@ -275,6 +289,8 @@ namespace AlnoNo.Tests
                 Assert.Equal("D:20240506070809", tk.ToPDFDate(date));
                 Assert.Equal(date, tk.FromPDFDate("D:20240506070809+02'00'"));
                 Assert.Equal(new DateTime(1999, 12, 1), tk.FromPDFDate("D:199912"));
+                Assert.Equal("D:18500615143000", tk.ToPDFDate(new DateTime(1850, 6, 15, 14, 30, 0)));
+                Assert.Equal(new DateTime(1850, 6, 15, 14, 30, 0), tk.FromPDFDate("D:18500615143000"));
             }
         }
     }

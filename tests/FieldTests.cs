@@ -58,6 +58,7 @@ namespace AlnoNo.Tests
             {
                 tk.OpenInputFile(filled);
                 Assert.Equal("Ann", tk.FieldInfo("name", 2).Value);
+                Assert.Equal("Ann", tk.FieldInfo("name", 2).OriginalValue);
                 Assert.Equal("<form><name>Ann</name><choice></choice></form>", tk.ExportFormAsXML("form", ","));
             }
         }
@@ -108,6 +109,13 @@ namespace AlnoNo.Tests
                 Assert.Equal(new[] { "Key_00001", "Key_00002" }, byPosition.Names.Cast<string>().ToArray());
                 Assert.Equal("name", byPosition.Item("Key_00001").Item(1).Name);
                 Assert.Equal("name", tk.GetInputFields(2).Item("Key_00001").Item(1).Name);
+                tk.OpenOutputFile(temp["later.pdf"]);
+                tk.NewPage();
+                tk.AddField(2, 1, "Color", 0, 0, 10, 10, "Helvetica", 10);
+                tk.AddField(1, 1, "LastName", 0, 0, 10, 10, "Helvetica", 10);
+                tk.CloseOutputFile();
+                tk.OpenInputFile(temp["later.pdf"]);
+                Assert.Equal("Color", tk.GetFormFieldName(1));
             }
         }
 
@@ -138,11 +146,12 @@ namespace AlnoNo.Tests
             using (var tk = new Toolkit())
             {
                 tk.OpenInputFile(Form("data.pdf"));
-                tk.ParseDataStream("name=Bo|choice=Two", "=", "|", 1);
+                tk.ParseDataStream("name=Bo|other=Two", "=", "|", 1);
                 Assert.Equal("Bo", tk.GetFormFieldDataByName("name"));
                 Assert.True(tk.FieldInfo("name", 2).ReadOnly);
-                Assert.Equal(1, tk.XMLSetFormFieldData("<data><choice>One &amp; more</choice></data>", 0, 0, ","));
+                Assert.Equal(1, tk.XMLSetFormFieldData("<data><choice>One &amp; more</choice></data>", 1, 0, ","));
                 Assert.Equal("One & more", tk.GetFormFieldDataByName("choice"));
+                Assert.True(tk.FieldInfo("choice", 1).ReadOnly);
                 tk.ResetFormFields();
                 Assert.Equal("", tk.GetFormFieldDataByName("name"));
                 var id = tk.FieldInfo("name", 1).ID;
@@ -166,6 +175,7 @@ namespace AlnoNo.Tests
             {
                 tk.OpenInputFile(Form("toflatten.pdf"));
                 tk.OpenOutputFile(path);
+                tk.SetFlattenedRotation(90);
                 tk.SetFormFieldData("name", "Cy", 0);
                 tk.FlattenRemainingFormFields = 1;
                 tk.SetFlattenedFont("Courier", 8);
@@ -175,6 +185,7 @@ namespace AlnoNo.Tests
             string[] record = File.ReadAllLines(path);
             Assert.Contains("  FlattenedField \"name\" \"Cy\" 100 600", record);
             Assert.Contains("SetFlattenedFont \"Courier\" 8", record);
+            Assert.Single(record, l => l.StartsWith("page "));
             Assert.DoesNotContain(record, l => l.TrimStart().StartsWith("Field"));
         }
 
@@ -209,6 +220,7 @@ namespace AlnoNo.Tests
                 tk.SetDBInputTemplate(form);
                 tk.SetDBMultiRowSeparator(",");
                 tk.OpenOutputFile(output);
+                tk.SetDefaultDBMergeFlag(1);
                 Assert.Equal(2, tk.DBToForm(true));
                 tk.CloseOutputFile();
                 tk.ClearQueries();
@@ -221,6 +233,7 @@ namespace AlnoNo.Tests
                 Assert.Equal(new[] { "Ann", "Ann", "Bob", "Bob" }, Enumerable.Range(1, 4).Select(i => tk.FieldInfo("name", (short)i).Value).ToArray());
                 Assert.Equal("cat,dog", tk.FieldInfo("choice", 1).Value);
                 Assert.Equal("fish", tk.FieldInfo("choice", 2).Value);
+                Assert.True(tk.FieldInfo("choice", 2).ReadOnly);
             }
         }
     }

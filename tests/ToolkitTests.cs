@@ -71,6 +71,12 @@ namespace AlnoNo.Tests
                 Assert.Equal("Alpha", tk.GetCustomDocInfo("Project"));
                 Assert.Equal("Alpha", tk.CustomDocInfo("Project"));
                 Assert.Null(tk.GetCustomDocInfo("Missing"));
+                tk.SetPDFCompression(2);
+                tk.OpenOutputFile("MEMORY");
+                Assert.Equal("Alpha", tk.GetCustomDocInfo("Project"));
+                tk.CloseOutputFile();
+                Assert.Contains("custom \"Project\" \"Alpha\"", tk.OutputByteStream);
+                Assert.Contains("Set 3178 2", tk.OutputByteStream);
 
                 tk.CompressImages = 7; tk.FormNumbering = 2; tk.WordSpacing = 1.5f; tk.EncryptMetadata = true; tk.PDFVersion = "1.7";
                 Assert.Equal(7, tk.CompressImages);
