@@ -359,6 +359,7 @@ static void beforeClose(Toolkit *t);   /* records what the managers hold into th
 static void afterOpenInput(Toolkit *t); /* forgets what was built from the previous input */
 static void afterCopy(Toolkit *t, const Doc &d, int first, int last, int at); /* pages first..last now start at page at */
 static int unlock(Toolkit *t, const Doc &d, const char *where); /* the input passwords against an encrypted record */
+static int locked(Toolkit *t, const Doc &d, const char *where); /* -3 when they do not open it */
 static void explored(Toolkit *t, int n, Page &p); /* input page n as Explorer left its objects */
 static int duplexMode(Toolkit *t);               /* the input catalog's /ViewerPreferences /Duplex */
 
@@ -383,6 +384,13 @@ static void propsParse(Obj *o, const std::vector<std::string> &w, size_t from)
         else if (w[i + 1] == "d") setD(o, code, atof(w[i + 2].c_str()), idx);
         else setS(o, code, w[i + 2], idx);
     }
+}
+
+/* RemoveHyperLinks (3242, LinkType): 1 drops the external links, 2 the internal ones, 3 both. */
+static bool removedLink(long long type, const std::string &l)
+{
+    bool external = l.compare(0, 10, "Hyperlink ") == 0 || l.compare(0, 13, "ExternalLink ") == 0 || l.compare(0, 11, "LaunchLink ") == 0;
+    return ((type & 1) && external) || ((type & 2) && l.compare(0, 13, "InternalLink ") == 0);
 }
 
 /* Info properties and the record keys they are written under. */
@@ -552,9 +560,16 @@ struct Toolkit : Obj {
         if (!d.parse(t)) return fail(-2, "Not a record of this stand-in: " + name, where);
         return 0;
     }
+    /* Loads a record whose content the call reads: an encrypted one needs the input passwords. */
+    int loadContent(const std::string &name, Doc &d, const char *where)
+    {
+        int r = load(name, d, where);
+        return r < 0 ? r : locked(this, d, where);
+    }
     int openInput(const std::string &name)
     {
         inOpen = false;
+        setI(this, 3056, 0); /* no key size is kept from the previous input */
         int r = load(name, in, "OpenInputFile");
         if (r < 0) return r;
         if ((r = unlock(this, in, "OpenInputFile")) < 0) { in = Doc(); return r; }
@@ -575,7 +590,7 @@ struct Toolkit : Obj {
             Page src = d.pages[i - 1];
             if (&d == &in) explored(this, i, src);
             Page &p = addPage(src.w, src.h, src.rot);
-            p.lines.insert(p.lines.end(), src.lines.begin(), src.lines.end());
+            for (auto &l : src.lines) if (!removedLink(getI(this, 3242), l)) p.lines.push_back(l);
         }
         afterCopy(this, d, first, last, at);
         ok();
@@ -977,7 +992,7 @@ EXPORT int APTK_GetPropertyLS(H tk, int, H obj, int code, wstr s)
         if (std::remove(name.c_str()) != 0) return t->fail(-1, "Unable to delete file: " + name, "DeleteFile");
         return 1;
     case 3086: { /* GetPDFInfo: the file's info into the info properties */
-        int r = t->load(name, d, "GetPDFInfo");
+        int r = t->loadContent(name, d, "GetPDFInfo");
         if (r < 0) return r;
         for (auto &i : INFO) {
             auto it = d.info.find(i.key);
@@ -1090,7 +1105,7 @@ EXPORT int APTK_MergeFile(H tk, int, wstr file, int first, int last)
     Toolkit *t = TK(tk);
     if (!t) return 0;
     Doc d;
-    int r = t->load(utf8(file), d, "MergeFile");
+    int r = t->loadContent(utf8(file), d, "MergeFile");
     return r < 0 ? r : t->copyPages(d, first, last, "MergeFile");
 }
 /* Merges the files queued by MergeFiles (code 3291), in order. */
@@ -1102,7 +1117,7 @@ EXPORT int APTK_MultiMerge(H tk, int)
     names.swap(t->mergeQueue);
     for (auto &n : names) {
         Doc d;
-        int r = t->load(n, d, "MergeFiles");
+        int r = t->loadContent(n, d, "MergeFiles");
         if (r < 0 || (r = t->copyPages(d, 1, 0, "MergeFiles")) < 0) return r;
     }
     return 1;
@@ -1113,7 +1128,7 @@ EXPORT short APTK_StitchPDF(H tk, int, wstr file, int pageNumber, float x, float
     Toolkit *t = TK(tk);
     if (!t) return 0;
     Doc d;
-    int r = t->load(utf8(file), d, "StitchPDF");
+    int r = t->loadContent(utf8(file), d, "StitchPDF");
     if (r < 0) return (short)r;
     if (pageNumber < 1 || pageNumber > (int)d.pages.size()) return (short)t->fail(-3, "No such page", "StitchPDF");
     Page &p = t->page(pageNbr);
@@ -2536,7 +2551,7 @@ EXPORT int APTK_DBToForm(H tk, int multiPage)
     if (!getS(t, 3068).empty() && loadMapFile(t, getS(t, 3068)) < 0) return -1;
     Doc tmpl;
     std::string tmplName = getS(t, 3125);
-    if (!tmplName.empty()) { int r = t->load(tmplName, tmpl, "DBToForm"); if (r < 0) return r; }
+    if (!tmplName.empty()) { int r = t->loadContent(tmplName, tmpl, "DBToForm"); if (r < 0) return r; }
     else if (t->inOpen) {
         tmpl = t->in; /* the input's fields were taken off its pages: put them back */
         for (Obj *f : t->fields)
@@ -2610,24 +2625,27 @@ static bool opens(const std::vector<std::string> &e, const std::string &user, co
 {
     return (!user.empty() && (user == e[2] || user == e[3])) || (!owner.empty() && owner == e[3]);
 }
+/* A record with a user password opens only with a password that SetInputPasswords (3130) gave;
+   one with an empty user password opens freely. */
+static int locked(Toolkit *t, const Doc &d, const char *where)
+{
+    const std::vector<std::string> *e = encryption(d);
+    if (!e || (*e)[2].empty() || opens(*e, getS(t, 3130, 0), getS(t, 3130, 1))) return 0;
+    setI(t, 3026, -3);
+    return t->fail(-3, "The password does not open this file", where);
+}
 /* The Input* permissions (3014 print, 3010 edit, 3009 copy, 3013 modify, 3011 fill, 3012
-   accessible, 3008 assemble, 3015 reproduce) and InputKeySize (3056) of a record; an encrypted
-   one opens only with a password that SetInputPasswords (3130) gave. */
+   accessible, 3008 assemble, 3015 reproduce) and InputKeySize (3056) of a record that opens; the
+   levels are those of EncryptPDF: 0 is 128-bit, 1 256-bit, 2 256-bit AES. */
 static int unlock(Toolkit *t, const Doc &d, const char *where)
 {
     static const int PERM[] = {3014, 3010, 3009, 3013, 3011, 3012, 3008, 3015};
-    static const int KEY[] = {40, 128, 128, 256};
+    static const int KEY[] = {128, 256, 256};
+    int r = locked(t, d, where);
+    if (r < 0) return r;
     const std::vector<std::string> *e = encryption(d);
-    if (!e) {
-        for (int c : PERM) setI(t, c, 1);
-        setI(t, 3056, 0);
-        return 0;
-    }
-    bool ok = ((*e)[2].empty() && (*e)[3].empty()) || opens(*e, getS(t, 3130, 0), getS(t, 3130, 1));
-    if (!ok) { setI(t, 3026, -3); return t->fail(-3, "The password does not open this file", where); }
-    for (int i = 0; i < 8; i++) setI(t, PERM[i], atoi((*e)[4 + i].c_str()));
-    int level = atoi((*e)[1].c_str());
-    setI(t, 3056, KEY[std::min(3, std::max(0, level))]);
+    for (int i = 0; i < 8; i++) setI(t, PERM[i], e ? atoi((*e)[4 + i].c_str()) : 1);
+    setI(t, 3056, e ? KEY[std::min(2, std::max(0, atoi((*e)[1].c_str())))] : 0);
     setI(t, 3026, 0);
     return 0;
 }
@@ -2636,7 +2654,7 @@ EXPORT int APTK_EncryptPDF(H tk, int, int level, wstr in, wstr out, wstr user, w
     Toolkit *t = TK(tk);
     if (!t) return 0;
     Doc d;
-    int r = t->load(utf8(in), d, "EncryptPDF");
+    int r = t->loadContent(utf8(in), d, "EncryptPDF");
     if (r < 0) { setI(t, 3026, r); return r; }
     dropHead(d, "Encrypt ");
     d.head.push_back(encryptLine(t, level, user, owner, {print, edit, copy, modify, fill, access, assemble, reproduce}));
@@ -2720,13 +2738,15 @@ static std::string signatureLine(const std::string &who, wstr field, wstr locati
     return "Signature " + q(who) + " field=" + q(utf8(field)) + " location=" + q(utf8(location)) + " reason=" + q(utf8(reason)) +
            " contact=" + q(utf8(contact)) + " appearance=" + q(utf8(appearance)) + place;
 }
+/* TimeStamping (3293) adds the TrustedServerURL (3292) to a signature; no server is contacted. */
+static std::string timeStamp(Toolkit *t) { return getI(t, 3293) ? " timestamp=" + q(getS(t, 3292)) : ""; }
 /* Signs a copy of an input file: the certificate must have been found and the input must exist. */
 static int signFile(Toolkit *t, int sig, wstr in, wstr out, wstr field, wstr location, wstr reason, wstr contact, wstr appearance, const std::string &place, const char *where)
 {
     const std::string *who = signer(t, sig);
     if (!who) return t->fail(-1, "No certificate was found for signature " + std::to_string(sig), where);
     Doc d;
-    int r = t->load(utf8(in), d, where);
+    int r = t->loadContent(utf8(in), d, where);
     if (r < 0) return r == -1 ? -2 : r;
     if (field && *field) {
         bool found = false;
@@ -2738,7 +2758,7 @@ static int signFile(Toolkit *t, int sig, wstr in, wstr out, wstr field, wstr loc
             }
         if (!found) return t->fail(-3, "No such field: " + utf8(field), where);
     }
-    d.head.push_back(signatureLine(*who, field, location, reason, contact, appearance, place));
+    d.head.push_back(signatureLine(*who, field, location, reason, contact, appearance, place + timeStamp(t)));
     return writeFile(utf8(out), d.text()) ? 1 : t->fail(-2, "Unable to write file", where);
 }
 EXPORT int APTK_VisiblySignFile(H tk, int, int sig, wstr in, wstr out, wstr location, wstr reason, wstr contact, wstr appearance, int flags, wstr altText, wstr altFont, float altSize, float x, float y, float w, float h, int page, int)
@@ -2768,8 +2788,7 @@ EXPORT int APTK_SignOutputFile(H tk, int, int sig, wstr location, wstr reason, w
     if (!t) return 0;
     const std::string *who = signer(t, sig);
     if (!who) return t->fail(-1, "No certificate was found for signature " + std::to_string(sig), "SignOutputFile");
-    std::string stamp = getI(t, 3293) ? " timestamp=" + q(getS(t, 3292)) : "";
-    t->pendingSignatures.push_back(signatureLine(*who, nullptr, location, reason, contact, nullptr, stamp));
+    t->pendingSignatures.push_back(signatureLine(*who, nullptr, location, reason, contact, nullptr, timeStamp(t)));
     return 1;
 }
 /* Kept for the signature it names. */

@@ -28,13 +28,17 @@ namespace AlnoNo.Tests
         [Fact]
         public void EncryptsAndOpensOnlyWithThePassword()
         {
-            string plain = Plain("plain.pdf"), locked = temp["locked.pdf"], open = temp["open.pdf"];
+            string plain = Plain("plain.pdf"), locked = temp["locked.pdf"], open = temp["open.pdf"], ownerOnly = temp["owner.pdf"];
             using (var tk = new Toolkit())
             {
                 tk.EncryptMetadata = true;
-                Assert.Equal(1, tk.EncryptPDF(3, plain, locked, "user", "owner", true, false, true, false));
+                Assert.Equal(1, tk.EncryptPDF(1, plain, locked, "user", "owner", true, false, true, false));
                 Assert.Equal(0, tk.EncryptionError);
                 Assert.Equal(-3, tk.OpenInputFile(locked));
+                Assert.Equal(-3, tk.EncryptPDF(0, locked, temp["copy.pdf"], "", "", true, true, true, true));
+                Assert.Equal(-3, tk.MergeFile(locked, 1, 0));
+                Assert.Equal(0, tk.OpenInputFile(plain));
+                Assert.Equal(0, tk.EncryptionError);
                 tk.SetInputPasswords("wrong", "");
                 Assert.Equal(-3, tk.OpenInputFile(locked));
                 Assert.Equal(-3, tk.EncryptionError);
@@ -48,11 +52,14 @@ namespace AlnoNo.Tests
                 Assert.Equal(-3, tk.DecryptPDF(locked, open, "bad", "bad"));
                 Assert.Equal(1, tk.DecryptFile(locked, open, "", "owner"));
                 tk.SetInputPasswords("", "");
-                Assert.Equal(0, tk.OpenInputFile(open));
+                Assert.Equal(-3, tk.OpenInputFile(locked));
                 Assert.Equal((short)0, tk.InputKeySize);
+                Assert.Equal(1, tk.EncryptPDF(0, open, ownerOnly, "", "owner", true, true, true, true));
+                Assert.Equal(0, tk.OpenInputFile(ownerOnly));
+                Assert.Equal((short)128, tk.InputKeySize);
                 Assert.Equal(-1, tk.EncryptPDF(1, temp["none.pdf"], locked, "u", "o", true, true, true, true));
             }
-            Assert.Contains("Encrypt 3 \"user\" \"owner\" 1 0 1 0 0 0 0 0 1", File.ReadAllLines(locked));
+            Assert.Contains("Encrypt 1 \"user\" \"owner\" 1 0 1 0 0 0 0 0 1", File.ReadAllLines(locked));
         }
 
         [Fact]
@@ -87,6 +94,8 @@ namespace AlnoNo.Tests
                 Assert.Equal(1, sig);
                 Assert.Equal(-1, tk.FindCertificate("Signer", "MyStore", 1));
                 tk.SetEPMParams(sig, "user", "pass");
+                tk.TimeStamping = true;
+                tk.TrustedServerURL = "http://127.0.0.1/tsa";
                 Assert.Equal(1, tk.VisiblySignFile(sig, plain, temp["visible.pdf"], "Here", "Approval", "me@x", "look", 0, "", "", 0, 10, 10, 100, 50, 1, 0));
                 Assert.Equal(1, tk.InvisiblySignFile(sig, plain, temp["invisible.pdf"], "Here", "Why", "me", 0));
                 Assert.Equal(-2, tk.InvisiblySignFile(sig, temp["missing.pdf"], temp["x.pdf"], "", "", "", 0));
@@ -94,12 +103,10 @@ namespace AlnoNo.Tests
                 Assert.Equal(-3, tk.SignExistingField(sig, plain, temp["field.pdf"], "nope", "", "", "", "", 0, "", "", 0, 0));
 
                 tk.OpenOutputFile(temp["signed.pdf"]);
-                tk.TimeStamping = true;
-                tk.TrustedServerURL = "http://127.0.0.1/tsa";
                 tk.SignOutputFile(sig, "Desk", "Done", "me", 0);
                 tk.CloseOutputFile();
             }
-            Assert.Contains("Signature \"Signer\" field=\"\" location=\"Here\" reason=\"Approval\" contact=\"me@x\" appearance=\"look\" page=1 rect=\"10 10 100 50\" flags=0 alt=\"\" altfont=\"\" 0",
+            Assert.Contains("Signature \"Signer\" field=\"\" location=\"Here\" reason=\"Approval\" contact=\"me@x\" appearance=\"look\" page=1 rect=\"10 10 100 50\" flags=0 alt=\"\" altfont=\"\" 0 timestamp=\"http://127.0.0.1/tsa\"",
                 File.ReadAllLines(temp["visible.pdf"]));
             Assert.Contains(File.ReadAllLines(temp["field.pdf"]), l => l.StartsWith("Signature \"Signer\" field=\"sig\""));
             Assert.Contains(File.ReadAllLines(temp["signed.pdf"]), l => l.EndsWith("timestamp=\"http://127.0.0.1/tsa\""));
@@ -174,7 +181,16 @@ namespace AlnoNo.Tests
                 tk.OpenInputFile(path);
                 Assert.Contains("second note", tk.ExportComments(2));
                 Assert.DoesNotContain("first note", tk.ExportComments(2));
+                tk.RemoveHyperLinks = LinkType.External;
+                tk.OpenOutputFile(temp["unlinked.pdf"]);
+                tk.CopyForm(1, 0);
+                tk.CloseOutputFile();
             }
+            string copied = File.ReadAllText(temp["unlinked.pdf"]);
+            Assert.Contains("InternalLink", copied);
+            Assert.DoesNotContain("Hyperlink", copied);
+            Assert.DoesNotContain("ExternalLink", copied);
+            Assert.DoesNotContain("LaunchLink", copied);
         }
     }
 }
