@@ -426,7 +426,7 @@ struct Toolkit : Obj {
     bool hasRoot = false;
     /* the form: fields read from the input, and fields added to the output */
     std::vector<Obj *> fields;
-    Obj *xmpField = nullptr;
+    std::vector<Obj *> xmpFields; /* the results of GetXMPFieldInfo, kept while the manager lives */
     /* database merge */
     std::string masterConn, masterQuery;
     std::vector<std::pair<std::string, std::string>> related; /* connection, query */
@@ -459,7 +459,7 @@ struct Toolkit : Obj {
             for (Obj *o : *v) drop(o);
         dropTree(tops);
         for (Obj *f : fields) drop(f);
-        drop(xmpField);
+        for (Obj *f : xmpFields) drop(f);
         forgetObjects(this);
         for (Obj *v : newValues) dropValue(v);
     }
@@ -1607,6 +1607,7 @@ EXPORT H APTK_SetAnnotationPageNumber(H tk, H annot, int page)
     setI(a, 3287, page);
     return a;
 }
+static Toolkit *ownerOf(H mgr); /* the toolkit of an annotation, bookmark or XMP manager, or of an annotation */
 EXPORT long long APTK_GetPopupInfo(H annot, double *x, double *y, double *w, double *h, int *open)
 {
     Obj *a = as<Obj>(annot, T_ANNOT);
@@ -1621,10 +1622,11 @@ EXPORT long long APTK_SetPopupInfo(H annot, double x, double y, double w, double
     if (!a) return 0;
     setD(a, POPUP_X, x); setD(a, POPUP_Y, y); setD(a, POPUP_W, w); setD(a, POPUP_H, h);
     setI(a, POPUP_OPEN, open != 0);
+    Toolkit *t = ownerOf(a);
+    if (!getI(a, 3290) && t) setI(a, 3290, t->nextId++); /* PopupID: the popup's own */
     return 1;
 }
 
-static Toolkit *ownerOf(H mgr); /* the toolkit of an annotation, bookmark or XMP manager */
 static void removeFrom(std::vector<Obj *> &v, Obj *o)
 {
     for (auto it = v.begin(); it != v.end();) it = *it == o ? v.erase(it) : std::next(it);
@@ -1651,7 +1653,7 @@ static std::vector<Obj *> currentAnnots(Toolkit *t)
                 Obj *a = make(new Obj(T_ANNOT));
                 propsParse(a, w, 1);
                 setI(a, 3287, (long long)p + 1);
-                t->nextId = std::max(t->nextId, (int)getI(a, 3265) + 1);
+                t->nextId = std::max({t->nextId, (int)getI(a, 3265) + 1, (int)getI(a, 3290) + 1});
                 t->inAnnots.push_back(a);
             }
         t->inAnnotsRead = true;
@@ -1739,8 +1741,13 @@ static std::vector<Bk *> allBookmarks(Toolkit *t)
 static Toolkit *ownerOf(H mgr)
 {
     std::lock_guard<std::recursive_mutex> l(g_lock);
-    for (Obj *o : g_live)
-        if (o->type == T_TOOLKIT && (((Toolkit *)o)->annots == mgr || ((Toolkit *)o)->bookmarks == mgr || ((Toolkit *)o)->xmp == mgr)) return (Toolkit *)o;
+    for (Obj *o : g_live) {
+        Toolkit *t = (Toolkit *)o;
+        if (o->type != T_TOOLKIT) continue;
+        if (t->annots == mgr || t->bookmarks == mgr || t->xmp == mgr) return t;
+        for (auto *v : {&t->annotList, &t->inAnnots})
+            if (std::find(v->begin(), v->end(), (Obj *)mgr) != v->end()) return t;
+    }
     return nullptr;
 }
 
@@ -1894,19 +1901,28 @@ static void recordTree(Toolkit *t, std::vector<Obj *> &v, int depth)
         recordTree(t, ((Bk *)o)->kids, depth + 1);
     }
 }
-/* Copies the bookmarks of a record, their pages moved by shift, to the end of the top level. */
-static void importTree(Toolkit *t, const Doc &d, int shift)
+/* Copies the bookmarks of a record to the end of the top level, but for the links to its pages
+   outside first..last, which were not copied; links to its pages move to where they landed (at).
+   A bookmark left out leaves its children to its nearest copied ancestor. */
+static void importTree(Toolkit *t, const Doc &d, int first, int last, int at)
 {
-    std::vector<Bk *> stack;
+    if (t->tops.empty() && !d.find("BookmarkRoot").empty()) t->hasRoot = true;
+    std::vector<Bk *> stack; /* the copied bookmark at each depth, null where one was left out */
     for (auto &w : d.find("Bookmark")) {
         size_t depth = (size_t)atoi(w[1].c_str());
         stack.resize(std::min(depth, stack.size()));
-        Bk *parent = stack.empty() ? nullptr : stack.back();
+        Bk read;
+        propsParse(&read, w, 2);
+        long long page = getI(&read, 3302);
+        bool internal = getS(&read, BK_ACTION) == "Internal";
+        if (internal && (page < first || page > last)) { stack.push_back(nullptr); continue; }
+        Bk *parent = nullptr;
+        for (Bk *s : stack) if (s) parent = s;
         Bk *b = (Bk *)newBookmark(t, parent, (size_t)-1, u"", nullptr, 1);
         long long id = getI(b, 3301);
-        propsParse(b, w, 2);
+        b->props = read.props;
         setI(b, 3301, id);
-        if (getI(b, 3302) > 0) setI(b, 3302, getI(b, 3302) + shift);
+        if (internal) setI(b, 3302, page - first + at);
         stack.push_back(b);
     }
 }
@@ -1937,57 +1953,76 @@ static std::string xmlText(const std::string &s)
     for (char c : s) o += c == '<' ? "&lt;" : c == '>' ? "&gt;" : c == '&' ? "&amp;" : c == '"' ? "&quot;" : std::string(1, c);
     return o;
 }
-/* The packet given to SetXMP, else one built from what was set. */
-static std::string xmpPacket(Xmp *x)
+/* The fillable model's properties of a form field (APPom taken as its page). */
+static std::string fieldXmp(Obj *f)
 {
-    if (!x->packet.empty()) return x->packet;
+    std::string o = "<pdfx:APField rdf:parseType=\"Resource\">";
+    std::pair<const char *, std::string> props[] = {
+        {"APDisplayRect", num(getD(f, 2002)) + " " + num(getD(f, 2068)) + " " + num(getD(f, 2002) + getD(f, 2003)) + " " + num(getD(f, 2001))},
+        {"APName", getS(f, 2022)}, {"APType", getS(f, 2013)}, {"APRequired", std::to_string(getI(f, 2039))},
+        {"APPrintAnnot", std::to_string(getI(f, 2024))}, {"APPom", std::to_string(getI(f, 2016))}, {"APExport", getS(f, 2059)}};
+    for (auto &p : props) o += std::string("<pdfx:") + p.first + ">" + xmlText(p.second) + "</pdfx:" + p.first + ">";
+    return o + "</pdfx:APField>\n";
+}
+/* The document's packet: the one given to SetXMP, else one built from what was set, with the
+   form's fields when AddFieldsToXMP (3215) is on. With PageLevelXMP (3236) on, a page's packet
+   holds the fields of that page. */
+static std::string xmpPacket(Xmp *x, Toolkit *t, int page)
+{
+    bool pageLevel = getI(x, 3236) && page > 0;
+    if (!x->packet.empty() && !pageLevel) return x->packet;
     std::string o = "<?xpacket begin=\"\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?>\n<x:xmpmeta xmlns:x=\"adobe:ns:meta/\">\n"
                     "<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\">\n<rdf:Description rdf:about=\"\"";
-    for (auto &ns : x->namespaces) o += " xmlns:" + ns.first + "=\"" + xmlText(ns.second) + "\"";
+    if (!pageLevel) for (auto &ns : x->namespaces) o += " xmlns:" + ns.first + "=\"" + xmlText(ns.second) + "\"";
     o += ">\n";
-    for (auto &d : x->doc) o += "<" + std::string(XMP_DOC[d.first]) + ">" + xmlText(d.second) + "</" + XMP_DOC[d.first] + ">\n";
-    for (auto &c : x->custom) o += "<" + c.first + ">" + xmlText(c.second) + "</" + c.first + ">\n";
-    for (auto &u : x->user) o += "<pdfx:" + u.first + ">" + xmlText(u.second) + "</pdfx:" + u.first + ">\n";
+    if (!pageLevel) {
+        for (auto &d : x->doc) o += "<" + std::string(XMP_DOC[d.first]) + ">" + xmlText(d.second) + "</" + XMP_DOC[d.first] + ">\n";
+        for (auto &c : x->custom) o += "<" + c.first + ">" + xmlText(c.second) + "</" + c.first + ">\n";
+        for (auto &u : x->user) o += "<pdfx:" + u.first + ">" + xmlText(u.second) + "</pdfx:" + u.first + ">\n";
+    }
+    if (t && (pageLevel || getI(x, 3215)))
+        for (Obj *f : t->fields)
+            if (!pageLevel || getI(f, 2016) == page) o += fieldXmp(f);
     return o + "</rdf:Description>\n</rdf:RDF>\n</x:xmpmeta>\n<?xpacket end=\"w\"?>";
 }
-static int xmpFail(Xmp *x, const std::string &why) { x->error = why; return 0; }
+static int xmpFail(Xmp *x, const std::string &why) { x->error = why; return -1; }
 
 /* SetNamespace (3179), Set/RemoveCustomProperty (3199/3200), Set/RemoveUserProperty (3201/3202),
-   Set/RemoveDocumentProperty (3231/3233), SetXMP (3212). 1 on success, 0 with GetErrorMessage set. */
+   Set/RemoveDocumentProperty (3231/3233), SetXMP (3212). 0 on success, -1 with GetErrorMessage set. */
 EXPORT int APTK_InvokeXMPMethod(H mgr, int, int code, wstr d1, wstr d2, long long n)
 {
     Xmp *x = as<Xmp>(mgr, T_XMP);
-    if (!x) return 0;
+    if (!x) return -1;
     std::string a = utf8(d1), b = utf8(d2);
     x->error.clear();
     switch (code) {
     case 3179:
         if (a.empty() || b.empty()) return xmpFail(x, "A namespace needs a prefix and a URI");
         setKey(x->namespaces, a, b);
-        return 1;
+        return 0;
     case 3199: {
         size_t colon = a.find(':');
         if (colon == std::string::npos || colon == 0) return xmpFail(x, "A custom property key needs a prefix: " + a);
         if (!findKey(x->namespaces, a.substr(0, colon))) return xmpFail(x, "No namespace is set for the prefix " + a.substr(0, colon));
         setKey(x->custom, a, b);
-        return 1;
+        return 0;
     }
-    case 3200: return removeKey(x->custom, a) ? 1 : xmpFail(x, "No custom property " + a);
+    case 3200: return removeKey(x->custom, a) ? 0 : xmpFail(x, "No custom property " + a);
     case 3201:
         if (a.empty()) return xmpFail(x, "A user property needs a key");
         setKey(x->user, a, b);
-        return 1;
-    case 3202: return removeKey(x->user, a) ? 1 : xmpFail(x, "No user property " + a);
+        return 0;
+    case 3202: return removeKey(x->user, a) ? 0 : xmpFail(x, "No user property " + a);
     case 3231:
         if (n < 1 || n > 9) return xmpFail(x, "No such document property");
         x->doc[(int)n] = a;
-        return 1;
-    case 3233: return x->doc.erase((int)n) ? 1 : xmpFail(x, "No such document property is set");
+        return 0;
+    case 3233: return x->doc.erase((int)n) ? 0 : xmpFail(x, "No such document property is set");
     case 3212:
         if (!a.empty() && a.find("<x:xmpmeta") == std::string::npos && a.find("<rdf:RDF") == std::string::npos)
             return xmpFail(x, "Not an XMP packet");
         x->packet = a;
-        return 1;
+        return 0;
     }
     return xmpFail(x, "Unknown XMP call " + std::to_string(code));
 }
@@ -1996,7 +2031,7 @@ EXPORT int APTK_InvokeXMPMethod2(H mgr, int, int code, int mode, int fromFile)
 {
     Xmp *x = as<Xmp>(mgr, T_XMP);
     Toolkit *t = ownerOf(mgr);
-    if (!x || !t) return 0;
+    if (!x || !t) return -1;
     if (code != 3214) return xmpFail(x, "Unknown XMP call " + std::to_string(code));
     if (!t->inOpen) return xmpFail(x, "No input file is open");
     for (auto &w : t->in.find("XMP")) {
@@ -2008,7 +2043,7 @@ EXPORT int APTK_InvokeXMPMethod2(H mgr, int, int code, int mode, int fromFile)
         else if (w[1] == "packet" && mode != 0) x->packet = w[3];
     }
     (void)fromFile;
-    return 1;
+    return 0;
 }
 EXPORT char16_t *APTK_InvokeXMPMethodGet(H mgr, int code)
 {
@@ -2016,25 +2051,26 @@ EXPORT char16_t *APTK_InvokeXMPMethodGet(H mgr, int code)
     if (!x || code != 3213) return nullptr;
     return keep(x, code, 0, utf16(x->error));
 }
-/* GetXMP (3210) and GetDocumentProperty (3232); the strings stay the engine's. */
+/* GetXMP (3210) of the document (0) or a page, and GetDocumentProperty (3232), empty when not
+   set; the strings stay the engine's. */
 EXPORT char16_t *APTK_InvokeXMPMethodGet1(H mgr, int code, int n)
 {
     Xmp *x = as<Xmp>(mgr, T_XMP);
     if (!x) return nullptr;
-    if (code == 3210) return keep(x, code, 0, utf16(xmpPacket(x)));
+    if (code == 3210) return keep(x, code, 0, utf16(xmpPacket(x, ownerOf(mgr), n)));
     if (code == 3232) {
         auto it = x->doc.find(n);
-        return it == x->doc.end() ? nullptr : keep(x, code, n, utf16(it->second));
+        return keep(x, code, n, utf16(it == x->doc.end() ? "" : it->second));
     }
     return nullptr;
 }
-/* GetCustomProperty (3234) and GetUserProperty (3235). */
+/* GetCustomProperty (3234) and GetUserProperty (3235); a missing key reads empty. */
 EXPORT char16_t *APTK_InvokeXMPMethodGet2(H mgr, int, int code, wstr key)
 {
     Xmp *x = as<Xmp>(mgr, T_XMP);
     if (!x) return nullptr;
     std::string *v = findKey(code == 3234 ? x->custom : x->user, utf8(key));
-    return v ? keep(x, code, 0, utf16(*v)) : nullptr;
+    return keep(x, code, 0, utf16(v ? *v : ""));
 }
 static void recordXmp(Toolkit *t)
 {
@@ -2380,8 +2416,8 @@ EXPORT H APTK_GetXMPFieldInfo(H mgr, wstr name, wstr instance)
     int n = instance && *instance ? atoi(utf8(instance).c_str()) : 1;
     Obj *f = fieldByName(t, utf8(name), n);
     if (!f) return nullptr;
-    drop(t->xmpField);
-    Obj *x = t->xmpField = make(new Obj(T_FIELD));
+    Obj *x = make(new Obj(T_FIELD));
+    t->xmpFields.push_back(x);
     setS(x, 3217, getS(f, 2022)); setS(x, 3218, getS(f, 2013)); setS(x, 3219, getS(f, 2067));
     setI(x, 3220, n); setI(x, 3221, getI(f, 2016));
     setD(x, 3222, getD(f, 2002)); setD(x, 3223, getD(f, 2068)); setD(x, 3224, getD(f, 2003)); setD(x, 3225, getD(f, 2004));
@@ -3188,6 +3224,7 @@ static void beforeClose(Toolkit *t)
     recordView(t);
     if (!t->tops.empty()) {
         t->docLine("BookmarksExpanded " + std::to_string(getI(t, 3312)));
+        if (t->hasRoot) t->docLine("BookmarkRoot");
         recordTree(t, t->tops, 0);
         dropTree(t->tops);
         t->bkLevel = t->bkLast = nullptr;
@@ -3210,7 +3247,7 @@ static void afterCopy(Toolkit *t, const Doc &d, int first, int last, int at)
     if (&d == &t->in)
         for (Obj *f : t->fields)
             if (getI(f, F_SRC) == 1 && getI(f, 2016) >= first && getI(f, 2016) <= last) setI(f, F_OUTPAGE, at + getI(f, 2016) - first);
-    if (getI(t, 3313) || getI(t, 3001)) importTree(t, d, at - first);
+    if (getI(t, 3313) || getI(t, 3001)) importTree(t, d, first, last, at);
     if (!getS(t, 3067).empty()) {
         ustr title = utf16(getS(t, 3067));
         action(legacyBookmark(t, title.c_str()), "Internal", nullptr, at, 0, 0);

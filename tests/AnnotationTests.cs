@@ -126,7 +126,10 @@ namespace AlnoNo.Tests
                 double x = 0, y = 0, w = 0, h = 0;
                 bool open = false;
                 Assert.Equal(0, sq.GetPopupInfo(ref x, ref y, ref w, ref h, ref open));
+                Assert.Equal(0, sq.PopupID);
                 Assert.Equal(1, sq.SetPopupInfo(5, 6, 70, 80, true));
+                Assert.NotEqual(0, sq.PopupID);
+                Assert.NotEqual(sq.ID, sq.PopupID);
                 Assert.Equal(1, sq.GetPopupInfo(ref x, ref y, ref w, ref h, ref open));
                 Assert.Equal(new[] { 5.0, 6, 70, 80 }, new[] { x, y, w, h });
                 Assert.True(open);

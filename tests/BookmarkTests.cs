@@ -52,6 +52,15 @@ namespace AlnoNo.Tests
                 tk.CloseOutputFile();
             }
             Assert.Equal(3, File.ReadAllLines(path).Count(l => l.StartsWith("Bookmark ")));
+            using (var tk = new Toolkit())
+            {
+                var bm = tk.GetBookmarkManager();
+                bm.CopyBookmarks = true;
+                tk.OpenInputFile(path);
+                tk.CopyForm(1, 0);
+                Assert.True(bm.HasRoot);
+                Assert.Null(bm.FindByTitle("Chapter One"));
+            }
         }
 
         [Fact]
@@ -103,6 +112,7 @@ namespace AlnoNo.Tests
                 tk.OpenOutputFile(source);
                 tk.NewPage();
                 tk.GetBookmarkManager().NewBookmark("In source").SetInternalLink(2, 0, 0);
+                tk.GetBookmarkManager().NewBookmark("Elsewhere").SetExternalLink("other.pdf", 3, 0, 0);
                 tk.CloseOutputFile();
             }
             using (var tk = new Toolkit())
@@ -127,6 +137,9 @@ namespace AlnoNo.Tests
                 tk.CopyForm(1, 0);
                 Assert.Equal(4, bm.FindByTitle("In source").GetPageNumber());
                 Assert.Equal(3, bm.FindByTitle("Source").GetPageNumber());
+                Assert.Equal(3, bm.FindByTitle("Elsewhere").GetPageNumber());
+                tk.CopyForm(1, 1);
+                Assert.Equal(new[] { "Top", "Run", "Other", "In source", "Elsewhere", "Source", "Elsewhere", "Source" }, Titles(bm.GetFirst()));
             }
         }
     }

@@ -19,13 +19,15 @@ namespace AlnoNo.Tests
             using (var tk = new Toolkit())
             {
                 tk.OpenOutputFile(path);
+                tk.AddField(1, 1, "f1", 10, 20, 30, 40, "Helvetica", 10);
+                tk.AddField(2, 1, "f2", 10, 20, 30, 40, "Helvetica", 10);
                 var xmp = tk.GetXMPManager();
-                Assert.Equal(0, xmp.SetCustomProperty("my:Project", "Alpha"));
+                Assert.Equal(-1, xmp.SetCustomProperty("my:Project", "Alpha"));
                 Assert.Contains("my", xmp.GetErrorMessage());
-                Assert.Equal(1, xmp.SetNamespace("my", "http://example.invalid/ns/"));
-                Assert.Equal(1, xmp.SetCustomProperty("my:Project", "Alpha"));
-                Assert.Equal(1, xmp.SetUserProperty("Reviewer", "Ann"));
-                Assert.Equal(1, xmp.SetDocumentProperty(XMPProperty.Author, "Bob"));
+                Assert.Equal(0, xmp.SetNamespace("my", "http://example.invalid/ns/"));
+                Assert.Equal(0, xmp.SetCustomProperty("my:Project", "Alpha"));
+                Assert.Equal(0, xmp.SetUserProperty("Reviewer", "Ann"));
+                Assert.Equal(0, xmp.SetDocumentProperty(XMPProperty.Author, "Bob"));
                 Assert.Equal("Alpha", xmp.GetCustomProperty("my:Project"));
                 Assert.Equal("Ann", xmp.GetUserProperty("Reviewer"));
                 Assert.Equal("Bob", xmp.GetDocumentProperty(XMPProperty.Author));
@@ -34,27 +36,35 @@ namespace AlnoNo.Tests
                 Assert.Contains("xmlns:my=\"http://example.invalid/ns/\"", packet);
                 Assert.Contains("<dc:creator>Bob</dc:creator>", packet);
 
-                Assert.Equal(1, xmp.RemoveUserProperty("Reviewer"));
-                Assert.Null(xmp.GetUserProperty("Reviewer"));
+                Assert.DoesNotContain("APField", packet);
                 Assert.Equal(0, xmp.RemoveUserProperty("Reviewer"));
-                Assert.Equal(1, xmp.RemoveDocumentProperty(XMPProperty.Author));
-                Assert.Null(xmp.GetDocumentProperty(XMPProperty.Author));
+                Assert.Equal("", xmp.GetUserProperty("Reviewer"));
+                Assert.Equal(-1, xmp.RemoveUserProperty("Reviewer"));
+                Assert.Equal(0, xmp.RemoveDocumentProperty(XMPProperty.Author));
+                Assert.Equal("", xmp.GetDocumentProperty(XMPProperty.Author));
                 xmp.AddFieldsToXMP = 1;
-                xmp.PageLevelXMP = 2;
-                Assert.Equal(new[] { 1, 2 }, new[] { xmp.AddFieldsToXMP, xmp.PageLevelXMP });
+                Assert.Contains("<pdfx:APDisplayRect>10 20 40 60</pdfx:APDisplayRect><pdfx:APName>f1</pdfx:APName><pdfx:APType>Text</pdfx:APType>", xmp.GetXMP(0));
+                xmp.PageLevelXMP = 1;
+                Assert.Equal(new[] { 1, 1 }, new[] { xmp.AddFieldsToXMP, xmp.PageLevelXMP });
+                Assert.DoesNotContain("f1", xmp.GetXMP(2));
+                Assert.Contains("<pdfx:APName>f2</pdfx:APName>", xmp.GetXMP(2));
+                Assert.Contains("Alpha", xmp.GetXMP(0));
+                var first = xmp.GetXMPFieldInfo("f1");
+                Assert.Equal("f2", xmp.GetXMPFieldInfo("f2").Name);
+                Assert.Equal("f1", first.Name);
                 Assert.Null(xmp.GetXMPFieldInfo("none").Name);
                 tk.CloseOutputFile();
             }
             using (var tk = new Toolkit())
             {
                 var xmp = tk.GetXMPManager();
-                Assert.Equal(0, xmp.TransferXMP(1));
+                Assert.Equal(-1, xmp.TransferXMP(1));
                 tk.OpenInputFile(path);
-                Assert.Equal(1, xmp.TransferXMP(1));
+                Assert.Equal(0, xmp.TransferXMP(1));
                 Assert.Equal("Alpha", xmp.GetCustomProperty("my:Project"));
-                Assert.Equal(1, xmp.SetXMP("<x:xmpmeta xmlns:x=\"adobe:ns:meta/\"/>"));
+                Assert.Equal(0, xmp.SetXMP("<x:xmpmeta xmlns:x=\"adobe:ns:meta/\"/>"));
                 Assert.Equal("<x:xmpmeta xmlns:x=\"adobe:ns:meta/\"/>", xmp.GetXMP(0));
-                Assert.Equal(0, xmp.SetXMP("plain text"));
+                Assert.Equal(-1, xmp.SetXMP("plain text"));
             }
         }
 
