@@ -1607,7 +1607,7 @@ EXPORT H APTK_SetAnnotationPageNumber(H tk, H annot, int page)
     setI(a, 3287, page);
     return a;
 }
-static Toolkit *ownerOf(H mgr); /* the toolkit of an annotation, bookmark or XMP manager, or of an annotation */
+static Toolkit *ownerOf(H mgr); /* the toolkit of an annotation, bookmark or XMP manager, or of one of its annotations */
 EXPORT long long APTK_GetPopupInfo(H annot, double *x, double *y, double *w, double *h, int *open)
 {
     Obj *a = as<Obj>(annot, T_ANNOT);
