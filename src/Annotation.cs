@@ -789,14 +789,9 @@ namespace AlnoNo
 					return;
 				}	
 				long lSize = value.Count();
-				// Empty and odd-sized inputs are rejected silently, and the existing vertices stay
-				// in place.
+				// Empty inputs are rejected silently, and the existing vertices stay in place.
 				if (lSize == 0)
 				{			
-					return;
-				}
-				if (lSize % 2 != 0)
-				{					
 					return;
 				}
 				if (lType == AnnotationType.Highlight || lType == AnnotationType.Underline || lType == AnnotationType.StrikeOut)
@@ -808,8 +803,7 @@ namespace AlnoNo
 						return;
 					}
 				}
-				// Since odd counts have already returned above, FreeText in effect accepts only 2
-				// or 4 points.
+				// FreeText accepts 2, 3 or 4 points.
 				if (lType == AnnotationType.FreeText && lSize != 3 && lSize != 4 && lSize != 2)
 				{					
 					return;

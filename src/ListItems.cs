@@ -40,7 +40,17 @@ namespace AlnoNo
 		/// Internal only function to alter the dictionary object
 		/// </summary>
         internal void InternalRemove(ListItem x)
-		{	Dictionary.Remove(x);}
+		{
+			// The collection is keyed by index or display text, so the entry is found by its item.
+			foreach (DictionaryEntry objDicEntry in Dictionary)
+			{
+				if (objDicEntry.Value == x)
+				{
+					Dictionary.Remove(objDicEntry.Key);
+					return;
+				}
+			}
+		}
 
 		/// <summary>
 		/// Return a ListItem object containing a DisplayItem and ExportValue.
@@ -144,9 +154,23 @@ namespace AlnoNo
 			// Nothing to delete when the list is empty
 			if (ItemCount == 0)
 				return;
-			// This removes the option from the PDF but not from this collection, and later options
-			// shift down, so stored InternalIndex values can point to the wrong option afterwards.
 			m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_FieldInfoPointer, 2064, Index);
+			// The option leaves this collection too, and the later options shift down one index,
+			// as they do in the PDF.
+			ListItem removed = null;
+			foreach (ListItem comboList in Dictionary.Values)
+			{
+				if (comboList.InternalIndex == Index)
+					removed = comboList;
+			}
+			if (removed == null)
+				return;
+			InternalRemove(removed);
+			foreach (ListItem comboList in Dictionary.Values)
+			{
+				if (comboList.InternalIndex > Index)
+					comboList.InternalIndex--;
+			}
 		}
 	}
 

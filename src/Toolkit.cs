@@ -1043,8 +1043,7 @@ namespace AlnoNo
         /// <remarks/>
         public Byte[] BinaryImage()
         {
-            // The bytes are rebuilt from the ANSI string with the system default code page. For
-            // any byte that this encoding maps back exactly, the result equals the native output.
+            // The native output is copied byte for byte, so it is not changed by any encoding.
             System.Text.Encoding encoding = System.Text.Encoding.Default;
             IntPtr memory;
             int size;
@@ -1055,17 +1054,16 @@ namespace AlnoNo
                 return encoding.GetBytes("");
             }
 
-            string returnString;
+            Byte[] byteArray = new Byte[size];
             try
             {
-                returnString = Marshal.PtrToStringAnsi(memory, size);
+                Marshal.Copy(memory, byteArray, 0, size);
             }
             catch (Exception ex)
             {
                 ex.GetType();
                 throw new Exception();
             }
-            Byte[] byteArray = encoding.GetBytes(returnString);
 
             // The native buffer is released only after the managed copy has been built.
             m_InternalWrapper.Int_APTK_FreeMemory((IntPtr)ToolkitPointer(), memory);
@@ -1962,7 +1960,7 @@ namespace AlnoNo
         {
             // The page number is narrowed to int with Convert.ToInt32, which throws
             // OverflowException for pages outside the int range.
-            m_InternalWrapper.Int_APTK_SetPropertyLong_Indexed((IntPtr)ToolkitPointer(), (IntPtr)ToolkitPointer(), Convert.ToInt32(Page), 3062, (short)Rotation);
+            m_InternalWrapper.Int_APTK_SetPropertyLong_Indexed((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, Convert.ToInt32(Page), 3062, (short)Rotation);
         }
 
         /// <remarks/>

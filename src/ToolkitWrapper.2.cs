@@ -290,10 +290,9 @@ namespace AlnoNo
 		{
 			if ((((APTK_FromPDFDate) = (ToolkitWrapper.fpAPTK_FromPDFDate) AcquireSingleDelegate("APTK_FromPDFDate", typeof(fpAPTK_FromPDFDate), APTK_FromPDFDate))) == null)
 			{
-				// When the engine function cannot be bound, this returns the current local time
-				// rather than a parsed date, so the caller cannot tell a missing binding from a
-				// real result by looking at the value.
-				return System.DateTime.Now;
+				// When the engine function cannot be bound, this returns the default date, not a
+				// parsed one.
+				return new System.DateTime();
 			}
 			else
 			{

@@ -110,6 +110,7 @@ namespace AlnoNo
                     {
                         binLocation = rK.GetValue("BinLocation", "").ToString();
                     }
+                    rK.Close();
                     fullPath = binLocation + "\\" + DLLName;
                     // If the registry folder has no such file, the load falls back to the bare
                     // name instead of failing.

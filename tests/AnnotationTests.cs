@@ -99,7 +99,7 @@ namespace AlnoNo.Tests
                 Assert.Equal(new PointF(3, 4), poly.Vertices[1]);
                 Assert.Equal(2, poly.Vertices.Count());
                 poly.Vertices = new PDFPoints(new[] { new PointF(1, 2), new PointF(3, 4), new PointF(5, 6) });
-                Assert.Equal(2, poly.Vertices.Count());
+                Assert.Equal(new PointF(5, 6), poly.Vertices[2]);
 
                 var hl = am.AddHighlight(1, Quad);
                 hl.Vertices = new PDFPoints(new PointF[6]);

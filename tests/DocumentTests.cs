@@ -69,9 +69,14 @@ namespace AlnoNo.Tests
                 Assert.Equal(1, tk.SaveMemoryToDisk(temp["saved.pdf"]));
                 Assert.Equal(1, tk.NumPages(temp["saved.pdf"]));
 
-                tk.InputByteArray = File.ReadAllBytes(Write("bytes.pdf", "a", "b", "c"));
+                // An input whose text is in Latin-1, so its page holds the byte 0xE9, not UTF-8.
+                tk.InputByteArray = System.Text.Encoding.GetEncoding(28591).GetBytes(File.ReadAllText(Write("bytes.pdf", "a", "\u00e9", "c")));
                 Assert.Equal(0, tk.OpenInputFile("MEMORY"));
                 Assert.Equal(3, tk.NumPages(""));
+                tk.OpenOutputFile("MEMORY");
+                Assert.Equal(1, tk.CopyForm(2, 2));
+                tk.CloseOutputFile();
+                Assert.Contains((byte)0xE9, tk.BinaryImage());
             }
             using (var tk = new Toolkit())
                 Assert.Equal(-1, tk.SaveMemoryToDisk(temp["none.pdf"]));

@@ -131,8 +131,10 @@ namespace AlnoNo.Tests
                 Assert.Equal(2, items.Count);
                 Assert.Equal("Two", items.Item(1).ExportValue);
                 items.AddNew("Three", "3");
-                Assert.Equal("3", items.Item("Three").ExportValue);
+                var three = items.Item("Three");
                 items.RemoveItem("One");
+                Assert.Equal(2, items.Count);
+                Assert.Equal("3", three.ExportValue);
                 var fresh = tk.FieldInfo("choice", 1).ListItems();
                 Assert.Equal(new[] { "Two", "Three" }, Enumerable.Range(0, fresh.Count).Select(i => fresh.Item(i).DisplayItem).ToArray());
                 fresh.RemoveItem(1);
