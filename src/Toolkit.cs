@@ -182,7 +182,7 @@ namespace AlnoNo
 
                 // This native flag is switched on each time the bookmark manager is created. Later
                 // calls return the cached manager and do not set it again.
-                m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3314, 1);
+                m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_BOOKMARK_UseBookmarkManager, 1);
             }
             return _BookmarkManager;
         }
@@ -236,186 +236,186 @@ namespace AlnoNo
         /// <remarks/>
         public ADuplexMode GetDuplexMode()
         {
-            return (ADuplexMode)m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3258);
+            return (ADuplexMode)m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_IA_DuplexMode);
         }
 
         /// <remarks/>
         public int AddBookmarks
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3001); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3001, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_AddBookmarks); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_AddBookmarks, value); }
         }
 
         /// <remarks/>
         public string Author
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3070)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3070, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_Author)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_Author, value); }
         }
 
         /// <remarks/>
         public float BoundingBoxHeight
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, 3238); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, 3238, (float)value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBHeight); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBHeight, (float)value); }
         }
 
         /// <remarks/>
         public float BoundingBoxLeft
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, 3239); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, 3239, (float)value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBLeft); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBLeft, (float)value); }
         }
 
         /// <remarks/>
         public float BoundingBoxTop
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, 3240); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, 3240, (float)value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBTop); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBTop, (float)value); }
         }
 
         /// <remarks/>
         public float BoundingBoxWidth
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, 3241); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, 3241, (float)value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBWidth); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBWidth, (float)value); }
         }
 
         /// <remarks/> 
         [Obsolete("Use BoundingBoxHeight property")]
         public short BBHeight
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, 3050); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, 3050, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_BBHeight); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_BBHeight, value); }
         }
 
         /// <remarks/> 
         [Obsolete("Use BoundingBoxLeft property")]
         public short BBLeft
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, 3051); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, 3051, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_BBLeft); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_BBLeft, value); }
         }
 
         /// <remarks/> 
         [Obsolete("Use BoundingBoxTop property")]
         public short BBTop
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, 3052); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, 3052, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_BBTop); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_BBTop, value); }
         }
 
         /// <remarks/> 
         [Obsolete("Use BoundingBoxWidth property")]
         public short BBWidth
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, 3053); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, 3053, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_BBWidth); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_BBWidth, value); }
         }
 
         /// <remarks/>
         public string ClipText
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3153)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3153, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_ClipText)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_ClipText, value); }
         }
 
         /// <remarks/>
         public float CharSpacing
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, 3047); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, 3047, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_CharSpacing); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_CharSpacing, value); }
         }
 
         /// <remarks/>
         public int CompressImages
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3003); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3003, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_CompressImages); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_CompressImages, value); }
         }
 
         /// <remarks/>
         public string CreateDate
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3071)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3071, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_CreateDate)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_CreateDate, value); }
         }
 
         /// <remarks/>
         public string Creator
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3072)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3072, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_Creator)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_Creator, value); }
         }
 
         /// <remarks/>
         public short CurrentLogoNumber
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, 3048); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, 3048, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_CurrentLogoNumber); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_CurrentLogoNumber, value); }
         }
 
         /// <remarks/>
         public LinkType RemoveHyperLinks
         {
-            get { return (LinkType)m_InternalWrapper.Int_APTK_GetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3242); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3242, (short)value); }
+            get { return (LinkType)m_InternalWrapper.Int_APTK_GetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_RemoveLinks); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_RemoveLinks, (short)value); }
         }
 
         /// <remarks/>
         public int DebugMode
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3004); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3004, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DebugMode); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DebugMode, value); }
         }
 
         /// <remarks/>
         public int DoFormFormatting
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3005); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3005, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DoFormFormatting); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DoFormFormatting, value); }
         }
 
         /// <remarks/>
         public int DoNotDeleteImageField
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3006); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3006, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DoNotDeleteImageField); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DoNotDeleteImageField, value); }
         }
 
         /// <remarks/>
         public int EncryptionError
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3026); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3026, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_EncryptionError); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_EncryptionError, value); }
         }
 
         /// <remarks/>
         public int FingerprintOutputFile
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3019); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3019, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FingerprintOutputFile); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FingerprintOutputFile, value); }
         }
 
         /// <remarks/>
         public int FlattenRemainingFormFields
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3007); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3007, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FlattenRemainingFormFields); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FlattenRemainingFormFields, value); }
         }
 
         /// <remarks/>
         public short FormNumbering
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, 3054); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, 3054, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_FormNumbering); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_FormNumbering, value); }
         }
 
         /// <remarks/>
         public float HeightPrinted
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, 3154); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, 3154, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_HeightPrinted); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_HeightPrinted, value); }
         }
 
         /// <remarks/>
@@ -462,8 +462,8 @@ namespace AlnoNo
         /// <remarks/>
         public short ImageRotation
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, 3055); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, 3055, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_ImageRotation); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_ImageRotation, value); }
         }
 
         /// <remarks/>
@@ -506,113 +506,113 @@ namespace AlnoNo
         /// <remarks/>
         public int InputCanAssemble
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3008); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3008, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanAssemble); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanAssemble, value); }
         }
 
         /// <remarks/>
         public int InputCanCopy
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3009); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3009, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanCopy); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanCopy, value); }
         }
 
         /// <remarks/>
         public int InputCanEdit
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3010); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3010, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanEdit); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanEdit, value); }
         }
 
         /// <remarks/>
         public int InputCanFillInFormFields
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3011); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3011, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanFillInFormFields); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanFillInFormFields, value); }
         }
 
         /// <remarks/>
         public int InputCanMakeAccessible
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3012); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3012, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanMakeAccessible); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanMakeAccessible, value); }
         }
 
         /// <remarks/>
         public int InputCanModify
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3013); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3013, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanModify); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanModify, value); }
         }
 
         /// <remarks/>
         public int InputCanPrint
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3014); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3014, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanPrint); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanPrint, value); }
         }
 
         /// <remarks/>
         public int InputCanReproduce
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3015); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3015, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanReproduce); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanReproduce, value); }
         }
 
         /// <remarks/>
         public int JPEGMemoryAllocationSize
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3021); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3021, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_JPEGMemoryAllocationSize); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_JPEGMemoryAllocationSize, value); }
         }
 
         /// <remarks/>
         public short InputKeySize
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, 3056); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, 3056, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_InputKeySize); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_InputKeySize, value); }
         }
 
         /// <remarks/>
         public string Keywords
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3073)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3073, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_Keywords)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_Keywords, value); }
         }
 
         /// <remarks/>
         public float MaxAutoMultiLineSize
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, 3041); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, 3041, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_MaxAutoMultiLineSize); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_MaxAutoMultiLineSize, value); }
         }
 
         /// <remarks/>
         public int MemoryFileAllocationSize
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3022); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3022, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_MemoryFileAllocationSize); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_MemoryFileAllocationSize, value); }
         }
 
         /// <remarks/>
         public string ModDate
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3074)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3074, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_ModDate)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_ModDate, value); }
         }
 
         /// <remarks/>
         public float MultilineSpacing
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, 3042); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, 3042, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_MultilineSpacing); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_MultilineSpacing, value); }
         }
 
         /// <remarks/>
         public int NeedAppearances
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3023); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3023, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_NeedAppearances); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_NeedAppearances, value); }
         }
 
         /// <remarks/>
@@ -646,114 +646,114 @@ namespace AlnoNo
         /// <remarks/>
         public int OutputLinearized
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3146); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3146, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_OutputLinearized); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_OutputLinearized, value); }
         }
 
         /// <remarks/>
         public bool EncryptMetadata
         {
             // Any non-zero value reads as true, and setting writes 1 or 0.
-            get { return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3243)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3243, Convert.ToInt32(value)); }
+            get { return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_EncryptMetadata)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_EncryptMetadata, Convert.ToInt32(value)); }
         }
 
         /// <remarks/>
         public void SetPDFCompression(int value)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3178, value);
+            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_CompressedOutput, value);
         }
 
         /// <remarks/>
         public float OutputPageHeight
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, 3043); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, 3043, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_OutputPageHeight); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_OutputPageHeight, value); }
         }
 
         /// <remarks/>
         public float OutputPageWidth
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, 3044); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, 3044, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_OutputPageWidth); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_OutputPageWidth, value); }
         }
 
         /// <remarks/>
         public string PDFVersion
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3065)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3065, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_PDFVersion)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_PDFVersion, value); }
         }
 
         /// <remarks/>
         public string Producer
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3076)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3076, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_Producer)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_Producer, value); }
         }
 
         /// <remarks/>
         public int ReadOnlyOnMerge
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3016); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3016, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_ReadOnlyOnMerge); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_ReadOnlyOnMerge, value); }
         }
 
         /// <remarks/>
         public string RelatedQuerySeparator
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3066)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3066, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_RelatedQuerySeparator)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_RelatedQuerySeparator, value); }
         }
 
         /// <remarks/>
         public int RemoveDuplicateObjects
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3017); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3017, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_RemoveDuplicateObjects); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_RemoveDuplicateObjects, value); }
         }
 
         /// <remarks/>
         public bool ReuseContentStreams
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3172, Convert.ToInt32(value)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_ReuseContentStreams, Convert.ToInt32(value)); }
         }
 
         /// <remarks/>
         public bool DoNotScaleImageToPDFUnits
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3173, Convert.ToInt32(value)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DoNotScaleImageToPDFUnits, Convert.ToInt32(value)); }
         }
 
         /// <remarks/>
         public int SaveImagesAs
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3174, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_SaveImagesAs, value); }
         }
 
         /// <remarks/>
         public int FontSubstitution
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3157); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3157, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FontSubstitution); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FontSubstitution, value); }
         }
 
         /// <remarks/>
         public int KeepInputFileOpen
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3158, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_KeepInputFileOpen, value); }
         }
 
         /// <remarks/>
         public int ResolveFormFlagDiscrepancies
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3159, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_ResolveFormFieldDiscrepancies, value); }
         }
 
         /// <remarks/>
         public bool DeleteFormFieldsAfterFlattening
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3170, Convert.ToInt32(value)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DeleteFormFieldsAfterFlattening, Convert.ToInt32(value)); }
         }
 
         /// <remarks/>
@@ -761,132 +761,132 @@ namespace AlnoNo
         {
             set
             {
-                m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3171, value);
+                m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_ObjectThreshold, value);
             }
         }
 
         /// <remarks/>
         public int StripOutputIntents
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3162, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_StripOutputIntents, value); }
         }
 
         /// <remarks/>
         public int StripStructure
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3163, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_StripStructure, value); }
         }
 
         /// <remarks/>
         public bool TimeStamping
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3293, Convert.ToInt32(value)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_TimeStamping, Convert.ToInt32(value)); }
         }
 
         /// <remarks/>
         public int DisableFontCache
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3164, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FastFonts, value); }
         }
 
         /// <remarks/>
         public int EmbedBase14Fonts
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3165, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_EmbedBase14Fonts, value); }
         }
 
         /// <remarks/>
         public int AutoRotateHeader
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3169, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_AutoRotateHeader, value); }
         }
 
         /// <remarks/>
         public int DeleteUnusedFonts
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3167, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DeleteUnusedFonts, value); }
         }
 
         /// <remarks/>
         public void SetFlattenedFontMapping(string FontMappingFileName)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3166, FontMappingFileName);
+            m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_S_FlattenedFontMapping, FontMappingFileName);
         }
 
         /// <remarks/>
         public string TrustedServerURL
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3292, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_S_I_TrustedServerURL, value); }
         }
 
         /// <remarks/>
         public string RuntimeKey
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3330, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_S_I_RunTimeKey, value); }
         }
 
         /// <remarks/>
         public int RemoveWhiteSpace
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3018); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3018, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_RemoveWhiteSpace); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_RemoveWhiteSpace, value); }
         }
 
         /// <remarks/>
         [Obsolete("Use AlnoNo.BookmarkManager methods.")]
         public string SetInputBookmark
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3067)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3067, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_SetInputBookmark)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_SetInputBookmark, value); }
         }
 
         /// <remarks/>
         public int SpecialFlags
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3020); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3020, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_SpecialFlags); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_SpecialFlags, value); }
         }
 
         /// <remarks/>
         public string Subject
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3078)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3078, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_Subject)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_Subject, value); }
         }
 
         /// <remarks/>
         public int SubsetFonts
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3152); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3152, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_SubsetFonts); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_SubsetFonts, value); }
         }
 
         /// <remarks/>
         public string Title
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3079)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3079, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_Title)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_Title, value); }
         }
 
         /// <remarks/>
         public string ToolkitVersion
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3080)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3080, value); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_ToolkitVersion)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_ToolkitVersion, value); }
         }
 
         /// <remarks/>
         public float WordSpacing
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, 3045); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, 3045, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_WordSpacing); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_WordSpacing, value); }
         }
 
         /// <remarks/>
         public float WordWrapBuffer
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, 3046); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, 3046, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_WordWrapBuffer); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_WordWrapBuffer, value); }
         }
 
         /// <remarks/>
@@ -1017,7 +1017,7 @@ namespace AlnoNo
         /// <remarks/>
         public void AddPostscriptComment(string PostscriptComment)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3124, PostscriptComment);
+            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_AddPostscriptComment, PostscriptComment);
         }
 
         /// <remarks/>
@@ -1030,7 +1030,7 @@ namespace AlnoNo
         [Obsolete("Use AlnoNo.BookmarkManager methods.")]
         public void AddTextBookmark(string BookmarkText)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3122, BookmarkText);
+            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_AddTextBookmark, BookmarkText);
         }
 
         /// <remarks/>
@@ -1073,31 +1073,31 @@ namespace AlnoNo
         /// <remarks/>
         public void ClearHeaderInfo()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3027);
+            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ClearHeaderInfo);
         }
 
         /// <remarks/>
         public void ClearLogosAndImages()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, 3028);
+            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_ClearLogosAndImages);
         }
 
         /// <remarks/>
         public void ClearQueries()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, 3029);
+            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_ClearQueries);
         }
 
         /// <remarks/>
         public void CloseInputFile()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3030);
+            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_CloseInputFile);
         }
 
         /// <remarks/>
         public void CloseOutputFile()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3031);
+            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_CloseOutputFile);
         }
 
         /// <remarks/>
@@ -1115,7 +1115,7 @@ namespace AlnoNo
         /// <remarks/>
         public short CountFormFields()
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, 3049);
+            return m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_CountFormFields);
         }
 
         /// <remarks/>
@@ -1141,13 +1141,13 @@ namespace AlnoNo
         /// <remarks/>
         public int DeleteFile(string FileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3085, FileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_DeleteFile, FileName);
         }
 
         /// <remarks/>
         public void DeleteFormField(string FieldName)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3123, FieldName);
+            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_DeleteFormField, FieldName);
         }
 
         /// <remarks/>
@@ -1156,7 +1156,7 @@ namespace AlnoNo
             // The native handle is passed as it stands here, without going through ToolkitPointer,
             // so this call never creates a new native instance. Only a native result of exactly 1
             // maps to true.
-            if (m_InternalWrapper.Int_APTK_GetPropertyLL((IntPtr)m_Toolkit, (IntPtr)FakePointer, 3326, nID) == 1)
+            if (m_InternalWrapper.Int_APTK_GetPropertyLL((IntPtr)m_Toolkit, (IntPtr)FakePointer, APConstants.APTK_prop_FI_L_L_DeleteFieldByID, nID) == 1)
             {
                 return (bool)true;
             }
@@ -1215,19 +1215,19 @@ namespace AlnoNo
         /// <remarks/>
         public void ForceColorReset(int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3032, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ForceColorReset, (int)PageNumber);
         }
 
         /// <remarks/>
         public void ForceColorReset()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3032, 0);
+            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ForceColorReset, 0);
         }
 
         /// <remarks/>
         public void ForceHeaderColorReset()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3033);
+            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ForceHeaderColorReset);
         }
 
         /// <remarks/>
@@ -1245,14 +1245,14 @@ namespace AlnoNo
         /// <remarks/>
         public string GetCustomDocInfo(string ItemName)
         {
-            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertySS(ToolkitPointer(), false, FakePointer, 3092, ItemName));
+            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertySS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_S_GetCustomDocInfo, ItemName));
         }
 
         /// <remarks/>
         public string CustomDocInfo(string ItemName)
         {
             // This has the same body as GetCustomDocInfo and reads the same native property.
-            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertySS(ToolkitPointer(), false, FakePointer, 3092, ItemName));
+            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertySS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_S_GetCustomDocInfo, ItemName));
         }
 
         /// <remarks/>
@@ -1264,7 +1264,7 @@ namespace AlnoNo
         /// <remarks/>
         public string GetFormFieldDataByName(string FieldName)
         {
-            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertySS(ToolkitPointer(), false, (IntPtr)FakePointer, 3093, FieldName));
+            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertySS(ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_S_S_GetFormFieldDataByName, FieldName));
         }
 
         /// <remarks/>
@@ -1276,7 +1276,7 @@ namespace AlnoNo
         /// <remarks/>
         public float GetHeaderTextWidth(string TextString)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyFS(ToolkitPointer(), false, (IntPtr)FakePointer, 3111, TextString);
+            return m_InternalWrapper.Int_APTK_GetPropertyFS(ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_F_S_GetHeaderTextWidth, TextString);
         }
 
         /// <remarks/>
@@ -1296,7 +1296,7 @@ namespace AlnoNo
         {
             // The order property has to be set before CountFormFields and GetFormFieldName are
             // called, because both read through the same native state.
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3237, (int)nFieldsOrder);
+            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FieldsTabOrder, (int)nFieldsOrder);
             // Each call replaces the cached m_InFields with a new collection. A collection
             // returned earlier is not updated.
             m_InFields = new InputFields();
@@ -1365,7 +1365,7 @@ namespace AlnoNo
 
             // The field-order property is set back to 0 after the loop, so later native calls see
             // the default order. An exception thrown inside the loop skips this reset.
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3237, 0);
+            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FieldsTabOrder, 0);
 
             return m_InFields;
         }
@@ -1379,51 +1379,51 @@ namespace AlnoNo
         /// <remarks/>
         public int GetPDFInfo(string FileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3086, (string)FileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_GetPDFInfo, (string)FileName);
         }
 
         /// <remarks/>
         public float GetTextWidth(string TextString, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyFSL(ToolkitPointer(), false, FakePointer, 3112, TextString, PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyFSL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_F_S_GetTextWidth, TextString, PageNumber);
         }
 
         /// <remarks/>
         public float GetTextWidth(string TextString)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyFSL(ToolkitPointer(), false, FakePointer, 3112, TextString, 0);
+            return m_InternalWrapper.Int_APTK_GetPropertyFSL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_F_S_GetTextWidth, TextString, 0);
         }
 
         /// <remarks/>
         public float GetTextHeight(string TextString, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyFSL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3229, TextString, PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyFSL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_F_S_L_GetTextHeight, TextString, PageNumber);
         }
 
         /// <remarks/>
         public float GetTextHeight(string TextString)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyFSL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3229, TextString, 0);
+            return m_InternalWrapper.Int_APTK_GetPropertyFSL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_F_S_L_GetTextHeight, TextString, 0);
         }
 
         /// <remarks/>
         public string GetUniqueFileName()
         {
-            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3081));
+            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_UniqueFileName));
         }
 
         /// <remarks/>
         [Obsolete("Use AlnoNo.BookmarkManager methods.")]
         public void GotoNextBookmarkLevel()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3034);
+            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_GotoNextBookmarkLevel);
         }
 
         /// <remarks/>
         [Obsolete("Use AlnoNo.BookmarkManager methods.")]
         public void GotoPreviousBookmarkLevel()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3035);
+            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_GotoPreviousBookmarkLevel);
         }
 
         /// <remarks/>
@@ -1443,7 +1443,7 @@ namespace AlnoNo
         {
             // The two trailing zeros are the option flags that TIFFToPDF exposes. Here they are
             // always zero.
-            return m_InternalWrapper.Int_APTK_GetPropertyLSS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3113, (string)ImageFileName, (string)PDFFileName, 0L, 0L);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_S_ImageToPDF, (string)ImageFileName, (string)PDFFileName, 0L, 0L);
         }
 
         /// <remarks/>
@@ -1457,19 +1457,19 @@ namespace AlnoNo
         public bool IsFileLinearized(string FileName)
         {
             // Any non-zero native result counts as linearized.
-            return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3083, FileName));
+            return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_IsFileLinearized, FileName));
         }
 
         /// <remarks/>
         public int IsFingerprintValid(string Filename)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3084, Filename);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_IsFingerprintValid, Filename);
         }
 
         /// <remarks/>
         public int JPEGToPDF(string ImageFileName, string PDFFileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3114, (string)ImageFileName, (string)PDFFileName, 0L, 0L);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_S_JPEGToPDF, (string)ImageFileName, (string)PDFFileName, 0L, 0L);
         }
 
         /// <remarks/>
@@ -1493,7 +1493,7 @@ namespace AlnoNo
         /// <remarks/>
         public int LoadDBMapFile(string PathToMapFile)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3089, PathToMapFile);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_LoadDBMapFile, PathToMapFile);
         }
 
         /// <remarks/>
@@ -1511,7 +1511,7 @@ namespace AlnoNo
 
             for (var i = 0; i < nCount; i++)
             {
-                m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3291, Files[i]);
+                m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_S_I_FileToMerge, Files[i]);
             }
 
             return m_InternalWrapper.Int_APTK_MultiMerge((IntPtr)ToolkitPointer(), false);
@@ -1538,13 +1538,13 @@ namespace AlnoNo
         /// <remarks/>
         public void NewPage()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3036);
+            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_NewPage);
         }
 
         /// <remarks/>
         public int NumPages(string FileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3087, FileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_NumPages, FileName);
         }
 
         /// <remarks/>
@@ -1556,7 +1556,7 @@ namespace AlnoNo
         /// <remarks/>
         public int GetVersionsCount(string FileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3295, FileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_GetVersionsCount, FileName);
         }
 
         /// <remarks/>
@@ -1568,13 +1568,13 @@ namespace AlnoNo
         /// <remarks/>
         public short OpenInputFile(string InputFileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyIS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3091, (string)InputFileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyIS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_S_OpenInputFile, (string)InputFileName);
         }
 
         /// <remarks/>
         public int OpenOutputFile(string FileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3088, FileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_OpenOutputFile, FileName);
         }
 
         /// <remarks/>
@@ -1592,31 +1592,31 @@ namespace AlnoNo
         /// <remarks/>
         public int PrintImage(string ImageFileName, float X, float Y, float Width, float Height, bool PersistRatio, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3116, (string)ImageFileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, (int)PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintImage, (string)ImageFileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, (int)PageNumber);
         }
 
         /// <remarks/>
         public int PrintJPEG(string FileName, float X, float Y, float Width, float Height, bool PersistRatio, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3117, (string)FileName, (float)X, (float)Y, (float)Width, (float)Height, (bool)PersistRatio, (int)PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintJPEG, (string)FileName, (float)X, (float)Y, (float)Width, (float)Height, (bool)PersistRatio, (int)PageNumber);
         }
 
         /// <remarks/>
         public int PrintJPEG(string FileName, float X, float Y, float Width, float Height, bool PersistRatio)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3117, FileName, X, Y, Width, Height, PersistRatio, 0);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintJPEG, FileName, X, Y, Width, Height, PersistRatio, 0);
         }
 
         /// <remarks/>
         public void PrintLogo(int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3037, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_PrintLogo, (int)PageNumber);
         }
 
         /// <remarks/>
         public void PrintLogo()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3037, (int)0);
+            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_PrintLogo, (int)0);
         }
 
         /// <remarks/>
@@ -1646,67 +1646,67 @@ namespace AlnoNo
         /// <remarks/>
         public int PrintTIFF(string FileName, float X, float Y, float Width, float Height, bool PersistRatio, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, (IntPtr)FakePointer, 3118, (string)FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, (int)PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintTIFF, (string)FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, (int)PageNumber);
         }
 
         /// <remarks/>
         public int PrintTIFF(string FileName, float X, float Y, float Width, float Height, bool PersistRatio)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3118, (string)FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, (int)0);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintTIFF, (string)FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, (int)0);
         }
 
         /// <remarks/>
         public void ResetFormFields()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3038);
+            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ResetFormFields);
         }
 
         /// <remarks/>
         public void ResetHeaderTextColor()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3039);
+            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ResetHeaderTextColor);
         }
 
         /// <remarks/>
         public void ResetTextColor(int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3040, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ResetTextColor, (int)PageNumber);
         }
 
         /// <remarks/>
         public void ResetTextColor()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3040, 0);
+            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ResetTextColor, 0);
         }
 
         /// <remarks/>
         public int SaveMemoryToDisk(string FileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3090, FileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_SaveMemoryToDisk, FileName);
         }
 
         /// <remarks/>
         public void SetCustomDocInfo(string ItemName, string NewValue)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDSSI((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3134, (string)ItemName, (string)NewValue, 0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDSSI((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_S_I_SetCustomDocInfo, (string)ItemName, (string)NewValue, 0);
         }
 
         /// <remarks/>
         public void SetDBInputTemplate(string InputPDFPath)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3125, (string)InputPDFPath);
+            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_SetDBInputTemplate, (string)InputPDFPath);
         }
 
         /// <remarks/>
         public void SetDBMultiRowSeparator(string MultiRowSeparator)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3126, (string)MultiRowSeparator);
+            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_SetDBMultiRowSeparator, (string)MultiRowSeparator);
         }
 
         /// <remarks/>
         public void SetDefaultDBMergeFlag(short DefaultMergeFlag)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3058, (short)DefaultMergeFlag);
+            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_DefaultDBMergeFlag, (short)DefaultMergeFlag);
         }
 
         /// <remarks/>
@@ -1718,37 +1718,37 @@ namespace AlnoNo
         /// <remarks/>
         public void SetFlattenedColorInfo(short AmountRed, short AmountGreen, short AmountBlue, short AmountGrey, short FillMode, short AmountStrokeRed, short AmountStrokeGreen, short AmountStrokeBlue, short AmountStrokeGrey)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIIIIII(ToolkitPointer(), FakePointer, 3143, AmountRed, AmountGreen, AmountBlue, AmountGrey, FillMode, AmountStrokeRed, AmountStrokeGreen, AmountStrokeBlue, AmountStrokeGrey);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIIIIII(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_I_I_I_I_I_SetFlattenedColorInfo, AmountRed, AmountGreen, AmountBlue, AmountGrey, FillMode, AmountStrokeRed, AmountStrokeGreen, AmountStrokeBlue, AmountStrokeGrey);
         }
 
         /// <remarks/>
         public void SetFlattenedColorInfoCMYK(short AmountCyan, short AmountMagenta, short AmountYellow, short AmountBlack, short FillMode, short AmountStrokeCyan, short AmountStrokeMagenta, short AmountStrokeYellow, short AmountStrokeBlack)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIIIIII(ToolkitPointer(), FakePointer, 3144, AmountCyan, AmountMagenta, AmountYellow, AmountBlack, FillMode, AmountStrokeCyan, AmountStrokeMagenta, AmountStrokeYellow, AmountStrokeBlack);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIIIIII(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_I_I_I_I_I_SetFlattenedColorInfoCMYK, AmountCyan, AmountMagenta, AmountYellow, AmountBlack, FillMode, AmountStrokeCyan, AmountStrokeMagenta, AmountStrokeYellow, AmountStrokeBlack);
         }
 
         /// <remarks/>
         public void SetFlattenedFont(string FontName, float FontSize)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyISF((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3127, FontName, FontSize);
+            m_InternalWrapper.Int_APTK_GetPropertyISF((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFlattenedFont, FontName, FontSize);
         }
 
         /// <remarks/>
         public void SetFlattenedRotation(short Degrees)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3057, (short)Degrees);
+            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_FlattenedRotation, (short)Degrees);
         }
 
         /// <remarks/>
         public short SetFont(string FontName, float FontSize, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyISFL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3128, FontName, (float)FontSize, (int)PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyISFL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFont, FontName, (float)FontSize, (int)PageNumber);
         }
 
         /// <remarks/>
         public short SetFont(string FontName, float FontSize)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyISFL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3128, FontName, (float)FontSize, (int)0);
+            return m_InternalWrapper.Int_APTK_GetPropertyISFL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFont, FontName, (float)FontSize, (int)0);
         }
 
         /// <remarks/>
@@ -1760,13 +1760,13 @@ namespace AlnoNo
                 FieldData = "";
             }
 
-            m_InternalWrapper.Int_APTK_GetPropertyVDSSI(ToolkitPointer(), false, FakePointer, 3131, FieldName, FieldData, LeaveReadOnlyFlag);
+            m_InternalWrapper.Int_APTK_GetPropertyVDSSI(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_VD_S_S_I_SetFormFieldData, FieldName, FieldData, LeaveReadOnlyFlag);
         }
 
         /// <remarks/>
         public short SetHeaderFont(string FontName, float FontSize)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyISF((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3129, FontName, FontSize);
+            return m_InternalWrapper.Int_APTK_GetPropertyISF((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_S_F_SetHeaderFont, FontName, FontSize);
         }
 
         /// <remarks/>
@@ -1784,13 +1784,13 @@ namespace AlnoNo
         /// <remarks/>
         public int SetHeaderImage(string ImageFileName, float X, float Y, float Width, float Height, bool PersistRatio)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3119, (string)ImageFileName, (float)X, (float)Y, (float)Width, (float)Height, (bool)PersistRatio);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_SetHeaderImage, (string)ImageFileName, (float)X, (float)Y, (float)Width, (float)Height, (bool)PersistRatio);
         }
 
         /// <remarks/>
         public int SetHeaderJPEG(string FileName, float X, float Y, float Width, float Height, bool PersistRatio)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3120, (string)FileName, (float)X, (float)Y, (float)Width, (float)Height, (bool)PersistRatio);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_SetHeaderJPEG, (string)FileName, (float)X, (float)Y, (float)Width, (float)Height, (bool)PersistRatio);
         }
 
         /// <remarks/>
@@ -1802,7 +1802,7 @@ namespace AlnoNo
         /// <remarks/>
         public void SetHeaderRotation(short RotationAngle)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3059, (short)RotationAngle);
+            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_HeaderRotation, (short)RotationAngle);
         }
 
         /// <remarks/>
@@ -1814,43 +1814,43 @@ namespace AlnoNo
         /// <remarks/>
         public void SetHeaderTextBackground(short UseBackground)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3060, (short)UseBackground);
+            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_HeaderTextBackground, (short)UseBackground);
         }
 
         /// <remarks/>
         public void SetHeaderTextColor(short AmountRed, short AmountGreen, short AmountBlue, short AmountGrey)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIII(ToolkitPointer(), FakePointer, 3139, AmountRed, AmountGreen, AmountBlue, AmountGrey);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIII(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetHeaderTextColor, AmountRed, AmountGreen, AmountBlue, AmountGrey);
         }
 
         /// <remarks/>
         public void SetHeaderTextColorCMYK(short AmountCyan, short AmountMagenta, short AmountYellow, short AmountBlack)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIII(ToolkitPointer(), FakePointer, 3140, AmountCyan, AmountMagenta, AmountYellow, AmountBlack);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIII(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetHeaderTextColorCMYK, AmountCyan, AmountMagenta, AmountYellow, AmountBlack);
         }
 
         /// <remarks/>
         public void SetHeaderTextFillMode(short FillMode)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3061, (short)FillMode);
+            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_HeaderTextFillMode, (short)FillMode);
         }
 
         /// <remarks/>
         public void SetHeaderTextStrokeColor(short AmountRed, short AmountGreen, short AmountBlue, short AmountGrey)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIII(ToolkitPointer(), FakePointer, 3141, AmountRed, AmountGreen, AmountBlue, AmountGrey);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIII(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetHeaderTextStrokeColor, AmountRed, AmountGreen, AmountBlue, AmountGrey);
         }
 
         /// <remarks/>
         public void SetHeaderTextStrokeColorCMYK(short AmountCyan, short AmountMagenta, short AmountYellow, short AmountBlack)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIII(ToolkitPointer(), FakePointer, 3142, AmountCyan, AmountMagenta, AmountYellow, AmountBlack);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIII(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetHeaderTextStrokeColorCMYK, AmountCyan, AmountMagenta, AmountYellow, AmountBlack);
         }
 
         /// <remarks/>
         public int SetHeaderTIFF(string FileName, float X, float Y, float Width, float Height, bool PersistRatio)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL(ToolkitPointer(), false, FakePointer, 3121, FileName, X, Y, Width, Height, PersistRatio);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_SetHeaderTIFF, FileName, X, Y, Width, Height, PersistRatio);
         }
 
         /// <remarks/>
@@ -1874,7 +1874,7 @@ namespace AlnoNo
         /// <remarks/>
         public void SetInputPasswords(string UserPassword, string OwnerPassword)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDSSI((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3130, (string)UserPassword, (string)OwnerPassword, 0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDSSI((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_S_I_SetInputPasswords, (string)UserPassword, (string)OwnerPassword, 0);
         }
 
         /// <remarks/>
@@ -1886,7 +1886,7 @@ namespace AlnoNo
         /// <remarks/>
         public string GetPageLabel(int PageNumber)
         {
-            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString_Indexed(ToolkitPointer(), FakePointer, PageNumber, 3318));
+            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString_Indexed(ToolkitPointer(), FakePointer, PageNumber, APConstants.APTK_prop_TK_S_I_PageLabel));
         }
 
         /// <remarks/>
@@ -1952,7 +1952,7 @@ namespace AlnoNo
         /// <remarks/>
         public void SetOutputRotation(short Rotation)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3062, (short)Rotation);
+            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_OutputRotation, (short)Rotation);
         }
 
         /// <remarks/>
@@ -1960,7 +1960,7 @@ namespace AlnoNo
         {
             // The page number is narrowed to int with Convert.ToInt32, which throws
             // OverflowException for pages outside the int range.
-            m_InternalWrapper.Int_APTK_SetPropertyLong_Indexed((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, Convert.ToInt32(Page), 3062, (short)Rotation);
+            m_InternalWrapper.Int_APTK_SetPropertyLong_Indexed((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, Convert.ToInt32(Page), APConstants.APTK_prop_TK_I_OutputRotation, (short)Rotation);
         }
 
         /// <remarks/>
@@ -1973,7 +1973,7 @@ namespace AlnoNo
         /// <remarks/>
         public void ClearPDFSecurity()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, 3230);
+            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_ClearPDFSecurity);
         }
 
         /// <remarks/>
@@ -1981,67 +1981,67 @@ namespace AlnoNo
         {
 
             // Grey is always sent as 0 here. Only the RGB components are taken from the caller.
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIII((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3257, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIII((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_SetLineColor, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)0);
         }
 
         /// <remarks/>
         public void SetTextColor(short AmountRed, short AmountGreen, short AmountBlue, short AmountGrey, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3135, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)AmountGrey, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextColor, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)AmountGrey, (int)PageNumber);
         }
 
         /// <remarks/>
         public void SetTextColor(short AmountRed, short AmountGreen, short AmountBlue, short AmountGrey)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3135, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)AmountGrey, (int)0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextColor, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)AmountGrey, (int)0);
         }
 
         /// <remarks/>
         public void SetTextColorCMYK(short AmountCyan, short AmountMagenta, short AmountYellow, short AmountBlack, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3136, (short)AmountCyan, (short)AmountMagenta, (short)AmountYellow, (short)AmountBlack, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextColorCMYK, (short)AmountCyan, (short)AmountMagenta, (short)AmountYellow, (short)AmountBlack, (int)PageNumber);
         }
 
         /// <remarks/>
         public void SetTextColorCMYK(short AmountCyan, short AmountMagenta, short AmountYellow, short AmountBlack)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3136, (short)AmountCyan, (short)AmountMagenta, (short)AmountYellow, (short)AmountBlack, (int)0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextColorCMYK, (short)AmountCyan, (short)AmountMagenta, (short)AmountYellow, (short)AmountBlack, (int)0);
         }
 
         /// <remarks/>
         public void SetTextFillMode(short FillMode)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3063, (short)FillMode);
+            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_TextFillMode, (short)FillMode);
         }
 
         /// <remarks/>
         public void SetTextRotation(short RotationAngle)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3064, (short)RotationAngle);
+            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_TextRotation, (short)RotationAngle);
         }
 
         /// <remarks/>
         public void SetTextStrokeColor(short AmountRed, short AmountGreen, short AmountBlue, short AmountGrey, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3137, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)AmountGrey, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextStrokeColor, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)AmountGrey, (int)PageNumber);
         }
 
         /// <remarks/>
         public void SetTextStrokeColor(short AmountRed, short AmountGreen, short AmountBlue, short AmountGrey)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3137, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)AmountGrey, (int)0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextStrokeColor, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)AmountGrey, (int)0);
         }
 
         /// <remarks/>
         public void SetTextStrokeColorCMYK(short AmountCyan, short AmountMagenta, short AmountYellow, short AmountBlack, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3138, (short)AmountCyan, (short)AmountMagenta, (short)AmountYellow, (short)AmountBlack, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextStrokeColorCMYK, (short)AmountCyan, (short)AmountMagenta, (short)AmountYellow, (short)AmountBlack, (int)PageNumber);
         }
 
         /// <remarks/>
         public void SetTextStrokeColorCMYK(short AmountCyan, short AmountMagenta, short AmountYellow, short AmountBlack)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3138, (short)AmountCyan, (short)AmountMagenta, (short)AmountYellow, (short)AmountBlack, (int)0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextStrokeColorCMYK, (short)AmountCyan, (short)AmountMagenta, (short)AmountYellow, (short)AmountBlack, (int)0);
         }
 
         /// <remarks/>
@@ -2077,7 +2077,7 @@ namespace AlnoNo
         {
             // The two flags default to 0 and are passed through to the same native property call
             // that ImageToPDF and JPEGToPDF use.
-            return m_InternalWrapper.Int_APTK_GetPropertyLSS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3115, ImageFileName, PDFFileName, bIgnoreOrientation, bIgnoreCompression);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_S_TIFFToPDF, ImageFileName, PDFFileName, bIgnoreOrientation, bIgnoreCompression);
         }
 
         /// <remarks/>
@@ -2089,13 +2089,13 @@ namespace AlnoNo
         /// <remarks/>
         public string ExtractFontInformation()
         {
-            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3168));
+            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_ExtractFontInformation));
         }
 
         /// <remarks/>
         public void UseMapFile(string PathToMapFile)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, 3068, PathToMapFile);
+            m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_UseMapFile, PathToMapFile);
         }
 
         /// <remarks/>
@@ -2118,7 +2118,7 @@ namespace AlnoNo
         /// <remarks/>
         public string ExportComments(int PageNumber)
         {
-            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString_Indexed(ToolkitPointer(), FakePointer, PageNumber, 3155));
+            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString_Indexed(ToolkitPointer(), FakePointer, PageNumber, APConstants.APTK_prop_TK_S_L_ExportComments));
         }
 
         /// <remarks/>
@@ -2157,19 +2157,19 @@ namespace AlnoNo
         /// <remarks/>
         public int ExtendedErrorCode
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, 3177); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_ExtendedErrorCode); }
         }
 
         /// <remarks/>
         public string ExtendedErrorDescription
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3175)); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_ExtendedErrorDescription)); }
         }
 
         /// <remarks/>
         public string ExtendedErrorLocation
         {
-            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, 3176)); }
+            get { return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertyString(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_S_ExtendedErrorLocation)); }
         }
 
         /// <remarks/>
@@ -2183,7 +2183,7 @@ namespace AlnoNo
         /// <remarks/>
         public void WriteFingerprint(string FileName)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, 3069, (string)FileName);
+            m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_S_WriteFingerprint, (string)FileName);
         }
 
         /// <remarks/>
