@@ -70,7 +70,7 @@ namespace AlnoNo
 			m_Annotation = zField;
 			// The result of this read of property 3276 is discarded. The Vertices getter reads the
 			// same code as the count of stored coordinate values.
-			m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, 3276);
+			m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Vertices);
 			// The manager handle comes from the wrapper, not from the annotation. Delete passes it
 			// to the native call.
 			m_AnnotManager = m_IPtr.GetAnnotManager();
@@ -149,13 +149,13 @@ namespace AlnoNo
 			{
 				// The toolkit stores this as a float, so a double round-trips at single precision:
 				// setting 100.1 reads back as about 100.09999847.
-				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, 3279);
+				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_X);
 			}
 			set
 			{
 				// The cast to float keeps about seven significant digits, and values beyond float
 				// range become infinity.
-				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, 3279, (float)value);
+				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_X, (float)value);
 			}
 		}
 
@@ -186,11 +186,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, 3280);
+				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Y);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, 3280, (float)value);
+				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Y, (float)value);
 			}
 		}
 
@@ -220,11 +220,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, 3281);
+				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Width);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, 3281, (float)value);
+				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Width, (float)value);
 			}
 		}
 
@@ -252,11 +252,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, 3282);
+				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Height);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, 3282, (float)value);
+				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Height, (float)value);
 			}
 		}
 
@@ -279,12 +279,12 @@ namespace AlnoNo
 			{
 				// The returned pointer is read as a UTF-16 string up to its terminator. A zero
 				// pointer gives null.
-				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, 3266));
+				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Name));
 			}
 			set
 			{
 				// The false argument is passed unchanged by every string setter in this class.
-				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, 3266, value);
+				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, APConstants.APTK_prop_ANNOT_Name, value);
 			}
 		}
 
@@ -313,11 +313,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, 3267));
+				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Contents));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, 3267, value);
+				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, APConstants.APTK_prop_ANNOT_Contents, value);
 			}
 		}
 
@@ -336,11 +336,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, 3270));
+				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Color));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, 3270, value);
+				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, APConstants.APTK_prop_ANNOT_Color, value);
 			}
 		}
 
@@ -360,11 +360,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, 3271));
+				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_IColor));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, 3271, value);
+				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, APConstants.APTK_prop_ANNOT_IColor, value);
 			}
 		}
 
@@ -383,11 +383,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, 3284));
+				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_TextColor));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, 3284, value);
+				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, APConstants.APTK_prop_ANNOT_TextColor, value);
 			}
 		}
 
@@ -404,11 +404,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, 3286));
+				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_FontName));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, 3286, value);
+				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, APConstants.APTK_prop_ANNOT_FontName, value);
 			}
 		}
 
@@ -425,11 +425,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, 3268));
+				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Subject));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, 3268, value);
+				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, APConstants.APTK_prop_ANNOT_Subject, value);
 			}
 		}
 
@@ -446,11 +446,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, 3269));
+				return Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Author));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, 3269, value);
+				m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Annotation, APConstants.APTK_prop_ANNOT_Author, value);
 			}
 		}
 
@@ -467,11 +467,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, 3285);
+				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_FontSize);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, 3285, (float)value);
+				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_FontSize, (float)value);
 			}
 		}
 
@@ -488,11 +488,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, 3272);
+				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_LineThickness);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, 3272, (float)value);
+				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_LineThickness, (float)value);
 			}
 		}
 
@@ -510,11 +510,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, 3274);
+				return m_InternalWrapper.Int_APTK_GetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Opacity);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, 3274, (float)value);
+				m_InternalWrapper.Int_APTK_SetPropertyFloat(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Opacity, (float)value);
 			}
 		}	
 
@@ -533,11 +533,11 @@ namespace AlnoNo
 			{
 				// The stored integer is cast without a range check, so a value outside
 				// AnnotationLineStyle comes back as an unnamed enum value.
-				return (AnnotationLineStyle)m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, 3273);
+				return (AnnotationLineStyle)m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_LineStyle);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_Annotation, 3273, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_LineStyle, Convert.ToInt32(value));
 			}
 		}
 
@@ -556,11 +556,11 @@ namespace AlnoNo
 			{
 				// Start and End share property 3275 and differ only by index. True converts to 1
 				// and selects the start; false converts to 0 and selects the end.
-				return (AnnotationLineEndType)m_InternalWrapper.Int_APTK_GetPropertyLong_Indexed(m_Toolkit, m_Annotation, Convert.ToInt32(true), 3275);
+				return (AnnotationLineEndType)m_InternalWrapper.Int_APTK_GetPropertyLong_Indexed(m_Toolkit, m_Annotation, Convert.ToInt32(true), APConstants.APTK_prop_ANNOT_LineButtType);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong_Indexed(m_Toolkit, m_Annotation, Convert.ToInt32(true), 3275, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong_Indexed(m_Toolkit, m_Annotation, Convert.ToInt32(true), APConstants.APTK_prop_ANNOT_LineButtType, Convert.ToInt32(value));
 			}
 		}
 
@@ -577,11 +577,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return (AnnotationLineEndType)m_InternalWrapper.Int_APTK_GetPropertyLong_Indexed(m_Toolkit, m_Annotation, Convert.ToInt32(false), 3275);
+				return (AnnotationLineEndType)m_InternalWrapper.Int_APTK_GetPropertyLong_Indexed(m_Toolkit, m_Annotation, Convert.ToInt32(false), APConstants.APTK_prop_ANNOT_LineButtType);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong_Indexed(m_Toolkit, m_Annotation, Convert.ToInt32(false), 3275, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong_Indexed(m_Toolkit, m_Annotation, Convert.ToInt32(false), APConstants.APTK_prop_ANNOT_LineButtType, Convert.ToInt32(value));
 			}
 		}
 
@@ -598,11 +598,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return (FreeTextIntent)m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, 3288);
+				return (FreeTextIntent)m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Intent);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_Annotation, 3288, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Intent, Convert.ToInt32(value));
 			}
 		}
 
@@ -619,12 +619,12 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, 3294);
+				return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Flags);
 			}
 			set
 			{
 				// The flag bits are passed through as given, with no check on which bits are set.
-				m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_Annotation, 3294, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Flags, Convert.ToInt32(value));
 			}
 		}
 
@@ -641,7 +641,7 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, 3287);
+				return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_PageNumber);
 			}
 			set
 			{
@@ -664,7 +664,7 @@ namespace AlnoNo
 		{			
 			get
 			{				
-				return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, 3265);
+				return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_ID);
 			}									
 		}
 
@@ -681,7 +681,7 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, 3289);
+				return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_ParentID);
 			}
 		}
 
@@ -698,7 +698,7 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, 3290);
+				return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_PopupID);
 			}
 		}
 
@@ -720,7 +720,7 @@ namespace AlnoNo
 		{
 			get
 			{
-				return (AnnotationType)m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, 3264);
+				return (AnnotationType)m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Type);
 			}
 		}
 
@@ -752,7 +752,7 @@ namespace AlnoNo
 
 				// Property 3276 holds the number of stored coordinate values, with X and Y counted
 				// separately, so 6 means three points.
-				int lVerticeCount = m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, 3276);					
+				int lVerticeCount = m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Vertices);					
 				// When no vertices are stored, the getter returns a one-element array holding
 				// (0,0) rather than an empty list. That array is not linked to the annotation.
 				if (lVerticeCount == 0)
@@ -771,8 +771,8 @@ namespace AlnoNo
 				for(int i = 0; i < lVerticeCount/2; i++)
 				{
 
-					float horValue = m_InternalWrapper.Int_APTK_GetPropertyFloat_Indexed(m_Toolkit, m_Annotation, j++, 3277);				
-					float verValue = m_InternalWrapper.Int_APTK_GetPropertyFloat_Indexed(m_Toolkit, m_Annotation, j++, 3277);
+					float horValue = m_InternalWrapper.Int_APTK_GetPropertyFloat_Indexed(m_Toolkit, m_Annotation, j++, APConstants.APTK_prop_ANNOT_Vertex);				
+					float verValue = m_InternalWrapper.Int_APTK_GetPropertyFloat_Indexed(m_Toolkit, m_Annotation, j++, APConstants.APTK_prop_ANNOT_Vertex);
 					PointF temp = new PointF(horValue, verValue);
 					pts[i] = temp;
 				}
@@ -814,7 +814,7 @@ namespace AlnoNo
 				this.m_InternalWrapper.Int_APTK_RemoveAnnotationVertices(m_Toolkit, m_Annotation);
 
 				// Two values are stored per point, so 4 points store a count of 8.
-				m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_Annotation, 3276, Convert.ToInt32(lSize * 2));				
+				m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Vertices, Convert.ToInt32(lSize * 2));				
 				int j = 0;
 					
 				for(int i = 0; i < lSize; i++)
@@ -824,8 +824,8 @@ namespace AlnoNo
 					tempY = value[i].Y;
 					// X and Y are written to alternating slots, in the same order the getter reads
 					// them back.
-					m_InternalWrapper.Int_APTK_SetPropertyFloat_Indexed(m_Toolkit, m_Annotation, j++, 3277, (float)(tempX));
-					m_InternalWrapper.Int_APTK_SetPropertyFloat_Indexed(m_Toolkit, m_Annotation, j++, 3277, (float)(tempY));					
+					m_InternalWrapper.Int_APTK_SetPropertyFloat_Indexed(m_Toolkit, m_Annotation, j++, APConstants.APTK_prop_ANNOT_Vertex, (float)(tempX));
+					m_InternalWrapper.Int_APTK_SetPropertyFloat_Indexed(m_Toolkit, m_Annotation, j++, APConstants.APTK_prop_ANNOT_Vertex, (float)(tempY));					
 				}
 
 				// The toolkit checks the vertex list only after every value has been written. Its
@@ -847,11 +847,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, 3283));
+				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Locked));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_Annotation, 3283, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_Annotation, APConstants.APTK_prop_ANNOT_Locked, Convert.ToInt32(value));
 			}
 		}
 

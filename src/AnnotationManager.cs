@@ -440,7 +440,7 @@ namespace AlnoNo
 
             // Selector 3261 looks up by ID with page -1. The Int64 ID is converted to Int32, and
             // Convert.ToInt32 throws OverflowException for values outside the Int32 range.
-            IntPtr Annot = m_InternalWrapper.Int_APTK_GetAnnotation(m_AnnotManager, Value, 3261, -1, System.Convert.ToInt32(ID));
+            IntPtr Annot = m_InternalWrapper.Int_APTK_GetAnnotation(m_AnnotManager, Value, APConstants.APTK_prop_ANNOT_I_FindAnnotationByID, -1, System.Convert.ToInt32(ID));
             if (Annot == (IntPtr)0)
                 return(null);
             Annotation Ani = new Annotation(m_Toolkit);
@@ -460,7 +460,7 @@ namespace AlnoNo
 
             // Selector 3263 looks up by index among the annotations already loaded, so call Load
             // first. An index out of range gives a zero handle and a null return.
-            IntPtr Annot = m_InternalWrapper.Int_APTK_GetAnnotation(m_AnnotManager, Value, 3263, -1, Index);
+            IntPtr Annot = m_InternalWrapper.Int_APTK_GetAnnotation(m_AnnotManager, Value, APConstants.APTK_prop_ANNOT_I_FindAnnotationByIndex, -1, Index);
             if (Annot == (IntPtr)0)
                 return(null);
             Annotation Ani = new Annotation(m_Toolkit);
@@ -474,7 +474,7 @@ namespace AlnoNo
         {
             // The count is read as a short property on the placeholder handle and widened to
             // Int32.
-            return (m_InternalWrapper.Int_APTK_GetPropertyShort(m_Toolkit, FakePointer, 3260));
+            return (m_InternalWrapper.Int_APTK_GetPropertyShort(m_Toolkit, FakePointer, APConstants.APTK_prop_ANNOT_I_Count));
         }
         /// <summary>
         /// Deletes annotations using the specific filter.  You may filter by Page, Annotation Name, Type of

@@ -110,8 +110,8 @@ namespace AlnoNo
         {
             // Property id 3298 selects the title. The native string is read as UTF-16, so the
             // getter and setter must keep using the same id.
-            get { return (Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Bookmark, 3298))); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Bookmark, (Int16)3298, value); }
+            get { return (Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Bookmark, APConstants.APTK_prop_BOOKMARK_S_Title))); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Bookmark, APConstants.APTK_prop_BOOKMARK_S_Title, value); }
         }
         /// <summary>
         /// String: Color
@@ -121,8 +121,8 @@ namespace AlnoNo
         {
             // Id 3299 selects the colour. It is handled as a string in both directions, so no
             // conversion happens here.
-            get { return (Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Bookmark, 3299))); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Bookmark, (Int16)3299, value); }
+            get { return (Marshal.PtrToStringUni(m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit, m_Bookmark, APConstants.APTK_prop_BOOKMARK_S_Color))); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit, false, m_Bookmark, APConstants.APTK_prop_BOOKMARK_S_Color, value); }
         }
         /// <summary>
         /// FontStyle: FontStyle
@@ -132,8 +132,8 @@ namespace AlnoNo
         {
             // The native long is cast straight to FontStyle. The setter stores the enum's integer
             // value, so the flag bits round-trip unchanged.
-            get { return ((FontStyle)m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Bookmark, 3300)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_Bookmark, (Int16)3300, Convert.ToInt32(value)); }
+            get { return ((FontStyle)m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Bookmark, APConstants.APTK_prop_BOOKMARK_I_Style)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_Bookmark, APConstants.APTK_prop_BOOKMARK_I_Style, Convert.ToInt32(value)); }
         }
         /// <summary>
         /// Int32: ID
@@ -142,7 +142,7 @@ namespace AlnoNo
         public Int32 ID
         {
             // Read-only property: this class never sets id 3301.
-            get { return (m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Bookmark, 3301)); }
+            get { return (m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Bookmark, APConstants.APTK_prop_BOOKMARK_I_ID)); }
         }
         /// <summary>
         /// Gets the current bookmark (outline) page number
@@ -150,7 +150,7 @@ namespace AlnoNo
         public Int32 GetPageNumber()
         {
             // Reads the page number through id 3302; this class offers no setter for it.
-            return (m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Bookmark, 3302));
+            return (m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_Bookmark, APConstants.APTK_prop_BOOKMARK_I_PageNumber));
         }
         /// <summary>
         /// Sets the current bookmark to be an Internal Link to a specific page and location.
@@ -201,7 +201,7 @@ namespace AlnoNo
             // Selector 3307 picks the next sibling. The empty string and the trailing 0 are unused
             // for this lookup. A zero handle means there is no sibling, and the method returns
             // null.
-            IntPtr Bkm = m_InternalWrapper.Int_APTK_GetBookmark(m_BookmarkManager, m_Bookmark, "", 3307, 0);
+            IntPtr Bkm = m_InternalWrapper.Int_APTK_GetBookmark(m_BookmarkManager, m_Bookmark, "", APConstants.APTK_prop_BOOKMARK_GetNext, 0);
             if (Bkm == (IntPtr)0)
                 return (null);
             // Each call wraps the handle in a fresh object, so two calls give different objects
@@ -217,7 +217,7 @@ namespace AlnoNo
         {
             // Selector 3308 asks for the previous sibling; a zero handle means this is the first
             // entry.
-            IntPtr Bkm = m_InternalWrapper.Int_APTK_GetBookmark(m_BookmarkManager, m_Bookmark, "", 3308, 0);
+            IntPtr Bkm = m_InternalWrapper.Int_APTK_GetBookmark(m_BookmarkManager, m_Bookmark, "", APConstants.APTK_prop_BOOKMARK_GetPrev, 0);
             if (Bkm == (IntPtr)0)
                 return (null);
             Bookmark bk = new Bookmark(m_Toolkit);
@@ -231,7 +231,7 @@ namespace AlnoNo
         {
             // Selector 3309 asks for the first child; a zero handle means this bookmark has no
             // children.
-            IntPtr Bkm = m_InternalWrapper.Int_APTK_GetBookmark(m_BookmarkManager, m_Bookmark, "", 3309, 0);
+            IntPtr Bkm = m_InternalWrapper.Int_APTK_GetBookmark(m_BookmarkManager, m_Bookmark, "", APConstants.APTK_prop_BOOKMARK_GetFirst, 0);
             if (Bkm == (IntPtr)0)
                 return (null);
             Bookmark bk = new Bookmark(m_Toolkit);
@@ -244,7 +244,7 @@ namespace AlnoNo
         public Bookmark GetParent()
         {
             // Selector 3310 asks for the parent; a zero handle means there is no parent entry.
-            IntPtr Bkm = m_InternalWrapper.Int_APTK_GetBookmark(m_BookmarkManager, m_Bookmark, "", 3310, 0);
+            IntPtr Bkm = m_InternalWrapper.Int_APTK_GetBookmark(m_BookmarkManager, m_Bookmark, "", APConstants.APTK_prop_BOOKMARK_GetParent, 0);
             if (Bkm == (IntPtr)0)
                 return (null);
             Bookmark bk = new Bookmark(m_Toolkit);

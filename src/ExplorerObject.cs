@@ -110,7 +110,7 @@ namespace AlnoNo
 		{
 			// The integer argument selects which document property the native getter returns; each
 			// method below uses its own property number.
-			return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, FakePointer, 3024);
+			return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_CountObjects);
 		}
 
 		/// <summary>
@@ -123,7 +123,7 @@ namespace AlnoNo
 		{
 			// The object ID is passed as the extra argument of a two-long getter, and the result
 			// is one-based.
-			return m_InternalWrapper.Int_APTK_GetPropertyLL(m_Toolkit, FakePointer, 3145, ObjectID);
+			return m_InternalWrapper.Int_APTK_GetPropertyLL(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_GetPageNbrForObject, ObjectID);
 		}
 
 		/// <summary>
@@ -137,7 +137,7 @@ namespace AlnoNo
 		{
 			// The object ID is widened to a pointer-sized argument, so the same native entry point
 			// can take either IDs or value pointers.
-			return m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3094, (IntPtr)ObjectID);
+			return m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_GetObject, (IntPtr)ObjectID);
 		}
 
 
@@ -149,7 +149,7 @@ namespace AlnoNo
 		{
 			// This returns an object number as int, not a value pointer; pass it to GetObject to
 			// get the value itself.
-			return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, FakePointer, 3025);
+			return m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_GetRootObject);
 		}
 
 		/// <summary>
@@ -181,7 +181,7 @@ namespace AlnoNo
 		{
 			// Reference resolution goes through the same pointer-in, pointer-out getter, so a
 			// non-reference input comes back unchanged.
-			return m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3095, PDFObject);
+			return m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Obj_AttrVal, PDFObject);
 		}
 
 
@@ -206,7 +206,7 @@ namespace AlnoNo
 		{
 			// The native getter returns a pointer-sized result; it is narrowed to int and any
 			// non-zero value counts as true.
-			return Convert.ToBoolean((int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3096, PDFValue));
+			return Convert.ToBoolean((int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Val_IsDict, PDFValue));
 		}
 
 		/// <summary>
@@ -216,7 +216,7 @@ namespace AlnoNo
 		/// <returns></returns>
 		public bool Val_IsRef(System.IntPtr PDFValue)
 		{
-			return Convert.ToBoolean((int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3097, PDFValue));
+			return Convert.ToBoolean((int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Val_IsRef, PDFValue));
 		}
 
 		/// <summary>
@@ -226,7 +226,7 @@ namespace AlnoNo
 		/// <returns></returns>
 		public bool Val_IsString(System.IntPtr PDFValue)
 		{
-			return Convert.ToBoolean((int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3098, PDFValue));
+			return Convert.ToBoolean((int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Val_IsString, PDFValue));
 		}
 
 		/// <summary>
@@ -236,7 +236,7 @@ namespace AlnoNo
 		/// <returns></returns>
 		public bool Val_IsArray(System.IntPtr PDFValue)
 		{
-			return Convert.ToBoolean((int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3099, PDFValue));
+			return Convert.ToBoolean((int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Val_IsArray, PDFValue));
 		}
 
 
@@ -247,7 +247,7 @@ namespace AlnoNo
 		/// <returns></returns>
 		public bool Val_IsNum(System.IntPtr PDFValue)
 		{
-			return Convert.ToBoolean((int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3100, PDFValue));
+			return Convert.ToBoolean((int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Val_IsNum, PDFValue));
 		}
 
 
@@ -258,7 +258,7 @@ namespace AlnoNo
 		/// <returns></returns>
 		public System.IntPtr Val_GetDict(System.IntPtr PDFValue)
 		{
-			return m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3101, PDFValue);
+			return m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Val_GetDict, PDFValue);
 		}
 
 
@@ -269,7 +269,7 @@ namespace AlnoNo
 		/// <returns></returns>
 		public bool Val_HasStream(System.IntPtr PDFValue)
 		{
-			return Convert.ToBoolean((int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3102, PDFValue));
+			return Convert.ToBoolean((int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Val_HasStream, PDFValue));
 		}
 
 		/// <summary>
@@ -281,7 +281,7 @@ namespace AlnoNo
 		{
 			// The pointer-sized result is truncated to int, so values outside the 32-bit range
 			// lose their high bits.
-			return (int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3103, PDFValue);
+			return (int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Val_GetNumVal, PDFValue);
 		}
 
 		/// <summary>
@@ -290,7 +290,7 @@ namespace AlnoNo
 		/// <param name="PDFValue">This input value must have Kind PDFStream.</param>
 		public int Val_GetStreamLength(System.IntPtr PDFValue)
 		{
-			return (int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3104, PDFValue);
+			return (int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Val_GetStreamLength, PDFValue);
 		}
 
 		/// <summary>
@@ -301,7 +301,7 @@ namespace AlnoNo
 		/// <returns></returns>
 		public System.IntPtr Val_GetFirstElem(System.IntPtr PDFValue)
 		{
-			return m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3105, PDFValue);
+			return m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Val_GetFirstElem, PDFValue);
 		}
 
 
@@ -317,7 +317,7 @@ namespace AlnoNo
 		{
 			// To walk an array, call this repeatedly with the element returned by the previous
 			// call until it returns a zero pointer; the element, not the array, is the input.
-			return m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3106, PDFValue);
+			return m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Val_GetNextElem, PDFValue);
 		}
 
 		/// <summary>
@@ -330,7 +330,7 @@ namespace AlnoNo
 		/// </param>
 		public int Obj_GetKind(System.IntPtr PDFObject)
 		{
-			return (int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3107, PDFObject);
+			return (int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Obj_GetKind, PDFObject);
 		}
 
 
@@ -341,7 +341,7 @@ namespace AlnoNo
 		public int Obj_GetFileOffset(System.IntPtr PDFObject)
 		{
 			// Offsets are truncated to int, so objects past 2 GB in a file report wrong offsets.
-			return (int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3108, PDFObject);
+			return (int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Obj_GetFileOffset, PDFObject);
 		}
 
 		/// <summary>
@@ -350,7 +350,7 @@ namespace AlnoNo
 		/// <param name="PDFObject">The input value may be a PDFRef.</param>
 		public int Obj_GetSize(System.IntPtr PDFObject)
 		{
-			return (int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3109, PDFObject);
+			return (int)m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Obj_GetSize, PDFObject);
 		}
 
 		/// <summary>
@@ -361,7 +361,7 @@ namespace AlnoNo
 		public System.IntPtr Obj_GetResourcesForPage(int PgNum)
 		{
 			// The page number is one-based and is passed widened to a pointer-sized argument.
-			return m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, 3110, (IntPtr)PgNum);
+			return m_InternalWrapper.Int_APTK_GetPropertyLSizeT(m_Toolkit, FakePointer, APConstants.APTK_prop_TK_L_L_Obj_GetResourcesForPage, (IntPtr)PgNum);
 		}
 
 		/// <summary>

@@ -137,13 +137,13 @@ namespace AlnoNo
 			{
 				// The second handle in every call on this object is always FakePointer, which
 				// holds -1.
-				return (IVNavigationTab)m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3244);
+				return (IVNavigationTab)m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_NavigationTab);
 			}
 			set
 			{
 				// The enum is sent as its underlying integer, with no range check in either
 				// direction.
-				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3244, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_NavigationTab, Convert.ToInt32(value));
 			}
 		}
 
@@ -159,11 +159,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return (IVPageLayout)m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3245);
+				return (IVPageLayout)m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_PageLayout);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(m_InitialViewInfo, this.FakePointer, 3245, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_PageLayout, Convert.ToInt32(value));
 			}
 		}
 
@@ -179,11 +179,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return (IVMagnification)m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3246);
+				return (IVMagnification)m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_Magnification);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3246, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_Magnification, Convert.ToInt32(value));
 			}
 		}
 
@@ -199,11 +199,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return (IVShow)m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3247);
+				return (IVShow)m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_Show);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3247, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_Show, Convert.ToInt32(value));
 			}
 		}
 
@@ -221,11 +221,11 @@ namespace AlnoNo
 			{
 				// The page number is passed through unchanged, with no check against the page
 				// count.
-				return m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3248);
+				return m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_OpenToPage);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3248, value);
+				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_OpenToPage, value);
 			}
 		}
 
@@ -248,11 +248,11 @@ namespace AlnoNo
 			{
 				// Booleans are stored as integers. Any nonzero value reads back as true, and true
 				// is written as 1.
-				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3249));
+				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_ResizeWindow));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3249, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_ResizeWindow, Convert.ToInt32(value));
 			}
 		}
 
@@ -273,11 +273,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3250));
+				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_CenterWindow));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3250, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_CenterWindow, Convert.ToInt32(value));
 
 			}
 		}
@@ -299,11 +299,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3251));
+				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_FullScreen));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3251, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_FullScreen, Convert.ToInt32(value));
 
 			}
 		}
@@ -325,11 +325,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3252));
+				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_HideMenuBar));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3252, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_HideMenuBar, Convert.ToInt32(value));
 
 			}
 		}
@@ -351,11 +351,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3253));
+				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_HideToolBars));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3253, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_HideToolBars, Convert.ToInt32(value));
 
 			}
 		}
@@ -377,11 +377,11 @@ namespace AlnoNo
 		{
 			get
 			{
-				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3254));
+				return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_HideWindowControls));
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, 3254, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_InitialViewInfo, this.FakePointer, APConstants.APTK_prop_IVI_HideWindowControls, Convert.ToInt32(value));
 
 			}
 		}

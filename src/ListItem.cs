@@ -46,10 +46,10 @@ namespace AlnoNo
 			{
 				// Each read goes to the native field, so it reflects edits made elsewhere to the
 				// option at this index.
-				return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString_Indexed(m_Toolkit, m_FieldInfoPointer, InternalIndex, 2062));
+				return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString_Indexed(m_Toolkit, m_FieldInfoPointer, InternalIndex, APConstants.APTK_prop_FI_S_L_ListDisplay));
 			}
 			set
-			{m_InternalWrapper.Int_APTK_SetPropertyString_Indexed(m_Toolkit, false, m_FieldInfoPointer, InternalIndex, 2062, value);}
+			{m_InternalWrapper.Int_APTK_SetPropertyString_Indexed(m_Toolkit, false, m_FieldInfoPointer, InternalIndex, APConstants.APTK_prop_FI_S_L_ListDisplay, value);}
 		}
 
 		/// <summary>
@@ -61,10 +61,10 @@ namespace AlnoNo
             {
 				// The export value shares the same index as the display text; changing it does not
 				// re-key the ListItems collection.
-				return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString_Indexed(m_Toolkit, m_FieldInfoPointer, InternalIndex, 2063));
+				return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString_Indexed(m_Toolkit, m_FieldInfoPointer, InternalIndex, APConstants.APTK_prop_FI_S_L_ListExport));
 			}
 			set
-			{m_InternalWrapper.Int_APTK_SetPropertyString_Indexed(m_Toolkit, false, m_FieldInfoPointer, InternalIndex, 2063, value);}
+			{m_InternalWrapper.Int_APTK_SetPropertyString_Indexed(m_Toolkit, false, m_FieldInfoPointer, InternalIndex, APConstants.APTK_prop_FI_S_L_ListExport, value);}
 		}
 
 

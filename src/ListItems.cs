@@ -112,13 +112,13 @@ namespace AlnoNo
 		{
 			// The count is read before the insert, so it becomes the zero-based index of the new
 			// option; with 3 options the new one gets index 3.
-			int i = (int) m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_FieldInfoPointer, 2066);
+			int i = (int) m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_FieldInfoPointer, APConstants.APTK_prop_FI_L_ListCount);
 			// An empty export value is replaced by the display text, so every option has a
 			// non-empty export value. A null ExportValue throws NullReferenceException.
 			if (ExportValue.Length == 0)
-				SetPropertyTwoStrings(2065, DisplayItem, DisplayItem);
+				SetPropertyTwoStrings(APConstants.APTK_prop_TK_VD_S_S_I_AddList, DisplayItem, DisplayItem);
 			else
-				SetPropertyTwoStrings(2065, DisplayItem, ExportValue);
+				SetPropertyTwoStrings(APConstants.APTK_prop_TK_VD_S_S_I_AddList, DisplayItem, ExportValue);
 
 			ListItem comboList = new ListItem();
             comboList.InternalUseOnly(m_InternalWrapper, m_Toolkit, m_FieldInfoPointer);
@@ -150,11 +150,11 @@ namespace AlnoNo
 		{
 			// Only an empty list is skipped; the index itself is passed to the native side
 			// unchecked.
-			int ItemCount = (int) m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_FieldInfoPointer, 2066);
+			int ItemCount = (int) m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_FieldInfoPointer, APConstants.APTK_prop_FI_L_ListCount);
 			// Nothing to delete when the list is empty
 			if (ItemCount == 0)
 				return;
-			m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_FieldInfoPointer, 2064, Index);
+			m_InternalWrapper.Int_APTK_SetPropertyLong(m_Toolkit, m_FieldInfoPointer, APConstants.APTK_prop_FI_L_ListItemDelete, Index);
 			// The option leaves this collection too, and the later options shift down one index,
 			// as they do in the PDF.
 			ListItem removed = null;

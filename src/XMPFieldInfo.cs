@@ -115,7 +115,7 @@ namespace AlnoNo
 			{				
 				// Strings in this class are converted by ReturnString with the toolkit pointer,
 				// not by Marshal.PtrToStringUni as in the other classes.
-				return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString(this.m_Toolkit, this.m_XMPFieldInfo, 3217));
+				return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString(this.m_Toolkit, this.m_XMPFieldInfo, APConstants.APTK_prop_XMP_FI_Name));
 			}
 
 		}
@@ -133,7 +133,7 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString(this.m_Toolkit, this.m_XMPFieldInfo, 3218));
+				return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString(this.m_Toolkit, this.m_XMPFieldInfo, APConstants.APTK_prop_XMP_FI_Type));
 			}
 
 		}
@@ -152,7 +152,7 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString(this.m_Toolkit, this.m_XMPFieldInfo, 3219));
+				return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString(this.m_Toolkit, this.m_XMPFieldInfo, APConstants.APTK_prop_XMP_FI_Value));
 			}
 		}
 
@@ -170,7 +170,7 @@ namespace AlnoNo
 			get
 			{
 				// Read-only. Each read queries the toolkit again.
-				return m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_Toolkit, this.m_XMPFieldInfo, 3220);
+				return m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_Toolkit, this.m_XMPFieldInfo, APConstants.APTK_prop_XMP_FI_Instance);
 			}
 
 		}
@@ -188,7 +188,7 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_Toolkit, this.m_XMPFieldInfo, 3221);
+				return m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_Toolkit, this.m_XMPFieldInfo, APConstants.APTK_prop_XMP_FI_PageNum);
 			}
 
 		}
@@ -208,7 +208,7 @@ namespace AlnoNo
 			{
 				// LLX, LLY, Width and Height are four separate reads of the display rectangle,
 				// returned as float without widening.
-				return m_InternalWrapper.Int_APTK_GetPropertyFloat(this.m_Toolkit, this.m_XMPFieldInfo, 3222);
+				return m_InternalWrapper.Int_APTK_GetPropertyFloat(this.m_Toolkit, this.m_XMPFieldInfo, APConstants.APTK_prop_XMP_FI_PositionX);
 			}
 
 		}
@@ -226,7 +226,7 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyFloat(this.m_Toolkit, this.m_XMPFieldInfo, 3223);
+				return m_InternalWrapper.Int_APTK_GetPropertyFloat(this.m_Toolkit, this.m_XMPFieldInfo, APConstants.APTK_prop_XMP_FI_PositionY);
 			}
 
 		}
@@ -244,7 +244,7 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyFloat(this.m_Toolkit, this.m_XMPFieldInfo, 3224);
+				return m_InternalWrapper.Int_APTK_GetPropertyFloat(this.m_Toolkit, this.m_XMPFieldInfo, APConstants.APTK_prop_XMP_FI_Width);
 			}
 
 		}
@@ -262,7 +262,7 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyFloat(this.m_Toolkit, this.m_XMPFieldInfo, 3225);
+				return m_InternalWrapper.Int_APTK_GetPropertyFloat(this.m_Toolkit, this.m_XMPFieldInfo, APConstants.APTK_prop_XMP_FI_Height);
 			}
 
 		}
@@ -279,7 +279,7 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_Toolkit, this.m_XMPFieldInfo, 3226);
+				return m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_Toolkit, this.m_XMPFieldInfo, APConstants.APTK_prop_XMP_FI_ItemsSize);
 			}
 
 		}
@@ -296,7 +296,7 @@ namespace AlnoNo
 		public String GetDisplayValue(int nIndex)
 		{
 			// The index is passed without a bounds check. ItemsSize gives the number of items.
-			return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString_Indexed(this.m_Toolkit, this.m_XMPFieldInfo, nIndex, 3227));
+			return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString_Indexed(this.m_Toolkit, this.m_XMPFieldInfo, nIndex, APConstants.APTK_prop_XMP_FI_DisplayValue));
 		}
 
 		/// <summary>
@@ -311,7 +311,7 @@ namespace AlnoNo
 		public String GetExportValue(int nIndex)
 		{
 			// This uses the same index as GetDisplayValue but reads a different property code.
-			return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString_Indexed(this.m_Toolkit, this.m_XMPFieldInfo, nIndex, 3228));
+			return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString_Indexed(this.m_Toolkit, this.m_XMPFieldInfo, nIndex, APConstants.APTK_prop_XMP_FI_ExportValue));
 		}
 	}
 }

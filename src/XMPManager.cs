@@ -114,7 +114,7 @@ namespace AlnoNo
 		{
 			// Most methods here go through one native entry point selected by the command code.
 			// The trailing integer is 0 for key-based commands.
-			return m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, 3179, sPrefix, sNamespace, 0);		
+			return m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, APConstants.APTK_Invoke_XMP_Method_SetNamespace, sPrefix, sNamespace, 0);		
 		}
 
 		/// <summary>
@@ -129,7 +129,7 @@ namespace AlnoNo
 		public int SetCustomProperty(string sKey, string sData)
 		{
 			// The toolkit's error code is returned unchanged: 0 for success, negative for failure.
-			return m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, 3199, sKey, sData, 0);		
+			return m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, APConstants.APTK_Invoke_XMP_Method_SetCustomProperty, sKey, sData, 0);		
 		}
 
 		/// <summary>
@@ -144,7 +144,7 @@ namespace AlnoNo
 		public String GetCustomProperty(string sKey)
 		{
 			// A zero pointer from the toolkit becomes null rather than an empty string.
-			return Marshal.PtrToStringUni(this.m_InternalWrapper.Int_APTK_InvokeXMPMethodGet2(this.m_XMPManager, false, 3234, sKey));		
+			return Marshal.PtrToStringUni(this.m_InternalWrapper.Int_APTK_InvokeXMPMethodGet2(this.m_XMPManager, false, APConstants.APTK_Invoke_XMP_Method_GetCustomProperty, sKey));		
 		}
 
 		/// <summary>
@@ -159,7 +159,7 @@ namespace AlnoNo
 		public int RemoveCustomProperty(string sKey)
 		{
 			// Removal passes null for the data string, so the key alone selects the entry.
-			return m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, 3200, sKey, null, 0);		
+			return m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, APConstants.APTK_Invoke_XMP_Method_RemoveCustomProperty, sKey, null, 0);		
 		}
 
 		/// <summary>
@@ -173,7 +173,7 @@ namespace AlnoNo
 
 		public int SetUserProperty(string sKey, string sData)
 		{
-			return m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, 3201, sKey, sData, 0);		
+			return m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, APConstants.APTK_Invoke_XMP_Method_SetUserProperty, sKey, sData, 0);		
 		}
 
 		/// <summary>
@@ -187,7 +187,7 @@ namespace AlnoNo
 
 		public String GetUserProperty(string sKey)
 		{
-			return System.Runtime.InteropServices.Marshal.PtrToStringUni(this.m_InternalWrapper.Int_APTK_InvokeXMPMethodGet2(this.m_XMPManager, false, 3235, sKey));		
+			return System.Runtime.InteropServices.Marshal.PtrToStringUni(this.m_InternalWrapper.Int_APTK_InvokeXMPMethodGet2(this.m_XMPManager, false, APConstants.APTK_Invoke_XMP_Method_GetUserProperty, sKey));		
 		}
 
 		/// <summary>
@@ -201,7 +201,7 @@ namespace AlnoNo
 
 		public int RemoveUserProperty(string sKey)
 		{
-			return m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, 3202, sKey, null, 0);		
+			return m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, APConstants.APTK_Invoke_XMP_Method_RemoveUserProperty, sKey, null, 0);		
 		}
 
 		/// <summary>
@@ -216,7 +216,7 @@ namespace AlnoNo
 		public String GetDocumentProperty(XMPProperty eType)
 		{
 			// The enum value is passed as an integer in place of a key string.
-			return Marshal.PtrToStringUni(this.m_InternalWrapper.Int_APTK_InvokeXMPMethodGet1(this.m_XMPManager, 3232, (int)eType));		
+			return Marshal.PtrToStringUni(this.m_InternalWrapper.Int_APTK_InvokeXMPMethodGet1(this.m_XMPManager, APConstants.APTK_Invoke_XMP_MethodGet_GetDocumentProperty, (int)eType));		
 		}
 
 		/// <summary>
@@ -232,7 +232,7 @@ namespace AlnoNo
 		{
 			// Here the value travels in the first string slot and the property selector in the
 			// integer slot, the reverse of the key-based setters.
-			return m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, 3231, sValue, "", (int)eType);		
+			return m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, APConstants.APTK_Invoke_XMP_Method_SetDocumentProperty, sValue, "", (int)eType);		
 		}
 
 		/// <summary>
@@ -248,7 +248,7 @@ namespace AlnoNo
 		{
 			// Sends empty strings along with the selector to clear a built-in property. Custom
 			// properties are not touched.
-			return this.m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, 3233, "", "", (int)eType);		
+			return this.m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, APConstants.APTK_Invoke_XMP_MethodGet_RemoveDocumentProperty, "", "", (int)eType);		
 		}
 
 		/// <summary>
@@ -262,7 +262,7 @@ namespace AlnoNo
 
 		public int SetXMP(string sXMP)
 		{
-			return this.m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, 3212, sXMP, null, 0);		
+			return this.m_InternalWrapper.Int_APTK_InvokeXMPMethod(this.m_XMPManager, false, APConstants.APTK_Invoke_XMP_Method_SetXMP, sXMP, null, 0);		
 		}
 
 		/// <summary>
@@ -277,7 +277,7 @@ namespace AlnoNo
 		public String GetXMP(int nPage)
 		{
 			// nPage is passed to the toolkit unchanged to choose which XMP data is returned.
-			return Marshal.PtrToStringUni(this.m_InternalWrapper.Int_APTK_InvokeXMPMethodGet1(this.m_XMPManager, 3210, nPage));		
+			return Marshal.PtrToStringUni(this.m_InternalWrapper.Int_APTK_InvokeXMPMethodGet1(this.m_XMPManager, APConstants.APTK_Invoke_XMP_MethodGet_GetXMP, nPage));		
 		}
 
 		/// <summary>
@@ -291,7 +291,7 @@ namespace AlnoNo
 
 		public String GetErrorMessage()
 		{
-			return Marshal.PtrToStringUni(this.m_InternalWrapper.Int_APTK_InvokeXMPMethodGet(this.m_XMPManager, 3213));		
+			return Marshal.PtrToStringUni(this.m_InternalWrapper.Int_APTK_InvokeXMPMethodGet(this.m_XMPManager, APConstants.APTK_Invoke_XMP_MethodGet_GetError));		
 		}
 
 		/// <summary>
@@ -306,7 +306,7 @@ namespace AlnoNo
 		public int TransferXMP(int nMode, int nGetFromFileNum = 1)
 		{
 			// When the caller omits nGetFromFileNum, it defaults to 1.
-			return this.m_InternalWrapper.Int_APTK_InvokeXMPMethod2(this.m_XMPManager, false, 3214, nMode, nGetFromFileNum);		
+			return this.m_InternalWrapper.Int_APTK_InvokeXMPMethod2(this.m_XMPManager, false, APConstants.APTK_Invoke_XMP_Property_MergeMetadata, nMode, nGetFromFileNum);		
 		}
 
 		/// <summary>
@@ -335,11 +335,11 @@ namespace AlnoNo
 			{
 				// As with the view settings, the second handle is always FakePointer, which holds
 				// -1.
-				return m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_XMPManager, this.FakePointer, 3215);
+				return m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_XMPManager, this.FakePointer, APConstants.APTK_Invoke_XMP_Property_AddFieldsToMetadata);
 			}
 			set
 			{
-				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_XMPManager, this.FakePointer, 3215, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_XMPManager, this.FakePointer, APConstants.APTK_Invoke_XMP_Property_AddFieldsToMetadata, Convert.ToInt32(value));
 			}
 		}
 
@@ -362,12 +362,12 @@ namespace AlnoNo
 		{
 			get
 			{
-				return m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_XMPManager, this.FakePointer, 3236);
+				return m_InternalWrapper.Int_APTK_GetPropertyLong(this.m_XMPManager, this.FakePointer, APConstants.APTK_Invoke_XMP_Property_PageLevelXMP);
 			}
 			set
 			{
 				// Any int is passed through; the documented values are 0 and 1.
-				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_XMPManager, this.FakePointer, 3236, Convert.ToInt32(value));
+				m_InternalWrapper.Int_APTK_SetPropertyLong(this.m_XMPManager, this.FakePointer, APConstants.APTK_Invoke_XMP_Property_PageLevelXMP, Convert.ToInt32(value));
 			}
 		}
 
