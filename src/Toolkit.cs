@@ -119,12 +119,12 @@ namespace AlnoNo
 
         private void Initialize()
         {
-            m_Toolkit = (IntPtr)m_InternalWrapper.Int_APTK_Initialize();
+            m_Toolkit = m_InternalWrapper.Int_APTK_Initialize();
         }
 
         private void Initialize(string DllPath)
         {
-            m_Toolkit = (IntPtr)m_InternalWrapper.Int_APTK_Initialize(DllPath);
+            m_Toolkit = m_InternalWrapper.Int_APTK_Initialize(DllPath);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace AlnoNo
             {
                 Initialize();
             }
-            return (IntPtr)m_Toolkit;
+            return m_Toolkit;
         }
 
         /// <summary>
@@ -177,12 +177,12 @@ namespace AlnoNo
             // pointer and wrapper that were current when it was built.
             if (_BookmarkManager == null)
             {
-                _BookmarkManager = new BookmarkManager((IntPtr)ToolkitPointer());
+                _BookmarkManager = new BookmarkManager(ToolkitPointer());
                 _BookmarkManager.InternalUseOnly(m_InternalWrapper);
 
                 // This native flag is switched on each time the bookmark manager is created. Later
                 // calls return the cached manager and do not set it again.
-                m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_BOOKMARK_UseBookmarkManager, 1);
+                m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_BOOKMARK_UseBookmarkManager, 1);
             }
             return _BookmarkManager;
         }
@@ -192,7 +192,7 @@ namespace AlnoNo
         {
             if (_AnnotationManager == null)
             {
-                _AnnotationManager = new AnnotationManager((IntPtr)ToolkitPointer());
+                _AnnotationManager = new AnnotationManager(ToolkitPointer());
                 _AnnotationManager.InternalUseOnly(m_InternalWrapper);
             }
             return _AnnotationManager;
@@ -203,7 +203,7 @@ namespace AlnoNo
         {
             if (_InitialViewInfo == null)
             {
-                _InitialViewInfo = new InitialViewInfo((IntPtr)ToolkitPointer());
+                _InitialViewInfo = new InitialViewInfo(ToolkitPointer());
                 _InitialViewInfo.InternalUseOnly(m_InternalWrapper);
             }
             return _InitialViewInfo;
@@ -214,7 +214,7 @@ namespace AlnoNo
         {
             if (_XMPManager == null)
             {
-                _XMPManager = new XMPManager((IntPtr)ToolkitPointer());
+                _XMPManager = new XMPManager(ToolkitPointer());
                 _XMPManager.InternalUseOnly(m_InternalWrapper);
             }
             return _XMPManager;
@@ -227,7 +227,7 @@ namespace AlnoNo
             // Get...Manager methods.
             get
             {
-                ExplorerObject Ex = new ExplorerObject((IntPtr)ToolkitPointer());
+                ExplorerObject Ex = new ExplorerObject(ToolkitPointer());
                 Ex.InternalUseOnly(m_InternalWrapper);
                 return Ex;
             }
@@ -236,14 +236,14 @@ namespace AlnoNo
         /// <remarks/>
         public ADuplexMode GetDuplexMode()
         {
-            return (ADuplexMode)m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_IA_DuplexMode);
+            return (ADuplexMode)m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_IA_DuplexMode);
         }
 
         /// <remarks/>
         public int AddBookmarks
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_AddBookmarks); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_AddBookmarks, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_AddBookmarks); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_AddBookmarks, value); }
         }
 
         /// <remarks/>
@@ -330,8 +330,8 @@ namespace AlnoNo
         /// <remarks/>
         public int CompressImages
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_CompressImages); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_CompressImages, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_CompressImages); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_CompressImages, value); }
         }
 
         /// <remarks/>
@@ -358,50 +358,50 @@ namespace AlnoNo
         /// <remarks/>
         public LinkType RemoveHyperLinks
         {
-            get { return (LinkType)m_InternalWrapper.Int_APTK_GetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_RemoveLinks); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_RemoveLinks, (short)value); }
+            get { return (LinkType)m_InternalWrapper.Int_APTK_GetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_RemoveLinks); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_RemoveLinks, (short)value); }
         }
 
         /// <remarks/>
         public int DebugMode
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DebugMode); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DebugMode, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_DebugMode); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_DebugMode, value); }
         }
 
         /// <remarks/>
         public int DoFormFormatting
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DoFormFormatting); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DoFormFormatting, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_DoFormFormatting); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_DoFormFormatting, value); }
         }
 
         /// <remarks/>
         public int DoNotDeleteImageField
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DoNotDeleteImageField); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DoNotDeleteImageField, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_DoNotDeleteImageField); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_DoNotDeleteImageField, value); }
         }
 
         /// <remarks/>
         public int EncryptionError
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_EncryptionError); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_EncryptionError, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_EncryptionError); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_EncryptionError, value); }
         }
 
         /// <remarks/>
         public int FingerprintOutputFile
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FingerprintOutputFile); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FingerprintOutputFile, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_FingerprintOutputFile); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_FingerprintOutputFile, value); }
         }
 
         /// <remarks/>
         public int FlattenRemainingFormFields
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FlattenRemainingFormFields); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FlattenRemainingFormFields, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_FlattenRemainingFormFields); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_FlattenRemainingFormFields, value); }
         }
 
         /// <remarks/>
@@ -506,64 +506,64 @@ namespace AlnoNo
         /// <remarks/>
         public int InputCanAssemble
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanAssemble); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanAssemble, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanAssemble); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanAssemble, value); }
         }
 
         /// <remarks/>
         public int InputCanCopy
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanCopy); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanCopy, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanCopy); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanCopy, value); }
         }
 
         /// <remarks/>
         public int InputCanEdit
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanEdit); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanEdit, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanEdit); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanEdit, value); }
         }
 
         /// <remarks/>
         public int InputCanFillInFormFields
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanFillInFormFields); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanFillInFormFields, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanFillInFormFields); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanFillInFormFields, value); }
         }
 
         /// <remarks/>
         public int InputCanMakeAccessible
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanMakeAccessible); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanMakeAccessible, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanMakeAccessible); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanMakeAccessible, value); }
         }
 
         /// <remarks/>
         public int InputCanModify
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanModify); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanModify, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanModify); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanModify, value); }
         }
 
         /// <remarks/>
         public int InputCanPrint
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanPrint); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanPrint, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanPrint); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanPrint, value); }
         }
 
         /// <remarks/>
         public int InputCanReproduce
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanReproduce); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_InputCanReproduce, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanReproduce); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_InputCanReproduce, value); }
         }
 
         /// <remarks/>
         public int JPEGMemoryAllocationSize
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_JPEGMemoryAllocationSize); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_JPEGMemoryAllocationSize, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_JPEGMemoryAllocationSize); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_JPEGMemoryAllocationSize, value); }
         }
 
         /// <remarks/>
@@ -590,8 +590,8 @@ namespace AlnoNo
         /// <remarks/>
         public int MemoryFileAllocationSize
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_MemoryFileAllocationSize); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_MemoryFileAllocationSize, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_MemoryFileAllocationSize); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_MemoryFileAllocationSize, value); }
         }
 
         /// <remarks/>
@@ -611,8 +611,8 @@ namespace AlnoNo
         /// <remarks/>
         public int NeedAppearances
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_NeedAppearances); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_NeedAppearances, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_NeedAppearances); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_NeedAppearances, value); }
         }
 
         /// <remarks/>
@@ -646,22 +646,22 @@ namespace AlnoNo
         /// <remarks/>
         public int OutputLinearized
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_OutputLinearized); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_OutputLinearized, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_OutputLinearized); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_OutputLinearized, value); }
         }
 
         /// <remarks/>
         public bool EncryptMetadata
         {
             // Any non-zero value reads as true, and setting writes 1 or 0.
-            get { return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_EncryptMetadata)); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_EncryptMetadata, Convert.ToInt32(value)); }
+            get { return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_EncryptMetadata)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_EncryptMetadata, Convert.ToInt32(value)); }
         }
 
         /// <remarks/>
         public void SetPDFCompression(int value)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_CompressedOutput, value);
+            m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_CompressedOutput, value);
         }
 
         /// <remarks/>
@@ -695,8 +695,8 @@ namespace AlnoNo
         /// <remarks/>
         public int ReadOnlyOnMerge
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_ReadOnlyOnMerge); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_ReadOnlyOnMerge, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_ReadOnlyOnMerge); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_ReadOnlyOnMerge, value); }
         }
 
         /// <remarks/>
@@ -709,51 +709,51 @@ namespace AlnoNo
         /// <remarks/>
         public int RemoveDuplicateObjects
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_RemoveDuplicateObjects); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_RemoveDuplicateObjects, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_RemoveDuplicateObjects); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_RemoveDuplicateObjects, value); }
         }
 
         /// <remarks/>
         public bool ReuseContentStreams
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_ReuseContentStreams, Convert.ToInt32(value)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_ReuseContentStreams, Convert.ToInt32(value)); }
         }
 
         /// <remarks/>
         public bool DoNotScaleImageToPDFUnits
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DoNotScaleImageToPDFUnits, Convert.ToInt32(value)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_DoNotScaleImageToPDFUnits, Convert.ToInt32(value)); }
         }
 
         /// <remarks/>
         public int SaveImagesAs
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_SaveImagesAs, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_SaveImagesAs, value); }
         }
 
         /// <remarks/>
         public int FontSubstitution
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FontSubstitution); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FontSubstitution, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_FontSubstitution); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_FontSubstitution, value); }
         }
 
         /// <remarks/>
         public int KeepInputFileOpen
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_KeepInputFileOpen, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_KeepInputFileOpen, value); }
         }
 
         /// <remarks/>
         public int ResolveFormFlagDiscrepancies
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_ResolveFormFieldDiscrepancies, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_ResolveFormFieldDiscrepancies, value); }
         }
 
         /// <remarks/>
         public bool DeleteFormFieldsAfterFlattening
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DeleteFormFieldsAfterFlattening, Convert.ToInt32(value)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_DeleteFormFieldsAfterFlattening, Convert.ToInt32(value)); }
         }
 
         /// <remarks/>
@@ -761,75 +761,75 @@ namespace AlnoNo
         {
             set
             {
-                m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_ObjectThreshold, value);
+                m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_ObjectThreshold, value);
             }
         }
 
         /// <remarks/>
         public int StripOutputIntents
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_StripOutputIntents, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_StripOutputIntents, value); }
         }
 
         /// <remarks/>
         public int StripStructure
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_StripStructure, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_StripStructure, value); }
         }
 
         /// <remarks/>
         public bool TimeStamping
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_TimeStamping, Convert.ToInt32(value)); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_TimeStamping, Convert.ToInt32(value)); }
         }
 
         /// <remarks/>
         public int DisableFontCache
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FastFonts, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_FastFonts, value); }
         }
 
         /// <remarks/>
         public int EmbedBase14Fonts
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_EmbedBase14Fonts, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_EmbedBase14Fonts, value); }
         }
 
         /// <remarks/>
         public int AutoRotateHeader
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_AutoRotateHeader, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_AutoRotateHeader, value); }
         }
 
         /// <remarks/>
         public int DeleteUnusedFonts
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_DeleteUnusedFonts, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_DeleteUnusedFonts, value); }
         }
 
         /// <remarks/>
         public void SetFlattenedFontMapping(string FontMappingFileName)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_S_FlattenedFontMapping, FontMappingFileName);
+            m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_FlattenedFontMapping, FontMappingFileName);
         }
 
         /// <remarks/>
         public string TrustedServerURL
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_S_I_TrustedServerURL, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_I_TrustedServerURL, value); }
         }
 
         /// <remarks/>
         public string RuntimeKey
         {
-            set { m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_S_I_RunTimeKey, value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_I_RunTimeKey, value); }
         }
 
         /// <remarks/>
         public int RemoveWhiteSpace
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_RemoveWhiteSpace); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_RemoveWhiteSpace, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_RemoveWhiteSpace); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_RemoveWhiteSpace, value); }
         }
 
         /// <remarks/>
@@ -843,8 +843,8 @@ namespace AlnoNo
         /// <remarks/>
         public int SpecialFlags
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_SpecialFlags); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_SpecialFlags, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_SpecialFlags); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_SpecialFlags, value); }
         }
 
         /// <remarks/>
@@ -857,8 +857,8 @@ namespace AlnoNo
         /// <remarks/>
         public int SubsetFonts
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_SubsetFonts); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_SubsetFonts, value); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_SubsetFonts); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_SubsetFonts, value); }
         }
 
         /// <remarks/>
@@ -892,77 +892,77 @@ namespace AlnoNo
         /// <remarks/>
         public int EmbedAnyFile(float Left, float Top, string FileName, int noteType, int Flags, string Color, int PageNum, string UserName, string Subject)
         {
-            return m_InternalWrapper.Int_APTK_EmbedAnyFile((IntPtr)ToolkitPointer(), false, Left, Top, FileName, noteType, Flags, Color, PageNum, UserName, Subject);
+            return m_InternalWrapper.Int_APTK_EmbedAnyFile(ToolkitPointer(), false, Left, Top, FileName, noteType, Flags, Color, PageNum, UserName, Subject);
         }
 
         /// <remarks/>
         public int EmbedAnyFile(float Left, float Top, string FileName, int noteType, int Flags, string Color, int PageNum, string UserName)
         {
             // A missing subject is sent to the native side as an empty string.
-            return m_InternalWrapper.Int_APTK_EmbedAnyFile((IntPtr)ToolkitPointer(), false, Left, Top, FileName, noteType, Flags, Color, PageNum, UserName, "");
+            return m_InternalWrapper.Int_APTK_EmbedAnyFile(ToolkitPointer(), false, Left, Top, FileName, noteType, Flags, Color, PageNum, UserName, "");
         }
 
         /// <remarks/>
         public int EmbedAnyFile(float Left, float Top, string FileName, int noteType, int Flags, string Color, int PageNum)
         {
             // A missing user name and subject are both sent as empty strings.
-            return m_InternalWrapper.Int_APTK_EmbedAnyFile((IntPtr)ToolkitPointer(), false, Left, Top, FileName, noteType, Flags, Color, PageNum, "", "");
+            return m_InternalWrapper.Int_APTK_EmbedAnyFile(ToolkitPointer(), false, Left, Top, FileName, noteType, Flags, Color, PageNum, "", "");
         }
 
         /// <remarks/>
         public void AddComment(float Left, float Top, float Width, float Height, string Comment, string Name, int noteType, int Flags, string Color, bool isOpened, int PageNum, string UserName, string Subject)
         {
             // Popup position and size default to 0, 0, -1, -1 when the caller does not give them.
-            m_InternalWrapper.Int_APTK_AddComment((IntPtr)ToolkitPointer(), false, Left, Top, Width, Height, Comment, Name, noteType, Flags, Color, isOpened, PageNum, UserName, Subject, 0, 0, -1, -1);
+            m_InternalWrapper.Int_APTK_AddComment(ToolkitPointer(), false, Left, Top, Width, Height, Comment, Name, noteType, Flags, Color, isOpened, PageNum, UserName, Subject, 0, 0, -1, -1);
         }
 
         /// <remarks/>
         public void AddComment(float Left, float Top, float Width, float Height, string Comment, string Name, int noteType, int Flags, string Color, bool isOpened, int PageNum, string UserName)
         {
-            m_InternalWrapper.Int_APTK_AddComment((IntPtr)ToolkitPointer(), false, Left, Top, Width, Height, Comment, Name, noteType, Flags, Color, isOpened, PageNum, UserName, "", 0, 0, -1, -1);
+            m_InternalWrapper.Int_APTK_AddComment(ToolkitPointer(), false, Left, Top, Width, Height, Comment, Name, noteType, Flags, Color, isOpened, PageNum, UserName, "", 0, 0, -1, -1);
         }
 
         /// <remarks/>
         public void AddComment(float Left, float Top, float Width, float Height, string Comment, string Name, int noteType, int Flags, string Color, bool isOpened, int PageNum)
         {
-            m_InternalWrapper.Int_APTK_AddComment((IntPtr)ToolkitPointer(), false, Left, Top, Width, Height, Comment, Name, noteType, Flags, Color, isOpened, PageNum, "", "", 0, 0, -1, -1);
+            m_InternalWrapper.Int_APTK_AddComment(ToolkitPointer(), false, Left, Top, Width, Height, Comment, Name, noteType, Flags, Color, isOpened, PageNum, "", "", 0, 0, -1, -1);
         }
 
         /// <remarks/>
         public void AddComment(float Left, float Top, float Width, float Height, string Comment, string Name, int noteType, int Flags, string Color, bool isOpened, int PageNum, string UserName, string Subject, float PopupX, float PopUpY, float PopUpWidth, float PopupHeight)
         {
-            m_InternalWrapper.Int_APTK_AddComment((IntPtr)ToolkitPointer(), false, Left, Top, Width, Height, Comment, Name, noteType, Flags, Color, isOpened, PageNum, UserName, Subject, PopupX, PopUpY, PopUpWidth, PopupHeight);
+            m_InternalWrapper.Int_APTK_AddComment(ToolkitPointer(), false, Left, Top, Width, Height, Comment, Name, noteType, Flags, Color, isOpened, PageNum, UserName, Subject, PopupX, PopUpY, PopUpWidth, PopupHeight);
         }
 
         /// <remarks/>
         public void AddComment(float Left, float Top, float Width, float Height, string Comment, string Name, int noteType, int Flags, string Color, bool isOpened, int PageNum, string UserName, float PopupX, float PopUpY, float PopUpWidth, float PopupHeight)
         {
-            m_InternalWrapper.Int_APTK_AddComment((IntPtr)ToolkitPointer(), false, Left, Top, Width, Height, Comment, Name, noteType, Flags, Color, isOpened, PageNum, UserName, "", PopupX, PopUpY, PopUpWidth, PopupHeight);
+            m_InternalWrapper.Int_APTK_AddComment(ToolkitPointer(), false, Left, Top, Width, Height, Comment, Name, noteType, Flags, Color, isOpened, PageNum, UserName, "", PopupX, PopUpY, PopUpWidth, PopupHeight);
         }
 
         /// <remarks/>
         public void AddComment(float Left, float Top, float Width, float Height, string Comment, string Name, int noteType, int Flags, string Color, bool isOpened, int PageNum, float PopupX, float PopUpY, float PopUpWidth, float PopupHeight)
         {
-            m_InternalWrapper.Int_APTK_AddComment((IntPtr)ToolkitPointer(), false, Left, Top, Width, Height, Comment, Name, noteType, Flags, Color, isOpened, PageNum, "", "", PopupX, PopUpY, PopUpWidth, PopupHeight);
+            m_InternalWrapper.Int_APTK_AddComment(ToolkitPointer(), false, Left, Top, Width, Height, Comment, Name, noteType, Flags, Color, isOpened, PageNum, "", "", PopupX, PopUpY, PopUpWidth, PopupHeight);
         }
 
         /// <remarks/>
         public void AddExternalLink(int PageNbr, short LLX, short LLY, short URX, short URY, string FileName, int DestPage, short X, short Y, short Style)
         {
-            m_InternalWrapper.Int_APTK_AddExternalLink((IntPtr)ToolkitPointer(), false, PageNbr, LLX, LLY, URX, URY, FileName, DestPage, X, Y, Style);
+            m_InternalWrapper.Int_APTK_AddExternalLink(ToolkitPointer(), false, PageNbr, LLX, LLY, URX, URY, FileName, DestPage, X, Y, Style);
         }
 
         /// <remarks/>
         [Obsolete("Use AlnoNo.BookmarkManager methods.")]
         public void AddExternalLinkBookmark(string BookmarkText, string Filename, int DestPage, short X, short Y)
         {
-            m_InternalWrapper.Int_APTK_AddExternalLinkBookmark((IntPtr)ToolkitPointer(), false, BookmarkText, Filename, DestPage, X, Y);
+            m_InternalWrapper.Int_APTK_AddExternalLinkBookmark(ToolkitPointer(), false, BookmarkText, Filename, DestPage, X, Y);
         }
 
         /// <remarks/>
         public FieldInfo AddField(int pageNbr, int fieldType, string fieldName, float LLX, float LLY, float Width, float Height, string fontName, float fontSize)
         {
-            IntPtr ResultPointer = m_InternalWrapper.Int_APTK_AddField((IntPtr)ToolkitPointer(), false, pageNbr, fieldType, fieldName, LLX, LLY, Width, Height, fontName, fontSize);
+            IntPtr ResultPointer = m_InternalWrapper.Int_APTK_AddField(ToolkitPointer(), false, pageNbr, fieldType, fieldName, LLX, LLY, Width, Height, fontName, fontSize);
             // A null native result means no field was created, and the method returns null instead
             // of a wrapper.
             if (ResultPointer != (IntPtr)0)
@@ -970,7 +970,7 @@ namespace AlnoNo
                 FieldInfo FieldInfo = new FieldInfo();
                 // The wrapper gets the current native handle and the field pointer, so it is tied
                 // to this toolkit instance until GarbageCollect or Dispose.
-                FieldInfo.InternalUseOnly(m_InternalWrapper, (IntPtr)m_Toolkit, ResultPointer);
+                FieldInfo.InternalUseOnly(m_InternalWrapper, m_Toolkit, ResultPointer);
                 return FieldInfo;
             }
             return null;
@@ -979,65 +979,65 @@ namespace AlnoNo
         /// <remarks/>
         public void AddHyperlink(int PageNbr, short LLX, short LLY, short URX, short URY, string URL, short Style)
         {
-            m_InternalWrapper.Int_APTK_AddHyperlink((IntPtr)ToolkitPointer(), false, (int)PageNbr, (short)LLX, (short)LLY, (short)URX, (short)URY, URL, Style);
+            m_InternalWrapper.Int_APTK_AddHyperlink(ToolkitPointer(), false, PageNbr, LLX, LLY, URX, URY, URL, Style);
         }
 
         /// <remarks/>
         public void AddInternalLink(int PageNbr, short LLX, short LLY, short URX, short URY, int DestPage, short X, short Y, short Style)
         {
-            m_InternalWrapper.Int_APTK_AddInternalLink((IntPtr)ToolkitPointer(), (int)PageNbr, (short)LLX, (short)LLY, (short)URX, (short)URY, (int)DestPage, (short)X, (short)Y, (short)Style);
+            m_InternalWrapper.Int_APTK_AddInternalLink(ToolkitPointer(), PageNbr, LLX, LLY, URX, URY, DestPage, X, Y, Style);
         }
 
         /// <remarks/>
         [Obsolete("Use AlnoNo.BookmarkManager methods.")]
         public void AddInternalLinkBookmark(string BookmarkText, int DestPage, short X, short Y)
         {
-            m_InternalWrapper.Int_APTK_AddInternalLinkBookmark((IntPtr)ToolkitPointer(), false, BookmarkText, (int)DestPage, (short)X, (short)Y);
+            m_InternalWrapper.Int_APTK_AddInternalLinkBookmark(ToolkitPointer(), false, BookmarkText, DestPage, X, Y);
         }
 
         /// <remarks/>
         [Obsolete("Use AlnoNo.BookmarkManager methods.")]
         public void AddLaunchBookmark(string BookmarkText, string Command)
         {
-            m_InternalWrapper.Int_APTK_AddLaunchBookmark((IntPtr)ToolkitPointer(), false, BookmarkText, Command);
+            m_InternalWrapper.Int_APTK_AddLaunchBookmark(ToolkitPointer(), false, BookmarkText, Command);
         }
 
         /// <remarks/>
         public void AddLaunchLink(int PageNbr, short LLX, short LLY, short URX, short URY, string Command, short Style)
         {
-            m_InternalWrapper.Int_APTK_AddLaunchLink((IntPtr)ToolkitPointer(), false, PageNbr, LLX, LLY, URX, URY, Command, Style);
+            m_InternalWrapper.Int_APTK_AddLaunchLink(ToolkitPointer(), false, PageNbr, LLX, LLY, URX, URY, Command, Style);
         }
 
         /// <remarks/>
         public int AddLogo(string LogoFileName, int Background)
         {
-            return m_InternalWrapper.Int_APTK_AddLogo((IntPtr)ToolkitPointer(), false, (string)LogoFileName, (int)Background);
+            return m_InternalWrapper.Int_APTK_AddLogo(ToolkitPointer(), false, LogoFileName, Background);
         }
 
         /// <remarks/>
         public void AddPostscriptComment(string PostscriptComment)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_AddPostscriptComment, PostscriptComment);
+            m_InternalWrapper.Int_APTK_GetPropertyVDS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_VD_S_AddPostscriptComment, PostscriptComment);
         }
 
         /// <remarks/>
         public int AddRelatedQuery(string ConnectionString, string UserID, string Password, int Options, string QueryString, bool MultiRows)
         {
-            return m_InternalWrapper.Int_APTK_AddRelatedQuery((IntPtr)ToolkitPointer(), false, ConnectionString, UserID, Password, Options, QueryString, MultiRows);
+            return m_InternalWrapper.Int_APTK_AddRelatedQuery(ToolkitPointer(), false, ConnectionString, UserID, Password, Options, QueryString, MultiRows);
         }
 
         /// <remarks/>
         [Obsolete("Use AlnoNo.BookmarkManager methods.")]
         public void AddTextBookmark(string BookmarkText)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_AddTextBookmark, BookmarkText);
+            m_InternalWrapper.Int_APTK_GetPropertyVDS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_VD_S_AddTextBookmark, BookmarkText);
         }
 
         /// <remarks/>
         [Obsolete("Use AlnoNo.BookmarkManager methods.")]
         public void AddURLBookmark(string BookmarkText, string URL)
         {
-            m_InternalWrapper.Int_APTK_AddURLBookmark((IntPtr)ToolkitPointer(), false, BookmarkText, URL);
+            m_InternalWrapper.Int_APTK_AddURLBookmark(ToolkitPointer(), false, BookmarkText, URL);
         }
 
         /// <remarks/>
@@ -1047,7 +1047,7 @@ namespace AlnoNo
             System.Text.Encoding encoding = System.Text.Encoding.Default;
             IntPtr memory;
             int size;
-            memory = m_InternalWrapper.Int_APTK_GetOutputFileMemory((IntPtr)ToolkitPointer(), out size);
+            memory = m_InternalWrapper.Int_APTK_GetOutputFileMemory(ToolkitPointer(), out size);
             // A null output pointer gives an empty array.
             if (memory == (System.IntPtr)0)
             {
@@ -1066,14 +1066,14 @@ namespace AlnoNo
             }
 
             // The native buffer is released only after the managed copy has been built.
-            m_InternalWrapper.Int_APTK_FreeMemory((IntPtr)ToolkitPointer(), memory);
+            m_InternalWrapper.Int_APTK_FreeMemory(ToolkitPointer(), memory);
             return byteArray;
         }
 
         /// <remarks/>
         public void ClearHeaderInfo()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ClearHeaderInfo);
+            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_ClearHeaderInfo);
         }
 
         /// <remarks/>
@@ -1091,25 +1091,25 @@ namespace AlnoNo
         /// <remarks/>
         public void CloseInputFile()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_CloseInputFile);
+            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_CloseInputFile);
         }
 
         /// <remarks/>
         public void CloseOutputFile()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_CloseOutputFile);
+            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_CloseOutputFile);
         }
 
         /// <remarks/>
         public int AddPageRange(int StartPage, int EndPage)
         {
-            return m_InternalWrapper.Int_APTK_AddPageRange((IntPtr)ToolkitPointer(), (int)StartPage, (int)EndPage);
+            return m_InternalWrapper.Int_APTK_AddPageRange(ToolkitPointer(), StartPage, EndPage);
         }
 
         /// <remarks/>
         public int CopyForm(int FirstPage, int LastPage)
         {
-            return m_InternalWrapper.Int_APTK_CopyForm((IntPtr)ToolkitPointer(), (int)FirstPage, (int)LastPage);
+            return m_InternalWrapper.Int_APTK_CopyForm(ToolkitPointer(), FirstPage, LastPage);
         }
 
         /// <remarks/>
@@ -1121,33 +1121,33 @@ namespace AlnoNo
         /// <remarks/>
         public int DBToForm(bool MultiPage)
         {
-            return m_InternalWrapper.Int_APTK_DBToForm((IntPtr)ToolkitPointer(), (bool)MultiPage);
+            return m_InternalWrapper.Int_APTK_DBToForm(ToolkitPointer(), MultiPage);
         }
 
         /// <remarks/>
         [Obsolete("Use DecryptPDF method")]
         public int DecryptFile(string InputFileName, string OutputFileName, string UserPassword, string OwnerPassword)
         {
-            return m_InternalWrapper.Int_APTK_DecryptFile((IntPtr)ToolkitPointer(), false, InputFileName, OutputFileName, UserPassword, OwnerPassword);
+            return m_InternalWrapper.Int_APTK_DecryptFile(ToolkitPointer(), false, InputFileName, OutputFileName, UserPassword, OwnerPassword);
         }
 
         /// <remarks/>
         public int DecryptPDF(string InputFileName, string OutputFileName, string UserPassword, string OwnerPassword)
         {
             // This method makes the same native call as the obsolete DecryptFile.
-            return m_InternalWrapper.Int_APTK_DecryptFile((IntPtr)ToolkitPointer(), false, InputFileName, OutputFileName, UserPassword, OwnerPassword);
+            return m_InternalWrapper.Int_APTK_DecryptFile(ToolkitPointer(), false, InputFileName, OutputFileName, UserPassword, OwnerPassword);
         }
 
         /// <remarks/>
         public int DeleteFile(string FileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_DeleteFile, FileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_DeleteFile, FileName);
         }
 
         /// <remarks/>
         public void DeleteFormField(string FieldName)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_DeleteFormField, FieldName);
+            m_InternalWrapper.Int_APTK_GetPropertyVDS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_VD_S_DeleteFormField, FieldName);
         }
 
         /// <remarks/>
@@ -1156,13 +1156,13 @@ namespace AlnoNo
             // The native handle is passed as it stands here, without going through ToolkitPointer,
             // so this call never creates a new native instance. Only a native result of exactly 1
             // maps to true.
-            if (m_InternalWrapper.Int_APTK_GetPropertyLL((IntPtr)m_Toolkit, (IntPtr)FakePointer, APConstants.APTK_prop_FI_L_L_DeleteFieldByID, nID) == 1)
+            if (m_InternalWrapper.Int_APTK_GetPropertyLL(m_Toolkit, FakePointer, APConstants.APTK_prop_FI_L_L_DeleteFieldByID, nID) == 1)
             {
-                return (bool)true;
+                return true;
             }
             else
             {
-                return (bool)false;
+                return false;
             }
         }
 
@@ -1171,20 +1171,20 @@ namespace AlnoNo
         {
             // The object is handed back to the same native toolkit that created it, through its
             // stored pointer.
-            m_InternalWrapper.Int_APTK_DeleteText2PDFObject(ToolkitPointer(), (IntPtr)txtToPDFObject.m_T2PPointer);
+            m_InternalWrapper.Int_APTK_DeleteText2PDFObject(ToolkitPointer(), txtToPDFObject.m_T2PPointer);
         }
 
         /// <remarks/>
         public void DrawTo(float X, float Y, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_DrawTo((IntPtr)ToolkitPointer(), X, Y, PageNumber);
+            m_InternalWrapper.Int_APTK_DrawTo(ToolkitPointer(), X, Y, PageNumber);
         }
 
         /// <remarks/>
         public void DrawTo(float X, float Y)
         {
             // Page 0 is what every page-less overload in this class passes to the native call.
-            m_InternalWrapper.Int_APTK_DrawTo((IntPtr)ToolkitPointer(), X, Y, 0);
+            m_InternalWrapper.Int_APTK_DrawTo(ToolkitPointer(), X, Y, 0);
         }
 
         /// <remarks/>
@@ -1196,50 +1196,50 @@ namespace AlnoNo
         /// <remarks/>
         public int EncryptPDF(int nEncrLevel, string InputFileName, string OutputFileName, string UserPassword, string OwnerPassword, bool CanPrint, bool CanEdit, bool CanCopy, bool CanModify, bool CanFillInFormFields = false, bool CanMakeAccessible = false, bool CanAssemble = false, bool CanReproduce = false)
         {
-            return m_InternalWrapper.Int_APTK_EncryptPDF((IntPtr)ToolkitPointer(), false, nEncrLevel, InputFileName, OutputFileName, UserPassword, OwnerPassword, CanPrint, CanEdit, CanCopy, CanModify, CanFillInFormFields, CanMakeAccessible, CanAssemble, CanReproduce);
+            return m_InternalWrapper.Int_APTK_EncryptPDF(ToolkitPointer(), false, nEncrLevel, InputFileName, OutputFileName, UserPassword, OwnerPassword, CanPrint, CanEdit, CanCopy, CanModify, CanFillInFormFields, CanMakeAccessible, CanAssemble, CanReproduce);
         }
 
         /// <remarks/>
         public int FindCertificate(string CertName, string Store, int LMStore)
         {
-            return m_InternalWrapper.Int_APTK_FindCertificate((IntPtr)ToolkitPointer(), false, CertName, Store, LMStore);
+            return m_InternalWrapper.Int_APTK_FindCertificate(ToolkitPointer(), false, CertName, Store, LMStore);
         }
 
         /// <remarks/>
         public int CreateCertificate(string CommonName, string OrgUnit, string Org, string Local, string State, string Country, string EMail, int UseLocalMachine, string CertStoreName, short DaysCertIsValid, int IssuerUseLocalMachine, string IssuerName, string IssuerStoreName)
         {
-            return m_InternalWrapper.Int_APTK_CreateSelfSignCertSigned((IntPtr)ToolkitPointer(), false, CommonName, OrgUnit, Org, Local,
+            return m_InternalWrapper.Int_APTK_CreateSelfSignCertSigned(ToolkitPointer(), false, CommonName, OrgUnit, Org, Local,
                 State, Country, EMail, UseLocalMachine, CertStoreName, DaysCertIsValid, IssuerUseLocalMachine, IssuerName, IssuerStoreName);
         }
 
         /// <remarks/>
         public void ForceColorReset(int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ForceColorReset, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_ForceColorReset, PageNumber);
         }
 
         /// <remarks/>
         public void ForceColorReset()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ForceColorReset, 0);
+            m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_ForceColorReset, 0);
         }
 
         /// <remarks/>
         public void ForceHeaderColorReset()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ForceHeaderColorReset);
+            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_ForceHeaderColorReset);
         }
 
         /// <remarks/>
         public DateTime FromPDFDate(string InDate)
         {
-            return m_InternalWrapper.Int_APTK_FromPDFDate((IntPtr)ToolkitPointer(), false, (string)InDate);
+            return m_InternalWrapper.Int_APTK_FromPDFDate(ToolkitPointer(), false, InDate);
         }
 
         /// <remarks/>
         public int GetBoundingBox(string FileName, int PageNbr)
         {
-            return m_InternalWrapper.Int_APTK_GetBoundingBox((IntPtr)ToolkitPointer(), false, FileName, (int)PageNbr);
+            return m_InternalWrapper.Int_APTK_GetBoundingBox(ToolkitPointer(), false, FileName, PageNbr);
         }
 
         /// <remarks/>
@@ -1258,25 +1258,25 @@ namespace AlnoNo
         /// <remarks/>
         public string GetFormFieldData(short FieldNum)
         {
-            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetFormFieldData((IntPtr)ToolkitPointer(), (short)FieldNum));
+            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetFormFieldData(ToolkitPointer(), FieldNum));
         }
 
         /// <remarks/>
         public string GetFormFieldDataByName(string FieldName)
         {
-            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertySS(ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_S_S_GetFormFieldDataByName, FieldName));
+            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetPropertySS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_S_GetFormFieldDataByName, FieldName));
         }
 
         /// <remarks/>
         public string GetFormFieldName(int FieldNum)
         {
-            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetFormFieldName((IntPtr)ToolkitPointer(), (short)FieldNum));
+            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_GetFormFieldName(ToolkitPointer(), (short)FieldNum));
         }
 
         /// <remarks/>
         public float GetHeaderTextWidth(string TextString)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyFS(ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_F_S_GetHeaderTextWidth, TextString);
+            return m_InternalWrapper.Int_APTK_GetPropertyFS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_F_S_GetHeaderTextWidth, TextString);
         }
 
         /// <remarks/>
@@ -1296,7 +1296,7 @@ namespace AlnoNo
         {
             // The order property has to be set before CountFormFields and GetFormFieldName are
             // called, because both read through the same native state.
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FieldsTabOrder, (int)nFieldsOrder);
+            m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_FieldsTabOrder, nFieldsOrder);
             // Each call replaces the cached m_InFields with a new collection. A collection
             // returned earlier is not updated.
             m_InFields = new InputFields();
@@ -1321,7 +1321,7 @@ namespace AlnoNo
                 {
                     Rec++;
 
-                    ResultPointer = m_InternalWrapper.Int_APTK_GetFieldInfo((IntPtr)ToolkitPointer(), false, FormFieldName, (short)Rec);
+                    ResultPointer = m_InternalWrapper.Int_APTK_GetFieldInfo(ToolkitPointer(), false, FormFieldName, (short)Rec);
                     if (ResultPointer == (IntPtr)0)
                     {
                         Cnt = 1;
@@ -1365,7 +1365,7 @@ namespace AlnoNo
 
             // The field-order property is set back to 0 after the loop, so later native calls see
             // the default order. An exception thrown inside the loop skips this reset.
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_FieldsTabOrder, 0);
+            m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_FieldsTabOrder, 0);
 
             return m_InFields;
         }
@@ -1373,13 +1373,13 @@ namespace AlnoNo
         /// <remarks/>
         public short GetInputPageRotation(int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetInputPageRotation((IntPtr)ToolkitPointer(), (int)PageNumber);
+            return m_InternalWrapper.Int_APTK_GetInputPageRotation(ToolkitPointer(), PageNumber);
         }
 
         /// <remarks/>
         public int GetPDFInfo(string FileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_GetPDFInfo, (string)FileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_GetPDFInfo, FileName);
         }
 
         /// <remarks/>
@@ -1397,13 +1397,13 @@ namespace AlnoNo
         /// <remarks/>
         public float GetTextHeight(string TextString, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyFSL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_F_S_L_GetTextHeight, TextString, PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyFSL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_F_S_L_GetTextHeight, TextString, PageNumber);
         }
 
         /// <remarks/>
         public float GetTextHeight(string TextString)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyFSL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_F_S_L_GetTextHeight, TextString, 0);
+            return m_InternalWrapper.Int_APTK_GetPropertyFSL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_F_S_L_GetTextHeight, TextString, 0);
         }
 
         /// <remarks/>
@@ -1416,14 +1416,14 @@ namespace AlnoNo
         [Obsolete("Use AlnoNo.BookmarkManager methods.")]
         public void GotoNextBookmarkLevel()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_GotoNextBookmarkLevel);
+            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_GotoNextBookmarkLevel);
         }
 
         /// <remarks/>
         [Obsolete("Use AlnoNo.BookmarkManager methods.")]
         public void GotoPreviousBookmarkLevel()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_GotoPreviousBookmarkLevel);
+            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_GotoPreviousBookmarkLevel);
         }
 
         /// <remarks/>
@@ -1435,7 +1435,7 @@ namespace AlnoNo
         /// <remarks/>
         public void GreyBar(float X, float Y, float Width, float Height, float AmountGrey)
         {
-            m_InternalWrapper.Int_APTK_GreyBar((IntPtr)ToolkitPointer(), X, Y, Width, Height, AmountGrey, 0);
+            m_InternalWrapper.Int_APTK_GreyBar(ToolkitPointer(), X, Y, Width, Height, AmountGrey, 0);
         }
 
         /// <remarks/>
@@ -1443,7 +1443,7 @@ namespace AlnoNo
         {
             // The two trailing zeros are the option flags that TIFFToPDF exposes. Here they are
             // always zero.
-            return m_InternalWrapper.Int_APTK_GetPropertyLSS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_S_ImageToPDF, (string)ImageFileName, (string)PDFFileName, 0L, 0L);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_S_ImageToPDF, ImageFileName, PDFFileName, 0L, 0L);
         }
 
         /// <remarks/>
@@ -1457,25 +1457,25 @@ namespace AlnoNo
         public bool IsFileLinearized(string FileName)
         {
             // Any non-zero native result counts as linearized.
-            return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_IsFileLinearized, FileName));
+            return Convert.ToBoolean(m_InternalWrapper.Int_APTK_GetPropertyLS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_IsFileLinearized, FileName));
         }
 
         /// <remarks/>
         public int IsFingerprintValid(string Filename)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_IsFingerprintValid, Filename);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_IsFingerprintValid, Filename);
         }
 
         /// <remarks/>
         public int JPEGToPDF(string ImageFileName, string PDFFileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_S_JPEGToPDF, (string)ImageFileName, (string)PDFFileName, 0L, 0L);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_S_JPEGToPDF, ImageFileName, PDFFileName, 0L, 0L);
         }
 
         /// <remarks/>
         public int LinearizeFile(string InputFileName, string OutputFileName, string UserPassword)
         {
-            return m_InternalWrapper.Int_APTK_LinearizeFile((IntPtr)ToolkitPointer(), false, InputFileName, OutputFileName, UserPassword);
+            return m_InternalWrapper.Int_APTK_LinearizeFile(ToolkitPointer(), false, InputFileName, OutputFileName, UserPassword);
         }
 
         /// <remarks/>
@@ -1487,19 +1487,19 @@ namespace AlnoNo
         /// <remarks/>
         public void LineWidth(float Width)
         {
-            m_InternalWrapper.Int_APTK_LineWidth((IntPtr)ToolkitPointer(), Width, 0);
+            m_InternalWrapper.Int_APTK_LineWidth(ToolkitPointer(), Width, 0);
         }
 
         /// <remarks/>
         public int LoadDBMapFile(string PathToMapFile)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_LoadDBMapFile, PathToMapFile);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_LoadDBMapFile, PathToMapFile);
         }
 
         /// <remarks/>
         public int MergeFile(string FileName, int StartPage, int EndPage)
         {
-            return m_InternalWrapper.Int_APTK_MergeFile((IntPtr)ToolkitPointer(), false, FileName, (int)StartPage, (int)EndPage);
+            return m_InternalWrapper.Int_APTK_MergeFile(ToolkitPointer(), false, FileName, StartPage, EndPage);
         }
 
         /// <remarks/>
@@ -1511,76 +1511,76 @@ namespace AlnoNo
 
             for (var i = 0; i < nCount; i++)
             {
-                m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_S_I_FileToMerge, Files[i]);
+                m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_I_FileToMerge, Files[i]);
             }
 
-            return m_InternalWrapper.Int_APTK_MultiMerge((IntPtr)ToolkitPointer(), false);
+            return m_InternalWrapper.Int_APTK_MultiMerge(ToolkitPointer(), false);
         }
 
         /// <remarks/>
         public void MoveTo(float X, float Y, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_MoveTo((IntPtr)ToolkitPointer(), X, Y, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_MoveTo(ToolkitPointer(), X, Y, PageNumber);
         }
 
         /// <remarks/>
         public void MoveTo(float X, float Y)
         {
-            m_InternalWrapper.Int_APTK_MoveTo((IntPtr)ToolkitPointer(), X, Y, 0);
+            m_InternalWrapper.Int_APTK_MoveTo(ToolkitPointer(), X, Y, 0);
         }
 
         /// <remarks/>
         public void NewPage(float Width, float Height, short Rotation)
         {
-            m_InternalWrapper.Int_APTK_NewPage((IntPtr)ToolkitPointer(), Width, Height, (short)Rotation);
+            m_InternalWrapper.Int_APTK_NewPage(ToolkitPointer(), Width, Height, Rotation);
         }
 
         /// <remarks/>
         public void NewPage()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_NewPage);
+            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_NewPage);
         }
 
         /// <remarks/>
         public int NumPages(string FileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_NumPages, FileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_NumPages, FileName);
         }
 
         /// <remarks/>
         public void OEMString(string Param1, string Param2, string Param3)
         {
-            m_InternalWrapper.Int_APTK_OEMString((IntPtr)ToolkitPointer(), false, (string)Param1, (string)Param2, (string)Param3);
+            m_InternalWrapper.Int_APTK_OEMString(ToolkitPointer(), false, Param1, Param2, Param3);
         }
 
         /// <remarks/>
         public int GetVersionsCount(string FileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_GetVersionsCount, FileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_GetVersionsCount, FileName);
         }
 
         /// <remarks/>
         public int RestoreFile(string InputFile, string OutputFile, int Version)
         {
-            return m_InternalWrapper.Int_APTK_RestoreFile((IntPtr)ToolkitPointer(), (string)InputFile, (string)OutputFile, (int)Version);
+            return m_InternalWrapper.Int_APTK_RestoreFile(ToolkitPointer(), InputFile, OutputFile, Version);
         }
 
         /// <remarks/>
         public short OpenInputFile(string InputFileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyIS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_S_OpenInputFile, (string)InputFileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyIS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_I_S_OpenInputFile, InputFileName);
         }
 
         /// <remarks/>
         public int OpenOutputFile(string FileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_OpenOutputFile, FileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_OpenOutputFile, FileName);
         }
 
         /// <remarks/>
         public int OpenOutputFile(string FileName, bool Append)
         {
-            return m_InternalWrapper.Int_APTK_OpenOutputFile((IntPtr)ToolkitPointer(), FileName, (bool)Append);
+            return m_InternalWrapper.Int_APTK_OpenOutputFile(ToolkitPointer(), FileName, Append);
         }
 
         /// <remarks/>
@@ -1592,121 +1592,121 @@ namespace AlnoNo
         /// <remarks/>
         public int PrintImage(string ImageFileName, float X, float Y, float Width, float Height, bool PersistRatio, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintImage, (string)ImageFileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, (int)PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintImage, ImageFileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, PageNumber);
         }
 
         /// <remarks/>
         public int PrintJPEG(string FileName, float X, float Y, float Width, float Height, bool PersistRatio, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintJPEG, (string)FileName, (float)X, (float)Y, (float)Width, (float)Height, (bool)PersistRatio, (int)PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintJPEG, FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, PageNumber);
         }
 
         /// <remarks/>
         public int PrintJPEG(string FileName, float X, float Y, float Width, float Height, bool PersistRatio)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintJPEG, FileName, X, Y, Width, Height, PersistRatio, 0);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintJPEG, FileName, X, Y, Width, Height, PersistRatio, 0);
         }
 
         /// <remarks/>
         public void PrintLogo(int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_PrintLogo, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_PrintLogo, PageNumber);
         }
 
         /// <remarks/>
         public void PrintLogo()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_PrintLogo, (int)0);
+            m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_PrintLogo, 0);
         }
 
         /// <remarks/>
         public void PrintMultilineText(string FontName, float FontSize, float X, float Y, float Width, float Height, string Text, short Alignment, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_PrintMultilineText(ToolkitPointer(), false, FontName, FontSize, X, Y, Width, Height, Text, Alignment, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_PrintMultilineText(ToolkitPointer(), false, FontName, FontSize, X, Y, Width, Height, Text, Alignment, PageNumber);
         }
 
         /// <remarks/>
         public void PrintMultilineText(string FontName, float FontSize, float X, float Y, float Width, float Height, string Text, short Alignment)
         {
-            m_InternalWrapper.Int_APTK_PrintMultilineText(ToolkitPointer(), false, FontName, FontSize, X, Y, Width, Height, Text, Alignment, (int)0);
+            m_InternalWrapper.Int_APTK_PrintMultilineText(ToolkitPointer(), false, FontName, FontSize, X, Y, Width, Height, Text, Alignment, 0);
         }
 
         /// <remarks/>
         public void PrintText(float X, float Y, string Text, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_PrintText(ToolkitPointer(), false, X, Y, Text, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_PrintText(ToolkitPointer(), false, X, Y, Text, PageNumber);
         }
 
         /// <remarks/>
         public void PrintText(float X, float Y, string Text)
         {
-            m_InternalWrapper.Int_APTK_PrintText(ToolkitPointer(), false, X, Y, Text, (int)0);
+            m_InternalWrapper.Int_APTK_PrintText(ToolkitPointer(), false, X, Y, Text, 0);
         }
 
         /// <remarks/>
         public int PrintTIFF(string FileName, float X, float Y, float Width, float Height, bool PersistRatio, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintTIFF, (string)FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, (int)PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintTIFF, FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, PageNumber);
         }
 
         /// <remarks/>
         public int PrintTIFF(string FileName, float X, float Y, float Width, float Height, bool PersistRatio)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintTIFF, (string)FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, (int)0);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintTIFF, FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, 0);
         }
 
         /// <remarks/>
         public void ResetFormFields()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ResetFormFields);
+            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_ResetFormFields);
         }
 
         /// <remarks/>
         public void ResetHeaderTextColor()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyVD((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ResetHeaderTextColor);
+            m_InternalWrapper.Int_APTK_SetPropertyVD(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_ResetHeaderTextColor);
         }
 
         /// <remarks/>
         public void ResetTextColor(int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ResetTextColor, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_ResetTextColor, PageNumber);
         }
 
         /// <remarks/>
         public void ResetTextColor()
         {
-            m_InternalWrapper.Int_APTK_SetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_ResetTextColor, 0);
+            m_InternalWrapper.Int_APTK_SetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_ResetTextColor, 0);
         }
 
         /// <remarks/>
         public int SaveMemoryToDisk(string FileName)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_SaveMemoryToDisk, FileName);
+            return m_InternalWrapper.Int_APTK_GetPropertyLS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_SaveMemoryToDisk, FileName);
         }
 
         /// <remarks/>
         public void SetCustomDocInfo(string ItemName, string NewValue)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDSSI((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_S_I_SetCustomDocInfo, (string)ItemName, (string)NewValue, 0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDSSI(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_VD_S_S_I_SetCustomDocInfo, ItemName, NewValue, 0);
         }
 
         /// <remarks/>
         public void SetDBInputTemplate(string InputPDFPath)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_SetDBInputTemplate, (string)InputPDFPath);
+            m_InternalWrapper.Int_APTK_GetPropertyVDS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_VD_S_SetDBInputTemplate, InputPDFPath);
         }
 
         /// <remarks/>
         public void SetDBMultiRowSeparator(string MultiRowSeparator)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_SetDBMultiRowSeparator, (string)MultiRowSeparator);
+            m_InternalWrapper.Int_APTK_GetPropertyVDS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_VD_S_SetDBMultiRowSeparator, MultiRowSeparator);
         }
 
         /// <remarks/>
         public void SetDefaultDBMergeFlag(short DefaultMergeFlag)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_DefaultDBMergeFlag, (short)DefaultMergeFlag);
+            m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_DefaultDBMergeFlag, DefaultMergeFlag);
         }
 
         /// <remarks/>
@@ -1730,25 +1730,25 @@ namespace AlnoNo
         /// <remarks/>
         public void SetFlattenedFont(string FontName, float FontSize)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyISF((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFlattenedFont, FontName, FontSize);
+            m_InternalWrapper.Int_APTK_GetPropertyISF(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFlattenedFont, FontName, FontSize);
         }
 
         /// <remarks/>
         public void SetFlattenedRotation(short Degrees)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_FlattenedRotation, (short)Degrees);
+            m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_FlattenedRotation, Degrees);
         }
 
         /// <remarks/>
         public short SetFont(string FontName, float FontSize, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyISFL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFont, FontName, (float)FontSize, (int)PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyISFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFont, FontName, (float)FontSize, PageNumber);
         }
 
         /// <remarks/>
         public short SetFont(string FontName, float FontSize)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyISFL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFont, FontName, (float)FontSize, (int)0);
+            return m_InternalWrapper.Int_APTK_GetPropertyISFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFont, FontName, (float)FontSize, 0);
         }
 
         /// <remarks/>
@@ -1766,55 +1766,55 @@ namespace AlnoNo
         /// <remarks/>
         public short SetHeaderFont(string FontName, float FontSize)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyISF((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_S_F_SetHeaderFont, FontName, FontSize);
+            return m_InternalWrapper.Int_APTK_GetPropertyISF(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_I_S_F_SetHeaderFont, FontName, FontSize);
         }
 
         /// <remarks/>
         public void SetHeaderGreyBar(float X, float Y, float Width, float Height, float GreyLevel)
         {
-            m_InternalWrapper.Int_APTK_SetHeaderGreyBar((IntPtr)ToolkitPointer(), (float)X, (float)Y, (float)Width, (float)Height, (float)GreyLevel);
+            m_InternalWrapper.Int_APTK_SetHeaderGreyBar(ToolkitPointer(), (float)X, (float)Y, (float)Width, (float)Height, (float)GreyLevel);
         }
 
         /// <remarks/>
         public void SetHeaderHLine(float X1, float X2, float Y, float Width)
         {
-            m_InternalWrapper.Int_APTK_SetHeaderHLine((IntPtr)ToolkitPointer(), (float)X1, (float)X2, (float)Y, (float)Width);
+            m_InternalWrapper.Int_APTK_SetHeaderHLine(ToolkitPointer(), (float)X1, (float)X2, (float)Y, (float)Width);
         }
 
         /// <remarks/>
         public int SetHeaderImage(string ImageFileName, float X, float Y, float Width, float Height, bool PersistRatio)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_SetHeaderImage, (string)ImageFileName, (float)X, (float)Y, (float)Width, (float)Height, (bool)PersistRatio);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_SetHeaderImage, ImageFileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio);
         }
 
         /// <remarks/>
         public int SetHeaderJPEG(string FileName, float X, float Y, float Width, float Height, bool PersistRatio)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_SetHeaderJPEG, (string)FileName, (float)X, (float)Y, (float)Width, (float)Height, (bool)PersistRatio);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_SetHeaderJPEG, FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio);
         }
 
         /// <remarks/>
         public void SetHeaderMultilineText(string FontName, float FontSize, float X, float Y, float Width, float Height, string Text, short Alignment)
         {
-            m_InternalWrapper.Int_APTK_SetHeaderMultilineText((IntPtr)ToolkitPointer(), false, FontName, (float)FontSize, (float)X, (float)Y, (float)Width, (float)Height, Text, Alignment);
+            m_InternalWrapper.Int_APTK_SetHeaderMultilineText(ToolkitPointer(), false, FontName, (float)FontSize, (float)X, (float)Y, (float)Width, (float)Height, Text, Alignment);
         }
 
         /// <remarks/>
         public void SetHeaderRotation(short RotationAngle)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_HeaderRotation, (short)RotationAngle);
+            m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_HeaderRotation, RotationAngle);
         }
 
         /// <remarks/>
         public void SetHeaderText(float X, float Y, string Text)
         {
-            m_InternalWrapper.Int_APTK_SetHeaderText((IntPtr)ToolkitPointer(), false, (float)X, (float)Y, Text);
+            m_InternalWrapper.Int_APTK_SetHeaderText(ToolkitPointer(), false, (float)X, (float)Y, Text);
         }
 
         /// <remarks/>
         public void SetHeaderTextBackground(short UseBackground)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_HeaderTextBackground, (short)UseBackground);
+            m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_HeaderTextBackground, UseBackground);
         }
 
         /// <remarks/>
@@ -1832,7 +1832,7 @@ namespace AlnoNo
         /// <remarks/>
         public void SetHeaderTextFillMode(short FillMode)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_HeaderTextFillMode, (short)FillMode);
+            m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_HeaderTextFillMode, FillMode);
         }
 
         /// <remarks/>
@@ -1856,25 +1856,25 @@ namespace AlnoNo
         /// <remarks/>
         public void SetHeaderVLine(float Y1, float Y2, float X, float Width)
         {
-            m_InternalWrapper.Int_APTK_SetHeaderVLine((IntPtr)ToolkitPointer(), (float)Y1, (float)Y2, (float)X, (float)Width);
+            m_InternalWrapper.Int_APTK_SetHeaderVLine(ToolkitPointer(), (float)Y1, (float)Y2, (float)X, (float)Width);
         }
 
         /// <remarks/>
         public void SetHeaderWPgNbr(float X, float Y, string Text, int FirstPageNbr)
         {
-            m_InternalWrapper.Int_APTK_SetHeaderWPgNbr((IntPtr)ToolkitPointer(), false, X, Y, Text, FirstPageNbr);
+            m_InternalWrapper.Int_APTK_SetHeaderWPgNbr(ToolkitPointer(), false, X, Y, Text, FirstPageNbr);
         }
 
         /// <remarks/>
         public void SetInfo(string Title, string Subject, string Author, string Keywords)
         {
-            m_InternalWrapper.Int_APTK_SetInfo((IntPtr)ToolkitPointer(), false, (string)Title, (string)Subject, (string)Author, (string)Keywords);
+            m_InternalWrapper.Int_APTK_SetInfo(ToolkitPointer(), false, Title, Subject, Author, Keywords);
         }
 
         /// <remarks/>
         public void SetInputPasswords(string UserPassword, string OwnerPassword)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDSSI((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_S_S_I_SetInputPasswords, (string)UserPassword, (string)OwnerPassword, 0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDSSI(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_VD_S_S_I_SetInputPasswords, UserPassword, OwnerPassword, 0);
         }
 
         /// <remarks/>
@@ -1898,61 +1898,61 @@ namespace AlnoNo
         /// <remarks/>
         public void SetOutputArtBox(float LLX, float LLY, float URX, float URY, long Page)
         {
-            m_InternalWrapper.Int_APTK_SetOutputArtBox((IntPtr)ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, (long)Page);
+            m_InternalWrapper.Int_APTK_SetOutputArtBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, Page);
         }
 
         /// <remarks/>
         public void SetOutputArtBox(float LLX, float LLY, float URX, float URY)
         {
-            m_InternalWrapper.Int_APTK_SetOutputArtBox((IntPtr)ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, (long)0);
+            m_InternalWrapper.Int_APTK_SetOutputArtBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, 0);
         }
 
         /// <remarks/>
         public void SetOutputBleedBox(float LLX, float LLY, float URX, float URY, long Page)
         {
-            m_InternalWrapper.Int_APTK_SetOutputBleedBox((IntPtr)ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, (long)Page);
+            m_InternalWrapper.Int_APTK_SetOutputBleedBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, Page);
         }
 
         /// <remarks/>
         public void SetOutputBleedBox(float LLX, float LLY, float URX, float URY)
         {
-            m_InternalWrapper.Int_APTK_SetOutputBleedBox((IntPtr)ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, (long)0);
+            m_InternalWrapper.Int_APTK_SetOutputBleedBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, 0);
         }
 
         /// <remarks/>
         public void SetOutputMediaBox(float LLX, float LLY, float URX, float URY, long Page)
         {
-            m_InternalWrapper.Int_APTK_SetOutputMediaBox((IntPtr)ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, (long)Page);
+            m_InternalWrapper.Int_APTK_SetOutputMediaBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, Page);
         }
 
         /// <remarks/>
         public void SetOutputCropBox(float LLX, float LLY, float URX, float URY, long Page)
         {
-            m_InternalWrapper.Int_APTK_SetOutputCropBox((IntPtr)ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, (long)Page);
+            m_InternalWrapper.Int_APTK_SetOutputCropBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, Page);
         }
 
         /// <remarks/>
         public void SetOutputCropBox(float LLX, float LLY, float URX, float URY)
         {
-            m_InternalWrapper.Int_APTK_SetOutputCropBox((IntPtr)ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, (long)0);
+            m_InternalWrapper.Int_APTK_SetOutputCropBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, 0);
         }
 
         /// <remarks/>
         public void SetOutputTrimBox(float LLX, float LLY, float URX, float URY, long Page)
         {
-            m_InternalWrapper.Int_APTK_SetOutputTrimBox((IntPtr)ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, (long)Page);
+            m_InternalWrapper.Int_APTK_SetOutputTrimBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, Page);
         }
 
         /// <remarks/>
         public void SetOutputTrimBox(float LLX, float LLY, float URX, float URY)
         {
-            m_InternalWrapper.Int_APTK_SetOutputTrimBox((IntPtr)ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, (long)0);
+            m_InternalWrapper.Int_APTK_SetOutputTrimBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, 0);
         }
 
         /// <remarks/>
         public void SetOutputRotation(short Rotation)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_OutputRotation, (short)Rotation);
+            m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_OutputRotation, Rotation);
         }
 
         /// <remarks/>
@@ -1960,7 +1960,7 @@ namespace AlnoNo
         {
             // The page number is narrowed to int with Convert.ToInt32, which throws
             // OverflowException for pages outside the int range.
-            m_InternalWrapper.Int_APTK_SetPropertyLong_Indexed((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, Convert.ToInt32(Page), APConstants.APTK_prop_TK_I_OutputRotation, (short)Rotation);
+            m_InternalWrapper.Int_APTK_SetPropertyLong_Indexed(ToolkitPointer(), FakePointer, Convert.ToInt32(Page), APConstants.APTK_prop_TK_I_OutputRotation, Rotation);
         }
 
         /// <remarks/>
@@ -1981,67 +1981,67 @@ namespace AlnoNo
         {
 
             // Grey is always sent as 0 here. Only the RGB components are taken from the caller.
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIII((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_SetLineColor, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIII(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_SetLineColor, AmountRed, AmountGreen, AmountBlue, 0);
         }
 
         /// <remarks/>
         public void SetTextColor(short AmountRed, short AmountGreen, short AmountBlue, short AmountGrey, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextColor, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)AmountGrey, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextColor, AmountRed, AmountGreen, AmountBlue, AmountGrey, PageNumber);
         }
 
         /// <remarks/>
         public void SetTextColor(short AmountRed, short AmountGreen, short AmountBlue, short AmountGrey)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextColor, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)AmountGrey, (int)0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextColor, AmountRed, AmountGreen, AmountBlue, AmountGrey, 0);
         }
 
         /// <remarks/>
         public void SetTextColorCMYK(short AmountCyan, short AmountMagenta, short AmountYellow, short AmountBlack, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextColorCMYK, (short)AmountCyan, (short)AmountMagenta, (short)AmountYellow, (short)AmountBlack, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextColorCMYK, AmountCyan, AmountMagenta, AmountYellow, AmountBlack, PageNumber);
         }
 
         /// <remarks/>
         public void SetTextColorCMYK(short AmountCyan, short AmountMagenta, short AmountYellow, short AmountBlack)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextColorCMYK, (short)AmountCyan, (short)AmountMagenta, (short)AmountYellow, (short)AmountBlack, (int)0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextColorCMYK, AmountCyan, AmountMagenta, AmountYellow, AmountBlack, 0);
         }
 
         /// <remarks/>
         public void SetTextFillMode(short FillMode)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_TextFillMode, (short)FillMode);
+            m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_TextFillMode, FillMode);
         }
 
         /// <remarks/>
         public void SetTextRotation(short RotationAngle)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyShort((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_I_TextRotation, (short)RotationAngle);
+            m_InternalWrapper.Int_APTK_SetPropertyShort(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_I_TextRotation, RotationAngle);
         }
 
         /// <remarks/>
         public void SetTextStrokeColor(short AmountRed, short AmountGreen, short AmountBlue, short AmountGrey, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextStrokeColor, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)AmountGrey, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextStrokeColor, AmountRed, AmountGreen, AmountBlue, AmountGrey, PageNumber);
         }
 
         /// <remarks/>
         public void SetTextStrokeColor(short AmountRed, short AmountGreen, short AmountBlue, short AmountGrey)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextStrokeColor, (short)AmountRed, (short)AmountGreen, (short)AmountBlue, (short)AmountGrey, (int)0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextStrokeColor, AmountRed, AmountGreen, AmountBlue, AmountGrey, 0);
         }
 
         /// <remarks/>
         public void SetTextStrokeColorCMYK(short AmountCyan, short AmountMagenta, short AmountYellow, short AmountBlack, int PageNumber)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextStrokeColorCMYK, (short)AmountCyan, (short)AmountMagenta, (short)AmountYellow, (short)AmountBlack, (int)PageNumber);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextStrokeColorCMYK, AmountCyan, AmountMagenta, AmountYellow, AmountBlack, PageNumber);
         }
 
         /// <remarks/>
         public void SetTextStrokeColorCMYK(short AmountCyan, short AmountMagenta, short AmountYellow, short AmountBlack)
         {
-            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextStrokeColorCMYK, (short)AmountCyan, (short)AmountMagenta, (short)AmountYellow, (short)AmountBlack, (int)0);
+            m_InternalWrapper.Int_APTK_GetPropertyVDIIIIL(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_VD_I_I_I_I_SetTextStrokeColorCMYK, AmountCyan, AmountMagenta, AmountYellow, AmountBlack, 0);
         }
 
         /// <remarks/>
@@ -2063,13 +2063,13 @@ namespace AlnoNo
         /// <remarks/>
         public Int16 StitchPDF(string FileName, int PageNumber, float X, float Y, float Width, float Height, Int16 Rotation, int pageNbr)
         {
-            return m_InternalWrapper.Int_APTK_StitchPDF(ToolkitPointer(), false, FileName, (int)PageNumber, (float)X, (float)Y, (float)Width, (float)Height, (short)Rotation, (int)pageNbr);
+            return m_InternalWrapper.Int_APTK_StitchPDF(ToolkitPointer(), false, FileName, PageNumber, (float)X, (float)Y, (float)Width, (float)Height, Rotation, pageNbr);
         }
 
         /// <remarks/>
         public Int16 StitchPDF(string FileName, int PageNumber, float X, float Y, float Width, float Height, Int16 Rotation)
         {
-            return m_InternalWrapper.Int_APTK_StitchPDF(ToolkitPointer(), false, FileName, (int)PageNumber, (float)X, (float)Y, (float)Width, (float)Height, (short)Rotation, (int)0);
+            return m_InternalWrapper.Int_APTK_StitchPDF(ToolkitPointer(), false, FileName, PageNumber, (float)X, (float)Y, (float)Width, (float)Height, Rotation, 0);
         }
 
         /// <remarks/>
@@ -2077,13 +2077,13 @@ namespace AlnoNo
         {
             // The two flags default to 0 and are passed through to the same native property call
             // that ImageToPDF and JPEGToPDF use.
-            return m_InternalWrapper.Int_APTK_GetPropertyLSS((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_S_S_TIFFToPDF, ImageFileName, PDFFileName, bIgnoreOrientation, bIgnoreCompression);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSS(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_S_TIFFToPDF, ImageFileName, PDFFileName, bIgnoreOrientation, bIgnoreCompression);
         }
 
         /// <remarks/>
         public string ToPDFDate(DateTime InDate)
         {
-            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_ToPDFDate((IntPtr)ToolkitPointer(), (DateTime)InDate));
+            return m_InternalWrapper.ReturnString(ToolkitPointer(), m_InternalWrapper.Int_APTK_ToPDFDate(ToolkitPointer(), InDate));
         }
 
         /// <remarks/>
@@ -2131,33 +2131,33 @@ namespace AlnoNo
         public void SetTextTransparency(float PercentStroke, float PercentFill)
         {
             // The first argument chooses the target: 0 is body text and 1 is header text.
-            m_InternalWrapper.Int_APTK_SetTransparency(ToolkitPointer(), (int)0, (float)PercentStroke, (float)PercentFill);
+            m_InternalWrapper.Int_APTK_SetTransparency(ToolkitPointer(), 0, (float)PercentStroke, (float)PercentFill);
         }
 
         /// <remarks/>
         public void SetHeaderTextTransparency(float PercentStroke, float PercentFill)
         {
-            m_InternalWrapper.Int_APTK_SetTransparency(ToolkitPointer(), (int)1, (float)PercentStroke, (float)PercentFill);
+            m_InternalWrapper.Int_APTK_SetTransparency(ToolkitPointer(), 1, (float)PercentStroke, (float)PercentFill);
         }
 
         /// <remarks/>
         public void ResetTextTransparency()
         {
             // Passing -1 for both percentages is the reset value used for body text.
-            m_InternalWrapper.Int_APTK_SetTransparency(ToolkitPointer(), (int)0, (float)-1, (float)-1);
+            m_InternalWrapper.Int_APTK_SetTransparency(ToolkitPointer(), 0, -1, -1);
         }
 
         /// <remarks/>
         public void ResetHeaderTextTransparency()
         {
             // Header text is reset with the same -1 values, this time on target 1.
-            m_InternalWrapper.Int_APTK_SetTransparency(ToolkitPointer(), (int)1, (float)-1, (float)-1);
+            m_InternalWrapper.Int_APTK_SetTransparency(ToolkitPointer(), 1, -1, -1);
         }
 
         /// <remarks/>
         public int ExtendedErrorCode
         {
-            get { return m_InternalWrapper.Int_APTK_GetPropertyLong((IntPtr)ToolkitPointer(), (IntPtr)FakePointer, APConstants.APTK_prop_TK_L_ExtendedErrorCode); }
+            get { return m_InternalWrapper.Int_APTK_GetPropertyLong(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_L_ExtendedErrorCode); }
         }
 
         /// <remarks/>
@@ -2183,7 +2183,7 @@ namespace AlnoNo
         /// <remarks/>
         public void WriteFingerprint(string FileName)
         {
-            m_InternalWrapper.Int_APTK_SetPropertyString((IntPtr)ToolkitPointer(), false, (IntPtr)FakePointer, APConstants.APTK_prop_TK_S_WriteFingerprint, (string)FileName);
+            m_InternalWrapper.Int_APTK_SetPropertyString(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_S_WriteFingerprint, FileName);
         }
 
         /// <remarks/>
@@ -2191,13 +2191,13 @@ namespace AlnoNo
         {
             IntPtr ResultPointer = System.IntPtr.Zero;
 
-            ResultPointer = (IntPtr)m_InternalWrapper.Int_APTK_GetFieldInfo((IntPtr)ToolkitPointer(), false, FieldName, Instance);
+            ResultPointer = m_InternalWrapper.Int_APTK_GetFieldInfo(ToolkitPointer(), false, FieldName, Instance);
             // A null pointer means the field or instance was not found, and the method returns
             // null.
             if (ResultPointer != (IntPtr)0)
             {
                 FieldInfo FieldInfo = new FieldInfo();
-                FieldInfo.InternalUseOnly(m_InternalWrapper, (IntPtr)m_Toolkit, ResultPointer);
+                FieldInfo.InternalUseOnly(m_InternalWrapper, m_Toolkit, ResultPointer);
                 return FieldInfo;
             }
             return null;
@@ -2208,12 +2208,12 @@ namespace AlnoNo
         {
             IntPtr ResultPointer = System.IntPtr.Zero;
 
-            ResultPointer = (IntPtr)m_InternalWrapper.Int_APTK_GetFieldInfoByID((IntPtr)ToolkitPointer(), false, System.Convert.ToInt32(FieldID));
+            ResultPointer = m_InternalWrapper.Int_APTK_GetFieldInfoByID(ToolkitPointer(), false, System.Convert.ToInt32(FieldID));
             // A null pointer means no field has this ID, and the method returns null.
             if (ResultPointer != (IntPtr)0)
             {
                 FieldInfo FieldInfo = new FieldInfo();
-                FieldInfo.InternalUseOnly(m_InternalWrapper, (IntPtr)m_Toolkit, ResultPointer);
+                FieldInfo.InternalUseOnly(m_InternalWrapper, m_Toolkit, ResultPointer);
                 return FieldInfo;
             }
             return null;
@@ -2228,7 +2228,7 @@ namespace AlnoNo
             {
 
                 Text2PDF txtObj = new Text2PDF();
-                txtObj.InternalUseOnly(m_InternalWrapper, (IntPtr)m_Toolkit, (IntPtr)ResultPointer);
+                txtObj.InternalUseOnly(m_InternalWrapper, m_Toolkit, ResultPointer);
                 return txtObj;
             }
             return null;
