@@ -95,8 +95,8 @@ namespace AlnoNo
                 float[] TmpVertices = new float[Entries*2];
                 for (int i = 0; i < Entries; i++)
                 {
-                    TmpVertices[i*2]   = (float)(Vertices[i].X);
-                    TmpVertices[i*2+1] = (float)(Vertices[i].Y);
+                    TmpVertices[i*2]   = Vertices[i].X;
+                    TmpVertices[i*2+1] = Vertices[i].Y;
                 }
                 // The point count, not the float count, is passed alongside the flattened array. A
                 // zero handle from native code becomes a null return.
@@ -130,8 +130,8 @@ namespace AlnoNo
                 float[] TmpVertices = new float[Entries*2];
                 for (int i = 0; i < Entries; i++)
                 {
-                    TmpVertices[i*2]   = (float)(Vertices[i].X);
-                    TmpVertices[i*2+1] = (float)(Vertices[i].Y);
+                    TmpVertices[i*2]   = Vertices[i].X;
+                    TmpVertices[i*2+1] = Vertices[i].Y;
                 }
                 IntPtr Annot = m_InternalWrapper.Int_APTK_AddStrikeout(m_Toolkit, false,Page, TmpVertices, Entries, BorderColor, Name);
                 if (Annot == (IntPtr)0)
@@ -163,8 +163,8 @@ namespace AlnoNo
                 float[] TmpVertices = new float[Entries*2];
                 for (int i = 0; i < Entries; i++)
                 {
-                    TmpVertices[i*2]   = (float)(Vertices[i].X);
-                    TmpVertices[i*2+1] = (float)(Vertices[i].Y);
+                    TmpVertices[i*2]   = Vertices[i].X;
+                    TmpVertices[i*2+1] = Vertices[i].Y;
                 }
                 IntPtr Annot = m_InternalWrapper.Int_APTK_AddUnderline(m_Toolkit, false,Page, TmpVertices, Entries, BorderColor, Name);
                 if (Annot == (IntPtr)0)
@@ -224,8 +224,8 @@ namespace AlnoNo
                 float[] TmpVertices = new float[Entries*2];
                 for (int i = 0; i < Entries; i++)
                 {
-                    TmpVertices[i*2]   = (float)(Vertices[i].X);
-                    TmpVertices[i*2+1] = (float)(Vertices[i].Y);
+                    TmpVertices[i*2]   = Vertices[i].X;
+                    TmpVertices[i*2+1] = Vertices[i].Y;
                 }
                 // No count is passed for a line, so the native side relies on the fixed four
                 // floats. The enums go across as their integer values.
@@ -265,8 +265,8 @@ namespace AlnoNo
                 float[] TmpVertices = new float[Entries*2];
                 for (int i = 0; i < Entries; i++)
                 {
-                    TmpVertices[i*2]   = (float)(Vertices[i].X);
-                    TmpVertices[i*2+1] = (float)(Vertices[i].Y);
+                    TmpVertices[i*2]   = Vertices[i].X;
+                    TmpVertices[i*2+1] = Vertices[i].Y;
                 }
                 // The argument order here (name before the colours) differs from the highlight
                 // calls, so keep it matched to the native signature.
@@ -309,8 +309,8 @@ namespace AlnoNo
                 float[] TmpVertices = new float[Entries*2];
                 for (int i = 0; i < Entries; i++)
                 {
-                    TmpVertices[i*2]   = (float)(Vertices[i].X);
-                    TmpVertices[i*2+1] = (float)(Vertices[i].Y);
+                    TmpVertices[i*2]   = Vertices[i].X;
+                    TmpVertices[i*2+1] = Vertices[i].Y;
                 }
                 // LineThickness is passed as a double here, whereas every other method casts it to
                 // float first.

@@ -209,7 +209,7 @@ namespace AlnoNo
 	        set
             {
 		        // The cast is a no-op on an int; the value goes to the engine unchecked.
-		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:BorderStyle", (int)value, "");
+		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:BorderStyle", value, "");
 	        }
         }
 
@@ -278,7 +278,7 @@ namespace AlnoNo
         {
 	        set
             {
-		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:CommentAlignment", (int)value, "");
+		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:CommentAlignment", value, "");
 	        }
         }
 
@@ -361,7 +361,7 @@ namespace AlnoNo
         {
 	        set
             {
-		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:DataMatrixTargetSizeID", (int)value, "");
+		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:DataMatrixTargetSizeID", value, "");
 	        }
         }
 
@@ -463,7 +463,7 @@ namespace AlnoNo
         {
 	        set
             {
-		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:Measurement", (int)value, "");
+		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:Measurement", value, "");
 	        }
         }
 
@@ -613,7 +613,7 @@ namespace AlnoNo
         {
 	        set
             {
-		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:Rotation", (int)value, "");
+		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:Rotation", value, "");
 	        }
         }
 
@@ -718,7 +718,7 @@ namespace AlnoNo
         {
 	        set
             {
-		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:Symbology", (int)value, "");
+		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:Symbology", value, "");
 	        }
         }
 
@@ -729,7 +729,7 @@ namespace AlnoNo
         {
 	        set
             {
-		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:TextAlignment", (int)value, "");
+		        this.m_InternalWrapper.Int_APTK_SetXMLPropertyLong(m_Toolkit, m_BarCode, false, "aptk:bc:TextAlignment", value, "");
 	        }
         }
 

@@ -112,7 +112,7 @@ namespace AlnoNo
 		{
 			// The count is read before the insert, so it becomes the zero-based index of the new
 			// option; with 3 options the new one gets index 3.
-			int i = (int) m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_FieldInfoPointer, APConstants.APTK_prop_FI_L_ListCount);
+			int i = m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_FieldInfoPointer, APConstants.APTK_prop_FI_L_ListCount);
 			// An empty export value is replaced by the display text, so every option has a
 			// non-empty export value. A null ExportValue throws NullReferenceException.
 			if (ExportValue.Length == 0)
@@ -150,7 +150,7 @@ namespace AlnoNo
 		{
 			// Only an empty list is skipped; the index itself is passed to the native side
 			// unchecked.
-			int ItemCount = (int) m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_FieldInfoPointer, APConstants.APTK_prop_FI_L_ListCount);
+			int ItemCount = m_InternalWrapper.Int_APTK_GetPropertyLong(m_Toolkit, m_FieldInfoPointer, APConstants.APTK_prop_FI_L_ListCount);
 			// Nothing to delete when the list is empty
 			if (ItemCount == 0)
 				return;
