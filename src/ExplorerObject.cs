@@ -460,8 +460,7 @@ namespace AlnoNo
 		public System.IntPtr Val_New_Name(string NewString)
 		{
 			// Pass the name without a leading slash; the slash is written when the PDF is saved.
-			IntPtr ptr = m_InternalWrapper.Int_APTK_Val_New_Name(m_Toolkit, false, NewString);
-			return ptr;
+			return m_InternalWrapper.Int_APTK_Val_New_Name(m_Toolkit, false, NewString);
 		}
 
         /// <summary>
@@ -472,8 +471,7 @@ namespace AlnoNo
         /// <returns></returns>
         public System.IntPtr Val_New_Integer(int TheValue)
 		{
-            IntPtr ptr = m_InternalWrapper.Int_APTK_Val_New_Integer(m_Toolkit, TheValue);
-			return ptr;
+            return m_InternalWrapper.Int_APTK_Val_New_Integer(m_Toolkit, TheValue);
 		}
 
 
@@ -485,8 +483,7 @@ namespace AlnoNo
         /// <returns></returns>
         public System.IntPtr Val_New_Float(float TheValue)
 		{
-            IntPtr ptr = m_InternalWrapper.Int_APTK_Val_New_Float(m_Toolkit, TheValue);
-			return ptr;
+            return m_InternalWrapper.Int_APTK_Val_New_Float(m_Toolkit, TheValue);
 		}
 
 
@@ -499,8 +496,7 @@ namespace AlnoNo
         public System.IntPtr Val_New_Ref(int TheValue)
 		{
 			// This builds a reference to object number TheValue, not an integer value.
-			IntPtr ptr = m_InternalWrapper.Int_APTK_Val_New_Ref(m_Toolkit, TheValue);
-			return ptr;
+			return m_InternalWrapper.Int_APTK_Val_New_Ref(m_Toolkit, TheValue);
 		}
 
 
@@ -511,8 +507,7 @@ namespace AlnoNo
         /// </summary>
         public System.IntPtr Val_New_Dict()
 		{
-			IntPtr ptr = m_InternalWrapper.Int_APTK_Val_New_Dict(m_Toolkit);
-			return ptr;
+			return m_InternalWrapper.Int_APTK_Val_New_Dict(m_Toolkit);
 		}
 
 
@@ -523,8 +518,7 @@ namespace AlnoNo
 		/// </summary>
 		public System.IntPtr Val_New_Array()
 		{
-			IntPtr ptr = m_InternalWrapper.Int_APTK_Val_New_Array(m_Toolkit);
-			return ptr;
+			return m_InternalWrapper.Int_APTK_Val_New_Array(m_Toolkit);
 		}
 
 

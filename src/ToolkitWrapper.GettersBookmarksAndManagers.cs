@@ -31,8 +31,7 @@ namespace AlnoNo {
                 return IntPtr.Zero;
             }
 
-            IntPtr retVal = APTK_GetFieldInfoByID(zToolkit, isAnsi, fieldID);
-            return retVal;
+            return APTK_GetFieldInfoByID(zToolkit, isAnsi, fieldID);
         }
 
         internal IntPtr Int_APTK_GetFormFieldData(IntPtr zToolkit, short fieldNum) {
@@ -325,9 +324,7 @@ namespace AlnoNo {
         /// string rather than a null pointer; the path-taking overload does the actual work.
         /// </summary>
         internal IntPtr Int_APTK_Initialize() {
-            string DllPath = "";
-            IntPtr zToolkit = Int_APTK_Initialize(DllPath);
-            return zToolkit;
+            return Int_APTK_Initialize("");
         }
 
         /// <summary>
@@ -453,8 +450,7 @@ namespace AlnoNo {
                 return 0;
             }
 
-            int retVal = APTK_MultiMerge(zToolkit, isAnsi);
-            return retVal;
+            return APTK_MultiMerge(zToolkit, isAnsi);
         }
 
         /// <summary>

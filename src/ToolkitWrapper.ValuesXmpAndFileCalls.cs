@@ -21,8 +21,7 @@ namespace AlnoNo
 			}
 			else
 			{
-				System.IntPtr returnValue = APTK_Val_New_Array(zToolkit);
-				return returnValue;
+				return APTK_Val_New_Array(zToolkit);
 			}
 		}
 

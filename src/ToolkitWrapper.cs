@@ -811,8 +811,7 @@ namespace AlnoNo
             {
                 return IntPtr.Zero;
             }
-            IntPtr retVal = APTK_Val_New_Integer(zToolkit, TheValue);
-            return retVal;
+            return APTK_Val_New_Integer(zToolkit, TheValue);
         }
 
         internal IntPtr Int_APTK_Val_New_Float(IntPtr zToolkit, float TheValue)
@@ -821,8 +820,7 @@ namespace AlnoNo
             {
                 return IntPtr.Zero;
             }
-            IntPtr retVal = APTK_Val_New_Float(zToolkit, TheValue);
-            return retVal;
+            return APTK_Val_New_Float(zToolkit, TheValue);
         }
         internal IntPtr Int_APTK_Val_New_Ref(IntPtr zToolkit, int TheValue)
         {
@@ -830,8 +828,7 @@ namespace AlnoNo
             {
                 return IntPtr.Zero;
             }
-            IntPtr retVal = APTK_Val_New_Ref(zToolkit, TheValue);
-            return retVal;
+            return APTK_Val_New_Ref(zToolkit, TheValue);
         }
 
         internal IntPtr Int_APTK_Val_New_Dict(IntPtr zToolkit)
@@ -840,8 +837,7 @@ namespace AlnoNo
             {
                 return IntPtr.Zero;
             }
-            IntPtr retVal = APTK_Val_New_Dict(zToolkit);
-            return retVal;
+            return APTK_Val_New_Dict(zToolkit);
         }
     }
 }
