@@ -12,7 +12,7 @@ namespace AlnoNo
 		/// </summary>
 		internal System.IntPtr Int_APTK_Val_New_Array(System.IntPtr zToolkit)
 		{
-			if ((((APTK_Val_New_Array) = (ToolkitWrapper.fpAPTK_Val_New_Array) AcquireSingleDelegate("APTK_Val_New_Array", typeof(fpAPTK_Val_New_Array), APTK_Val_New_Array))) == null)
+			if ((APTK_Val_New_Array = (fpAPTK_Val_New_Array)AcquireSingleDelegate("APTK_Val_New_Array", typeof(fpAPTK_Val_New_Array), APTK_Val_New_Array)) == null)
 			{
 				// Zero here means the function could not be bound. It is returned without calling
 				// the engine, so callers that treat IntPtr.Zero as "no array" see the same result
@@ -27,7 +27,7 @@ namespace AlnoNo
 
 		internal void Int_APTK_Val_DeleteUnusedItem(System.IntPtr zToolkit, System.IntPtr ValueToDelete)
 		{
-			if ((((APTK_Val_DeleteUnusedItem) = (ToolkitWrapper.fpAPTK_Val_DeleteUnusedItem) AcquireSingleDelegate("APTK_Val_DeleteUnusedItem", typeof(fpAPTK_Val_DeleteUnusedItem), APTK_Val_DeleteUnusedItem))) == null)
+			if ((APTK_Val_DeleteUnusedItem = (fpAPTK_Val_DeleteUnusedItem)AcquireSingleDelegate("APTK_Val_DeleteUnusedItem", typeof(fpAPTK_Val_DeleteUnusedItem), APTK_Val_DeleteUnusedItem)) == null)
 			{
 				return;
 			}
@@ -40,7 +40,7 @@ namespace AlnoNo
 
 		internal void Int_APTK_Val_SetDictItem(System.IntPtr zToolkit, bool isAnsi, System.IntPtr TheDict, string TheKey, System.IntPtr TheValue)
 		{
-			if ((((APTK_Val_SetDictItem) = (ToolkitWrapper.fpAPTK_Val_SetDictItem) AcquireSingleDelegate("APTK_Val_SetDictItem", typeof(fpAPTK_Val_SetDictItem), APTK_Val_SetDictItem))) == null)
+			if ((APTK_Val_SetDictItem = (fpAPTK_Val_SetDictItem)AcquireSingleDelegate("APTK_Val_SetDictItem", typeof(fpAPTK_Val_SetDictItem), APTK_Val_SetDictItem)) == null)
 			{
 				return;
 			}
@@ -62,7 +62,7 @@ namespace AlnoNo
 
 		internal void Int_APTK_Val_DeleteDictItem(System.IntPtr zToolkit, bool isAnsi, System.IntPtr TheDict, string TheKey)
 		{
-			if ((((APTK_Val_DeleteDictItem) = (ToolkitWrapper.fpAPTK_Val_DeleteDictItem) AcquireSingleDelegate("APTK_Val_DeleteDictItem", typeof(fpAPTK_Val_DeleteDictItem), APTK_Val_DeleteDictItem))) == null)
+			if ((APTK_Val_DeleteDictItem = (fpAPTK_Val_DeleteDictItem)AcquireSingleDelegate("APTK_Val_DeleteDictItem", typeof(fpAPTK_Val_DeleteDictItem), APTK_Val_DeleteDictItem)) == null)
 			{
 				return;
 			}
@@ -77,7 +77,7 @@ namespace AlnoNo
 
 		internal void Int_APTK_Val_AppendToArray(System.IntPtr zToolkit, System.IntPtr TheArray, System.IntPtr TheValue)
 		{
-			if ((((APTK_Val_AppendToArray) = (ToolkitWrapper.fpAPTK_Val_AppendToArray) AcquireSingleDelegate("APTK_Val_AppendToArray", typeof(fpAPTK_Val_AppendToArray), APTK_Val_AppendToArray))) == null)
+			if ((APTK_Val_AppendToArray = (fpAPTK_Val_AppendToArray)AcquireSingleDelegate("APTK_Val_AppendToArray", typeof(fpAPTK_Val_AppendToArray), APTK_Val_AppendToArray)) == null)
 			{
 				return;
 			}
@@ -90,7 +90,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_InvokeXMPMethod(System.IntPtr zXMP, bool isAnsi, int propertyType, string t_Data1, string t_Data2, long nData)
 		{
-			if ((((APTK_InvokeXMPMethod) = (ToolkitWrapper.fpAPTK_InvokeXMPMethod) AcquireSingleDelegate("APTK_InvokeXMPMethod", typeof(fpAPTK_InvokeXMPMethod), APTK_InvokeXMPMethod))) == null)
+			if ((APTK_InvokeXMPMethod = (fpAPTK_InvokeXMPMethod)AcquireSingleDelegate("APTK_InvokeXMPMethod", typeof(fpAPTK_InvokeXMPMethod), APTK_InvokeXMPMethod)) == null)
 			{
 				return 0;
 			}
@@ -105,7 +105,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_InvokeXMPMethod2(System.IntPtr zXMP, bool isAnsi, int propertyType, int t_Data1, int t_Data2)
 		{
-			if ((((APTK_InvokeXMPMethod2) = (ToolkitWrapper.fpAPTK_InvokeXMPMethod2) AcquireSingleDelegate("APTK_InvokeXMPMethod2", typeof(fpAPTK_InvokeXMPMethod2), APTK_InvokeXMPMethod2))) == null)
+			if ((APTK_InvokeXMPMethod2 = (fpAPTK_InvokeXMPMethod2)AcquireSingleDelegate("APTK_InvokeXMPMethod2", typeof(fpAPTK_InvokeXMPMethod2), APTK_InvokeXMPMethod2)) == null)
 			{
 				return 0;
 			}
@@ -117,7 +117,7 @@ namespace AlnoNo
 
 		internal System.IntPtr Int_APTK_InvokeXMPMethodGet(System.IntPtr zXMP, int propertyType)
 		{
-			if ((((APTK_InvokeXMPMethodGet) = (ToolkitWrapper.fpAPTK_InvokeXMPMethodGet) AcquireSingleDelegate("APTK_InvokeXMPMethodGet", typeof(fpAPTK_InvokeXMPMethodGet), APTK_InvokeXMPMethodGet))) == null)
+			if ((APTK_InvokeXMPMethodGet = (fpAPTK_InvokeXMPMethodGet)AcquireSingleDelegate("APTK_InvokeXMPMethodGet", typeof(fpAPTK_InvokeXMPMethodGet), APTK_InvokeXMPMethodGet)) == null)
 			{
 				return System.IntPtr.Zero;
 			}
@@ -129,7 +129,7 @@ namespace AlnoNo
 
 		internal System.IntPtr Int_APTK_InvokeXMPMethodGet1(System.IntPtr zXMP, int propertyType, int t_Data1)
 		{
-			if ((((APTK_InvokeXMPMethodGet1) = (ToolkitWrapper.fpAPTK_InvokeXMPMethodGet1) AcquireSingleDelegate("APTK_InvokeXMPMethodGet1", typeof(fpAPTK_InvokeXMPMethodGet1), APTK_InvokeXMPMethodGet1))) == null)
+			if ((APTK_InvokeXMPMethodGet1 = (fpAPTK_InvokeXMPMethodGet1)AcquireSingleDelegate("APTK_InvokeXMPMethodGet1", typeof(fpAPTK_InvokeXMPMethodGet1), APTK_InvokeXMPMethodGet1)) == null)
 			{
 				return System.IntPtr.Zero;
 			}
@@ -141,7 +141,7 @@ namespace AlnoNo
 
 		internal System.IntPtr Int_APTK_InvokeXMPMethodGet2(System.IntPtr zXMP, bool isAnsi, int propertyType, string t_Key)
 		{
-			if ((((APTK_InvokeXMPMethodGet2) = (ToolkitWrapper.fpAPTK_InvokeXMPMethodGet2) AcquireSingleDelegate("APTK_InvokeXMPMethodGet2", typeof(fpAPTK_InvokeXMPMethodGet2), APTK_InvokeXMPMethodGet2))) == null)
+			if ((APTK_InvokeXMPMethodGet2 = (fpAPTK_InvokeXMPMethodGet2)AcquireSingleDelegate("APTK_InvokeXMPMethodGet2", typeof(fpAPTK_InvokeXMPMethodGet2), APTK_InvokeXMPMethodGet2)) == null)
 			{
 				return System.IntPtr.Zero;
 			}
@@ -155,7 +155,7 @@ namespace AlnoNo
 
 		internal System.IntPtr Int_APTK_GetXMPFieldInfo(System.IntPtr zXMP, string sFieldName, string sFieldInstance)
 		{
-			if ((((APTK_GetXMPFieldInfo) = (ToolkitWrapper.fpAPTK_GetXMPFieldInfo) AcquireSingleDelegate("APTK_GetXMPFieldInfo", typeof(fpAPTK_GetXMPFieldInfo), APTK_GetXMPFieldInfo))) == null)
+			if ((APTK_GetXMPFieldInfo = (fpAPTK_GetXMPFieldInfo)AcquireSingleDelegate("APTK_GetXMPFieldInfo", typeof(fpAPTK_GetXMPFieldInfo), APTK_GetXMPFieldInfo)) == null)
 			{
 				return System.IntPtr.Zero;
 			}
@@ -175,7 +175,7 @@ namespace AlnoNo
 
 		internal System.IntPtr Int_APTK_Val_DecodePDFString(System.IntPtr zToolkit, bool isAnsi, string StringToDecode)
 		{
-			if ((((APTK_Val_DecodePDFString) = (ToolkitWrapper.fpAPTK_Val_DecodePDFString) AcquireSingleDelegate("APTK_Val_DecodePDFString", typeof(fpAPTK_Val_DecodePDFString), APTK_Val_DecodePDFString))) == null)
+			if ((APTK_Val_DecodePDFString = (fpAPTK_Val_DecodePDFString)AcquireSingleDelegate("APTK_Val_DecodePDFString", typeof(fpAPTK_Val_DecodePDFString), APTK_Val_DecodePDFString)) == null)
 			{
 				return System.IntPtr.Zero;
 			}
@@ -192,7 +192,7 @@ namespace AlnoNo
 
 		internal System.IntPtr Int_APTK_Dict_GetAttrVal(System.IntPtr zToolkit, bool isAnsi, System.IntPtr dictPointer, string KeyName)
 		{
-			if ((((APTK_Dict_GetAttrVal) = (ToolkitWrapper.fpAPTK_Dict_GetAttrVal) AcquireSingleDelegate("APTK_Dict_GetAttrVal", typeof(fpAPTK_Dict_GetAttrVal), APTK_Dict_GetAttrVal))) == null)
+			if ((APTK_Dict_GetAttrVal = (fpAPTK_Dict_GetAttrVal)AcquireSingleDelegate("APTK_Dict_GetAttrVal", typeof(fpAPTK_Dict_GetAttrVal), APTK_Dict_GetAttrVal)) == null)
 			{
 				return System.IntPtr.Zero;
 			}
@@ -209,7 +209,7 @@ namespace AlnoNo
 
 		internal System.IntPtr Int_APTK_Dict_GetName(System.IntPtr zToolkit, System.IntPtr dictPointer, int dictLocation)
 		{
-			if ((((APTK_Dict_GetName) = (ToolkitWrapper.fpAPTK_Dict_GetName) AcquireSingleDelegate("APTK_Dict_GetName", typeof(fpAPTK_Dict_GetName), APTK_Dict_GetName))) == null)
+			if ((APTK_Dict_GetName = (fpAPTK_Dict_GetName)AcquireSingleDelegate("APTK_Dict_GetName", typeof(fpAPTK_Dict_GetName), APTK_Dict_GetName)) == null)
 			{
 				return System.IntPtr.Zero;
 			}
@@ -223,7 +223,7 @@ namespace AlnoNo
 
 		internal System.IntPtr Int_APTK_Dict_GetValue(System.IntPtr zToolkit, System.IntPtr dictPointer, int dictLocation)
 		{
-			if ((((APTK_Dict_GetValue) = (ToolkitWrapper.fpAPTK_Dict_GetValue) AcquireSingleDelegate("APTK_Dict_GetValue", typeof(fpAPTK_Dict_GetValue), APTK_Dict_GetValue))) == null)
+			if ((APTK_Dict_GetValue = (fpAPTK_Dict_GetValue)AcquireSingleDelegate("APTK_Dict_GetValue", typeof(fpAPTK_Dict_GetValue), APTK_Dict_GetValue)) == null)
 			{
 				return System.IntPtr.Zero;
 			}
@@ -235,7 +235,7 @@ namespace AlnoNo
 
 		internal System.IntPtr Int_APTK_Val_GetStreamCharsW(System.IntPtr zToolkit, System.IntPtr ValuePointer)
 		{
-			if ((((APTK_Val_GetStreamCharsW) = (ToolkitWrapper.fpAPTK_Val_GetStreamCharsW) AcquireSingleDelegate("APTK_Val_GetStreamCharsW", typeof(fpAPTK_Val_GetStreamCharsW), APTK_Val_GetStreamCharsW))) == null)
+			if ((APTK_Val_GetStreamCharsW = (fpAPTK_Val_GetStreamCharsW)AcquireSingleDelegate("APTK_Val_GetStreamCharsW", typeof(fpAPTK_Val_GetStreamCharsW), APTK_Val_GetStreamCharsW)) == null)
 			{
 				return System.IntPtr.Zero;
 			}
@@ -249,7 +249,7 @@ namespace AlnoNo
 
 		internal System.IntPtr Int_APTK_Val_GetStreamCharsB(System.IntPtr zToolkit, System.IntPtr ValuePointer)
 		{
-			if ((((APTK_Val_GetStreamCharsB) = (ToolkitWrapper.fpAPTK_Val_GetStreamCharsB) AcquireSingleDelegate("APTK_Val_GetStreamCharsB", typeof(fpAPTK_Val_GetStreamCharsB), APTK_Val_GetStreamCharsB))) == null)
+			if ((APTK_Val_GetStreamCharsB = (fpAPTK_Val_GetStreamCharsB)AcquireSingleDelegate("APTK_Val_GetStreamCharsB", typeof(fpAPTK_Val_GetStreamCharsB), APTK_Val_GetStreamCharsB)) == null)
 			{
 				return System.IntPtr.Zero;
 			}
@@ -261,7 +261,7 @@ namespace AlnoNo
 
 		internal System.IntPtr Int_APTK_Val_GetStringW(System.IntPtr zToolkit, System.IntPtr ValuePointer)
 		{
-			if ((((APTK_Val_GetStringW) = (ToolkitWrapper.fpAPTK_Val_GetStringW) AcquireSingleDelegate("APTK_Val_GetStringW", typeof(fpAPTK_Val_GetStringW), APTK_Val_GetStringW))) == null)
+			if ((APTK_Val_GetStringW = (fpAPTK_Val_GetStringW)AcquireSingleDelegate("APTK_Val_GetStringW", typeof(fpAPTK_Val_GetStringW), APTK_Val_GetStringW)) == null)
 			{
 				return System.IntPtr.Zero;
 			}
@@ -273,7 +273,7 @@ namespace AlnoNo
 
 		internal float Int_APTK_Val_GetFloatVal(System.IntPtr zToolkit, System.IntPtr ValuePointer)
 		{
-			if ((((APTK_Val_GetFloatVal) = (ToolkitWrapper.fpAPTK_Val_GetFloatVal) AcquireSingleDelegate("APTK_Val_GetFloatVal", typeof(fpAPTK_Val_GetFloatVal), APTK_Val_GetFloatVal))) == null)
+			if ((APTK_Val_GetFloatVal = (fpAPTK_Val_GetFloatVal)AcquireSingleDelegate("APTK_Val_GetFloatVal", typeof(fpAPTK_Val_GetFloatVal), APTK_Val_GetFloatVal)) == null)
 			{
 				// A zero result is also what a real value of 0 looks like, so it does not signal a
 				// binding failure on its own.
@@ -287,7 +287,7 @@ namespace AlnoNo
 
 		internal System.DateTime Int_APTK_FromPDFDate(System.IntPtr zToolkit, bool isAnsi, string inDate)
 		{
-			if ((((APTK_FromPDFDate) = (ToolkitWrapper.fpAPTK_FromPDFDate) AcquireSingleDelegate("APTK_FromPDFDate", typeof(fpAPTK_FromPDFDate), APTK_FromPDFDate))) == null)
+			if ((APTK_FromPDFDate = (fpAPTK_FromPDFDate)AcquireSingleDelegate("APTK_FromPDFDate", typeof(fpAPTK_FromPDFDate), APTK_FromPDFDate)) == null)
 			{
 				// When the engine function cannot be bound, this returns the default date, not a
 				// parsed one.
@@ -306,7 +306,7 @@ namespace AlnoNo
 
 		internal double Int_APTK_GetPropertyDouble(System.IntPtr zToolkit, System.IntPtr zPointer, int propType)
 		{
-			if ((((APTK_GetPropertyDouble) = (ToolkitWrapper.fpAPTK_GetPropertyDouble) AcquireSingleDelegate("APTK_GetPropertyDouble", typeof(fpAPTK_GetPropertyDouble), APTK_GetPropertyDouble))) == null)
+			if ((APTK_GetPropertyDouble = (fpAPTK_GetPropertyDouble)AcquireSingleDelegate("APTK_GetPropertyDouble", typeof(fpAPTK_GetPropertyDouble), APTK_GetPropertyDouble)) == null)
 			{
 				return 0;
 			}
@@ -318,7 +318,7 @@ namespace AlnoNo
 
 		internal float Int_APTK_GetPropertyFloat(System.IntPtr zToolkit, System.IntPtr zPointer, int propType)
 		{
-			if ((((APTK_GetPropertyFloat) = (ToolkitWrapper.fpAPTK_GetPropertyFloat) AcquireSingleDelegate("APTK_GetPropertyFloat", typeof(fpAPTK_GetPropertyFloat), APTK_GetPropertyFloat))) == null)
+			if ((APTK_GetPropertyFloat = (fpAPTK_GetPropertyFloat)AcquireSingleDelegate("APTK_GetPropertyFloat", typeof(fpAPTK_GetPropertyFloat), APTK_GetPropertyFloat)) == null)
 			{
 				return 0;
 			}
@@ -330,7 +330,7 @@ namespace AlnoNo
 
 		internal float Int_APTK_GetPropertyFloat_Indexed(System.IntPtr zToolkit, System.IntPtr zPointer, int nIndex, int propType)
 		{
-			if ((((APTK_GetPropertyFloat_Indexed) = (ToolkitWrapper.fpAPTK_GetPropertyFloat_Indexed) AcquireSingleDelegate("APTK_GetPropertyFloat_Indexed", typeof(fpAPTK_GetPropertyFloat_Indexed), APTK_GetPropertyFloat_Indexed))) == null)
+			if ((APTK_GetPropertyFloat_Indexed = (fpAPTK_GetPropertyFloat_Indexed)AcquireSingleDelegate("APTK_GetPropertyFloat_Indexed", typeof(fpAPTK_GetPropertyFloat_Indexed), APTK_GetPropertyFloat_Indexed)) == null)
 			{
 				return 0;
 			}
@@ -342,7 +342,7 @@ namespace AlnoNo
 
 		internal float Int_APTK_GetPropertyFS(System.IntPtr zToolkit, bool isAnsi, System.IntPtr zPointer, int propType, string stringValue)
 		{
-			if ((((APTK_GetPropertyFS) = (ToolkitWrapper.fpAPTK_GetPropertyFS) AcquireSingleDelegate("APTK_GetPropertyFS", typeof(fpAPTK_GetPropertyFS), APTK_GetPropertyFS))) == null)
+			if ((APTK_GetPropertyFS = (fpAPTK_GetPropertyFS)AcquireSingleDelegate("APTK_GetPropertyFS", typeof(fpAPTK_GetPropertyFS), APTK_GetPropertyFS)) == null)
 			{
 				return 0;
 			}
@@ -359,7 +359,7 @@ namespace AlnoNo
 
 		internal float Int_APTK_GetPropertyFSL(System.IntPtr zToolkit, bool isAnsi, System.IntPtr zPointer, int propType, string stringValue, int PageNumber)
 		{
-			if ((((APTK_GetPropertyFSL) = (ToolkitWrapper.fpAPTK_GetPropertyFSL) AcquireSingleDelegate("APTK_GetPropertyFSL", typeof(fpAPTK_GetPropertyFSL), APTK_GetPropertyFSL))) == null)
+			if ((APTK_GetPropertyFSL = (fpAPTK_GetPropertyFSL)AcquireSingleDelegate("APTK_GetPropertyFSL", typeof(fpAPTK_GetPropertyFSL), APTK_GetPropertyFSL)) == null)
 			{
 				return 0;
 			}
@@ -374,7 +374,7 @@ namespace AlnoNo
 
 		internal System.IntPtr Int_APTK_AddField(System.IntPtr zToolkit, bool isAnsi, int pageNbr, int fieldType, string fieldName, float LLX, float LLY, float Width, float Height, string fontName, float fontSize)
 		{
-			if ((((APTK_AddField) = (ToolkitWrapper.fpAPTK_AddField) AcquireSingleDelegate("APTK_AddField", typeof(fpAPTK_AddField), APTK_AddField))) == null)
+			if ((APTK_AddField = (fpAPTK_AddField)AcquireSingleDelegate("APTK_AddField", typeof(fpAPTK_AddField), APTK_AddField)) == null)
 			{
 				return System.IntPtr.Zero;
 			}
@@ -393,7 +393,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_AddLogo(System.IntPtr zToolkit, bool isAnsi, string LogoFileName, int Background)
 		{
-			if ((((APTK_AddLogo) = (ToolkitWrapper.fpAPTK_AddLogo) AcquireSingleDelegate("APTK_AddLogo", typeof(fpAPTK_AddLogo), APTK_AddLogo))) == null)
+			if ((APTK_AddLogo = (fpAPTK_AddLogo)AcquireSingleDelegate("APTK_AddLogo", typeof(fpAPTK_AddLogo), APTK_AddLogo)) == null)
 			{
 				return 0;
 			}
@@ -410,7 +410,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_AddRelatedQuery(System.IntPtr zToolkit, bool isAnsi, string ConnectionString, string UserID, string Password, int Options, string QueryString, bool MultiRows)
 		{
-			if ((((APTK_AddRelatedQuery) = (ToolkitWrapper.fpAPTK_AddRelatedQuery) AcquireSingleDelegate("APTK_AddRelatedQuery", typeof(fpAPTK_AddRelatedQuery), APTK_AddRelatedQuery))) == null)
+			if ((APTK_AddRelatedQuery = (fpAPTK_AddRelatedQuery)AcquireSingleDelegate("APTK_AddRelatedQuery", typeof(fpAPTK_AddRelatedQuery), APTK_AddRelatedQuery)) == null)
 			{
 				return 0;
 			}
@@ -434,7 +434,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_AddPageRange(System.IntPtr zToolkit, int StartPage, int EndPage)
 		{
-			if ((((APTK_AddPageRange) = (ToolkitWrapper.fpAPTK_AddPageRange) AcquireSingleDelegate("APTK_AddPageRange", typeof(fpAPTK_AddPageRange), APTK_AddPageRange))) == null)
+			if ((APTK_AddPageRange = (fpAPTK_AddPageRange)AcquireSingleDelegate("APTK_AddPageRange", typeof(fpAPTK_AddPageRange), APTK_AddPageRange)) == null)
 			{
 				return 0;
 			}
@@ -448,7 +448,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_CopyForm(System.IntPtr zToolkit, int FirstPage, int LastPage)
 		{
-			if ((((APTK_CopyForm) = (ToolkitWrapper.fpAPTK_CopyForm) AcquireSingleDelegate("APTK_CopyForm", typeof(fpAPTK_CopyForm), APTK_CopyForm))) == null)
+			if ((APTK_CopyForm = (fpAPTK_CopyForm)AcquireSingleDelegate("APTK_CopyForm", typeof(fpAPTK_CopyForm), APTK_CopyForm)) == null)
 			{
 				return 0;
 			}
@@ -460,7 +460,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_CreateSelfSignCertSigned(System.IntPtr zToolkit, bool isAnsi, string CommonName, string t_OrgUnit, string t_Org, string t_Locale, string t_State, string t_Country, string t_Email, int t_LMStore, string t_StoreName, short t_Months, int t_I_LMStore, string t_IssuerName, string t_IssuerStoreName)
 		{
-			if ((((APTK_CreateSelfSignCertSigned) = (ToolkitWrapper.fpAPTK_CreateSelfSignCertSigned) AcquireSingleDelegate("APTK_CreateSelfSignCertSigned", typeof(fpAPTK_CreateSelfSignCertSigned), APTK_CreateSelfSignCertSigned))) == null)
+			if ((APTK_CreateSelfSignCertSigned = (fpAPTK_CreateSelfSignCertSigned)AcquireSingleDelegate("APTK_CreateSelfSignCertSigned", typeof(fpAPTK_CreateSelfSignCertSigned), APTK_CreateSelfSignCertSigned)) == null)
 			{
 				return 0;
 			}
@@ -496,7 +496,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_DBToForm(System.IntPtr zToolkit, bool MultiPage)
 		{
-			if ((((APTK_DBToForm) = (ToolkitWrapper.fpAPTK_DBToForm) AcquireSingleDelegate("APTK_DBToForm", typeof(fpAPTK_DBToForm), APTK_DBToForm))) == null)
+			if ((APTK_DBToForm = (fpAPTK_DBToForm)AcquireSingleDelegate("APTK_DBToForm", typeof(fpAPTK_DBToForm), APTK_DBToForm)) == null)
 			{
 				return 0;
 			}
@@ -508,7 +508,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_DecryptFile(System.IntPtr zToolkit, bool isAnsi, string InputFileName, string OutputFileName, string UserPassword, string OwnerPassword)
 		{
-			if ((((APTK_DecryptFile) = (ToolkitWrapper.fpAPTK_DecryptFile) AcquireSingleDelegate("APTK_DecryptFile", typeof(fpAPTK_DecryptFile), APTK_DecryptFile))) == null)
+			if ((APTK_DecryptFile = (fpAPTK_DecryptFile)AcquireSingleDelegate("APTK_DecryptFile", typeof(fpAPTK_DecryptFile), APTK_DecryptFile)) == null)
 			{
 				return 0;
 			}
@@ -531,7 +531,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_EmbedAnyFile(System.IntPtr zToolkit, bool isAnsi, float left, float top, string t_FileName, int noteType, int f_Flags, string l_Color, int PageNum, string UserName, string Subject)
 		{
-			if ((((APTK_EmbedAnyFile) = (ToolkitWrapper.fpAPTK_EmbedAnyFile) AcquireSingleDelegate("APTK_EmbedAnyFile", typeof(fpAPTK_EmbedAnyFile), APTK_EmbedAnyFile))) == null)
+			if ((APTK_EmbedAnyFile = (fpAPTK_EmbedAnyFile)AcquireSingleDelegate("APTK_EmbedAnyFile", typeof(fpAPTK_EmbedAnyFile), APTK_EmbedAnyFile)) == null)
 			{
 				return 0;
 			}
@@ -554,7 +554,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_EmbedFlashFile(System.IntPtr zToolkit, bool isAnsi, string fileName, float left, float top, float width, float height, string renditionName, string annotName, int f_Flags, string flashParams, int PageNum)
 		{
-			if ((((APTK_EmbedFlashFile) = (ToolkitWrapper.fpAPTK_EmbedFlashFile) AcquireSingleDelegate("APTK_EmbedFlashFile", typeof(fpAPTK_EmbedFlashFile), APTK_EmbedFlashFile))) == null)
+			if ((APTK_EmbedFlashFile = (fpAPTK_EmbedFlashFile)AcquireSingleDelegate("APTK_EmbedFlashFile", typeof(fpAPTK_EmbedFlashFile), APTK_EmbedFlashFile)) == null)
 			{
 				return 0;
 			}
@@ -575,7 +575,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_EncryptFile(System.IntPtr zToolkit, bool isAnsi, string inputFileName, string outputFileName, string userPassword, string ownerPassword, bool canPrint, bool canEdit, bool canCopy, bool canModify)
 		{
-			if ((((APTK_EncryptFile) = (ToolkitWrapper.fpAPTK_EncryptFile) AcquireSingleDelegate("APTK_EncryptFile", typeof(fpAPTK_EncryptFile), APTK_EncryptFile))) == null)
+			if ((APTK_EncryptFile = (fpAPTK_EncryptFile)AcquireSingleDelegate("APTK_EncryptFile", typeof(fpAPTK_EncryptFile), APTK_EncryptFile)) == null)
 			{
 				return 0;
 			}
@@ -598,7 +598,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_EncryptFile128(System.IntPtr zToolkit, bool isAnsi, string inputFileName, string outputFileName, string userPassword, string ownerPassword, bool canPrint, bool canEdit, bool canCopy, bool canModify, bool canFillInFormFields, bool canMakeAccessible, bool canAssemble, bool canReproduce)
 		{
-			if ((((APTK_EncryptFile128) = (ToolkitWrapper.fpAPTK_EncryptFile128) AcquireSingleDelegate("APTK_EncryptFile128", typeof(fpAPTK_EncryptFile128), APTK_EncryptFile128))) == null)
+			if ((APTK_EncryptFile128 = (fpAPTK_EncryptFile128)AcquireSingleDelegate("APTK_EncryptFile128", typeof(fpAPTK_EncryptFile128), APTK_EncryptFile128)) == null)
 			{
 				return 0;
 			}
@@ -621,7 +621,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_FindCertificate(System.IntPtr zToolkit, bool isAnsi, string certName, string Store, int LMStore)
 		{
-			if ((((APTK_FindCertificate) = (ToolkitWrapper.fpAPTK_FindCertificate) AcquireSingleDelegate("APTK_FindCertificate", typeof(fpAPTK_FindCertificate), APTK_FindCertificate))) == null)
+			if ((APTK_FindCertificate = (fpAPTK_FindCertificate)AcquireSingleDelegate("APTK_FindCertificate", typeof(fpAPTK_FindCertificate), APTK_FindCertificate)) == null)
 			{
 				return 0;
 			}
@@ -640,7 +640,7 @@ namespace AlnoNo
 
 		internal int Int_APTK_GetBoundingBox(System.IntPtr zToolkit, bool isAnsi, string fileName, int pageNbr)
 		{
-			if ((((APTK_GetBoundingBox) = (ToolkitWrapper.fpAPTK_GetBoundingBox) AcquireSingleDelegate("APTK_GetBoundingBox", typeof(fpAPTK_GetBoundingBox), APTK_GetBoundingBox))) == null)
+			if ((APTK_GetBoundingBox = (fpAPTK_GetBoundingBox)AcquireSingleDelegate("APTK_GetBoundingBox", typeof(fpAPTK_GetBoundingBox), APTK_GetBoundingBox)) == null)
 			{
 				return 0;
 			}
