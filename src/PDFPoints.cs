@@ -104,10 +104,10 @@ namespace AlnoNo
                     double X = value.X;
                     double Y = value.Y;
                     // Set those points in realtime
-                    m_Wrapper.Int_APTK_SetPropertyFloat_Indexed(m_TK, m_Annot, i * 2, 0xCCD, (float)X);
+                    m_Wrapper.Int_APTK_SetPropertyFloat_Indexed(m_TK, m_Annot, i * 2, APConstants.APTK_prop_ANNOT_Vertex, (float)X);
                     // Each point takes two indexed float slots under property 0xCCD. For example,
                     // point 2 writes slots 4 and 5.
-                    m_Wrapper.Int_APTK_SetPropertyFloat_Indexed(m_TK, m_Annot, i * 2+1, 0xCCD, (float)Y);
+                    m_Wrapper.Int_APTK_SetPropertyFloat_Indexed(m_TK, m_Annot, i * 2+1, APConstants.APTK_prop_ANNOT_Vertex, (float)Y);
                     // The vertices are validated once, after both coordinates have been written.
                     m_Wrapper.Int_APTK_ValidateAnnotVertices(m_TK, m_Annot);
                 }
