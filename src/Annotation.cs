@@ -824,8 +824,8 @@ namespace AlnoNo
 					tempY = value[i].Y;
 					// X and Y are written to alternating slots, in the same order the getter reads
 					// them back.
-					m_InternalWrapper.Int_APTK_SetPropertyFloat_Indexed(m_Toolkit, m_Annotation, j++, APConstants.APTK_prop_ANNOT_Vertex, (float)(tempX));
-					m_InternalWrapper.Int_APTK_SetPropertyFloat_Indexed(m_Toolkit, m_Annotation, j++, APConstants.APTK_prop_ANNOT_Vertex, (float)(tempY));					
+					m_InternalWrapper.Int_APTK_SetPropertyFloat_Indexed(m_Toolkit, m_Annotation, j++, APConstants.APTK_prop_ANNOT_Vertex, tempX);
+					m_InternalWrapper.Int_APTK_SetPropertyFloat_Indexed(m_Toolkit, m_Annotation, j++, APConstants.APTK_prop_ANNOT_Vertex, tempY);					
 				}
 
 				// The toolkit checks the vertex list only after every value has been written. Its

@@ -257,28 +257,28 @@ namespace AlnoNo
         public float BoundingBoxHeight
         {
             get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBHeight); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBHeight, (float)value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBHeight, value); }
         }
 
         /// <remarks/>
         public float BoundingBoxLeft
         {
             get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBLeft); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBLeft, (float)value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBLeft, value); }
         }
 
         /// <remarks/>
         public float BoundingBoxTop
         {
             get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBTop); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBTop, (float)value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBTop, value); }
         }
 
         /// <remarks/>
         public float BoundingBoxWidth
         {
             get { return m_InternalWrapper.Int_APTK_GetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBWidth); }
-            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBWidth, (float)value); }
+            set { m_InternalWrapper.Int_APTK_SetPropertyFloat(ToolkitPointer(), FakePointer, APConstants.APTK_prop_TK_F_BBWidth, value); }
         }
 
         /// <remarks/> 
@@ -1592,13 +1592,13 @@ namespace AlnoNo
         /// <remarks/>
         public int PrintImage(string ImageFileName, float X, float Y, float Width, float Height, bool PersistRatio, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintImage, ImageFileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintImage, ImageFileName, X, Y, Width, Height, PersistRatio, PageNumber);
         }
 
         /// <remarks/>
         public int PrintJPEG(string FileName, float X, float Y, float Width, float Height, bool PersistRatio, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintJPEG, FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintJPEG, FileName, X, Y, Width, Height, PersistRatio, PageNumber);
         }
 
         /// <remarks/>
@@ -1646,13 +1646,13 @@ namespace AlnoNo
         /// <remarks/>
         public int PrintTIFF(string FileName, float X, float Y, float Width, float Height, bool PersistRatio, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintTIFF, FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintTIFF, FileName, X, Y, Width, Height, PersistRatio, PageNumber);
         }
 
         /// <remarks/>
         public int PrintTIFF(string FileName, float X, float Y, float Width, float Height, bool PersistRatio)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintTIFF, FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio, 0);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFLL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_PrintTIFF, FileName, X, Y, Width, Height, PersistRatio, 0);
         }
 
         /// <remarks/>
@@ -1742,13 +1742,13 @@ namespace AlnoNo
         /// <remarks/>
         public short SetFont(string FontName, float FontSize, int PageNumber)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyISFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFont, FontName, (float)FontSize, PageNumber);
+            return m_InternalWrapper.Int_APTK_GetPropertyISFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFont, FontName, FontSize, PageNumber);
         }
 
         /// <remarks/>
         public short SetFont(string FontName, float FontSize)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyISFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFont, FontName, (float)FontSize, 0);
+            return m_InternalWrapper.Int_APTK_GetPropertyISFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_I_S_F_SetFont, FontName, FontSize, 0);
         }
 
         /// <remarks/>
@@ -1772,31 +1772,31 @@ namespace AlnoNo
         /// <remarks/>
         public void SetHeaderGreyBar(float X, float Y, float Width, float Height, float GreyLevel)
         {
-            m_InternalWrapper.Int_APTK_SetHeaderGreyBar(ToolkitPointer(), (float)X, (float)Y, (float)Width, (float)Height, (float)GreyLevel);
+            m_InternalWrapper.Int_APTK_SetHeaderGreyBar(ToolkitPointer(), X, Y, Width, Height, GreyLevel);
         }
 
         /// <remarks/>
         public void SetHeaderHLine(float X1, float X2, float Y, float Width)
         {
-            m_InternalWrapper.Int_APTK_SetHeaderHLine(ToolkitPointer(), (float)X1, (float)X2, (float)Y, (float)Width);
+            m_InternalWrapper.Int_APTK_SetHeaderHLine(ToolkitPointer(), X1, X2, Y, Width);
         }
 
         /// <remarks/>
         public int SetHeaderImage(string ImageFileName, float X, float Y, float Width, float Height, bool PersistRatio)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_SetHeaderImage, ImageFileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_SetHeaderImage, ImageFileName, X, Y, Width, Height, PersistRatio);
         }
 
         /// <remarks/>
         public int SetHeaderJPEG(string FileName, float X, float Y, float Width, float Height, bool PersistRatio)
         {
-            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_SetHeaderJPEG, FileName, (float)X, (float)Y, (float)Width, (float)Height, PersistRatio);
+            return m_InternalWrapper.Int_APTK_GetPropertyLSFFFFL(ToolkitPointer(), false, FakePointer, APConstants.APTK_prop_TK_L_S_F_F_F_F_L_SetHeaderJPEG, FileName, X, Y, Width, Height, PersistRatio);
         }
 
         /// <remarks/>
         public void SetHeaderMultilineText(string FontName, float FontSize, float X, float Y, float Width, float Height, string Text, short Alignment)
         {
-            m_InternalWrapper.Int_APTK_SetHeaderMultilineText(ToolkitPointer(), false, FontName, (float)FontSize, (float)X, (float)Y, (float)Width, (float)Height, Text, Alignment);
+            m_InternalWrapper.Int_APTK_SetHeaderMultilineText(ToolkitPointer(), false, FontName, FontSize, X, Y, Width, Height, Text, Alignment);
         }
 
         /// <remarks/>
@@ -1808,7 +1808,7 @@ namespace AlnoNo
         /// <remarks/>
         public void SetHeaderText(float X, float Y, string Text)
         {
-            m_InternalWrapper.Int_APTK_SetHeaderText(ToolkitPointer(), false, (float)X, (float)Y, Text);
+            m_InternalWrapper.Int_APTK_SetHeaderText(ToolkitPointer(), false, X, Y, Text);
         }
 
         /// <remarks/>
@@ -1856,7 +1856,7 @@ namespace AlnoNo
         /// <remarks/>
         public void SetHeaderVLine(float Y1, float Y2, float X, float Width)
         {
-            m_InternalWrapper.Int_APTK_SetHeaderVLine(ToolkitPointer(), (float)Y1, (float)Y2, (float)X, (float)Width);
+            m_InternalWrapper.Int_APTK_SetHeaderVLine(ToolkitPointer(), Y1, Y2, X, Width);
         }
 
         /// <remarks/>
@@ -1898,55 +1898,55 @@ namespace AlnoNo
         /// <remarks/>
         public void SetOutputArtBox(float LLX, float LLY, float URX, float URY, long Page)
         {
-            m_InternalWrapper.Int_APTK_SetOutputArtBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, Page);
+            m_InternalWrapper.Int_APTK_SetOutputArtBox(ToolkitPointer(), LLX, LLY, URX, URY, Page);
         }
 
         /// <remarks/>
         public void SetOutputArtBox(float LLX, float LLY, float URX, float URY)
         {
-            m_InternalWrapper.Int_APTK_SetOutputArtBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, 0);
+            m_InternalWrapper.Int_APTK_SetOutputArtBox(ToolkitPointer(), LLX, LLY, URX, URY, 0);
         }
 
         /// <remarks/>
         public void SetOutputBleedBox(float LLX, float LLY, float URX, float URY, long Page)
         {
-            m_InternalWrapper.Int_APTK_SetOutputBleedBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, Page);
+            m_InternalWrapper.Int_APTK_SetOutputBleedBox(ToolkitPointer(), LLX, LLY, URX, URY, Page);
         }
 
         /// <remarks/>
         public void SetOutputBleedBox(float LLX, float LLY, float URX, float URY)
         {
-            m_InternalWrapper.Int_APTK_SetOutputBleedBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, 0);
+            m_InternalWrapper.Int_APTK_SetOutputBleedBox(ToolkitPointer(), LLX, LLY, URX, URY, 0);
         }
 
         /// <remarks/>
         public void SetOutputMediaBox(float LLX, float LLY, float URX, float URY, long Page)
         {
-            m_InternalWrapper.Int_APTK_SetOutputMediaBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, Page);
+            m_InternalWrapper.Int_APTK_SetOutputMediaBox(ToolkitPointer(), LLX, LLY, URX, URY, Page);
         }
 
         /// <remarks/>
         public void SetOutputCropBox(float LLX, float LLY, float URX, float URY, long Page)
         {
-            m_InternalWrapper.Int_APTK_SetOutputCropBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, Page);
+            m_InternalWrapper.Int_APTK_SetOutputCropBox(ToolkitPointer(), LLX, LLY, URX, URY, Page);
         }
 
         /// <remarks/>
         public void SetOutputCropBox(float LLX, float LLY, float URX, float URY)
         {
-            m_InternalWrapper.Int_APTK_SetOutputCropBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, 0);
+            m_InternalWrapper.Int_APTK_SetOutputCropBox(ToolkitPointer(), LLX, LLY, URX, URY, 0);
         }
 
         /// <remarks/>
         public void SetOutputTrimBox(float LLX, float LLY, float URX, float URY, long Page)
         {
-            m_InternalWrapper.Int_APTK_SetOutputTrimBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, Page);
+            m_InternalWrapper.Int_APTK_SetOutputTrimBox(ToolkitPointer(), LLX, LLY, URX, URY, Page);
         }
 
         /// <remarks/>
         public void SetOutputTrimBox(float LLX, float LLY, float URX, float URY)
         {
-            m_InternalWrapper.Int_APTK_SetOutputTrimBox(ToolkitPointer(), (float)LLX, (float)LLY, (float)URX, (float)URY, 0);
+            m_InternalWrapper.Int_APTK_SetOutputTrimBox(ToolkitPointer(), LLX, LLY, URX, URY, 0);
         }
 
         /// <remarks/>
@@ -2063,13 +2063,13 @@ namespace AlnoNo
         /// <remarks/>
         public Int16 StitchPDF(string FileName, int PageNumber, float X, float Y, float Width, float Height, Int16 Rotation, int pageNbr)
         {
-            return m_InternalWrapper.Int_APTK_StitchPDF(ToolkitPointer(), false, FileName, PageNumber, (float)X, (float)Y, (float)Width, (float)Height, Rotation, pageNbr);
+            return m_InternalWrapper.Int_APTK_StitchPDF(ToolkitPointer(), false, FileName, PageNumber, X, Y, Width, Height, Rotation, pageNbr);
         }
 
         /// <remarks/>
         public Int16 StitchPDF(string FileName, int PageNumber, float X, float Y, float Width, float Height, Int16 Rotation)
         {
-            return m_InternalWrapper.Int_APTK_StitchPDF(ToolkitPointer(), false, FileName, PageNumber, (float)X, (float)Y, (float)Width, (float)Height, Rotation, 0);
+            return m_InternalWrapper.Int_APTK_StitchPDF(ToolkitPointer(), false, FileName, PageNumber, X, Y, Width, Height, Rotation, 0);
         }
 
         /// <remarks/>
@@ -2131,13 +2131,13 @@ namespace AlnoNo
         public void SetTextTransparency(float PercentStroke, float PercentFill)
         {
             // The first argument chooses the target: 0 is body text and 1 is header text.
-            m_InternalWrapper.Int_APTK_SetTransparency(ToolkitPointer(), 0, (float)PercentStroke, (float)PercentFill);
+            m_InternalWrapper.Int_APTK_SetTransparency(ToolkitPointer(), 0, PercentStroke, PercentFill);
         }
 
         /// <remarks/>
         public void SetHeaderTextTransparency(float PercentStroke, float PercentFill)
         {
-            m_InternalWrapper.Int_APTK_SetTransparency(ToolkitPointer(), 1, (float)PercentStroke, (float)PercentFill);
+            m_InternalWrapper.Int_APTK_SetTransparency(ToolkitPointer(), 1, PercentStroke, PercentFill);
         }
 
         /// <remarks/>
