@@ -480,7 +480,7 @@ namespace AlnoNo
         /// I1 passes the flag as a single byte. Without it, a bool would be marshaled as a 4-byte
         /// Win32 BOOL, as it is in fpAPTK_SetViewerPreferences.
         /// </summary>
-        private delegate IntPtr fpAPTK_Val_New_String(IntPtr zToolkit, [MarshalAs(UnmanagedType.I1)] bool isAnsi, IntPtr StringToDecode);
+        private delegate IntPtr fpAPTK_Val_New_String(IntPtr zToolkit, [MarshalAs(UnmanagedType.I1)] bool isAnsi, IntPtr NewString);
         private delegate IntPtr fpAPTK_Val_New_Name(IntPtr zToolkit,[MarshalAs(UnmanagedType.I1)] bool isAnsi, IntPtr Name);
         private delegate IntPtr fpAPTK_Val_New_Integer(IntPtr zToolkit, int TheValue);
         private delegate IntPtr fpAPTK_Val_New_Float(IntPtr zToolkit, float TheValue);
@@ -762,7 +762,7 @@ namespace AlnoNo
         private fpAPTK_SetBookmarkURL APTK_SetBookmarkURL { get; set; }
         #endregion
         
-        internal IntPtr Int_APTK_Val_New_String(IntPtr zToolkit, bool isAnsi, string StringToDecode)
+        internal IntPtr Int_APTK_Val_New_String(IntPtr zToolkit, bool isAnsi, string NewString)
         {
             // The property is both the cache and the argument. The first call fills it, and later
             // calls pass the cached delegate back and skip the lookup. A missing export gives
@@ -776,7 +776,7 @@ namespace AlnoNo
             // is valid only while the call runs, so the native side must copy what it needs before
             // returning. A null string becomes a zero pointer, and freeing a zero pointer does
             // nothing.
-            IntPtr pD = Marshal.StringToHGlobalUni(StringToDecode);
+            IntPtr pD = Marshal.StringToHGlobalUni(NewString);
             IntPtr retVal = APTK_Val_New_String(zToolkit, isAnsi, pD);
             // Freed as soon as the call returns, so the returned object must not point back into
             // this buffer.
@@ -788,14 +788,14 @@ namespace AlnoNo
         /// Same buffer rule as Int_APTK_Val_New_String: the UTF-16 copy lives only for the length
         /// of the call.
         /// </summary>
-        internal IntPtr Int_APTK_Val_New_Name(IntPtr zToolkit, bool isAnsi, string StringToDecode)
+        internal IntPtr Int_APTK_Val_New_Name(IntPtr zToolkit, bool isAnsi, string NewName)
         {
 
             if ((APTK_Val_New_Name = (fpAPTK_Val_New_Name)AcquireSingleDelegate("APTK_Val_New_Name", typeof(fpAPTK_Val_New_Name), APTK_Val_New_Name)) == null)
             {
                 return IntPtr.Zero;
             }
-            IntPtr pD = Marshal.StringToHGlobalUni(StringToDecode);
+            IntPtr pD = Marshal.StringToHGlobalUni(NewName);
             IntPtr retVal = APTK_Val_New_Name(zToolkit, isAnsi, pD);
             Marshal.FreeHGlobal(pD);
             return retVal;
