@@ -49,13 +49,13 @@ namespace AlnoNo
                 // Every string getter passes the raw engine result through ReturnString with the
                 // toolkit handle, which turns the native string into a .NET string; the string
                 // getters and setters here all follow that pattern.
-                return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit,m_FieldInfoPointer,(int)PDFData.ACTION_SCRITPT));
+                return m_InternalWrapper.ReturnString(m_Toolkit, m_InternalWrapper.Int_APTK_GetPropertyString(m_Toolkit,m_FieldInfoPointer,(int)PDFData.ACTION_SCRIPT));
             }
             set
             {
                 // The false argument is passed by every string setter in this class; its meaning
                 // is defined by the wrapper.
-                m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit,false, m_FieldInfoPointer,(int)PDFData.ACTION_SCRITPT,value);
+                m_InternalWrapper.Int_APTK_SetPropertyString(m_Toolkit,false, m_FieldInfoPointer,(int)PDFData.ACTION_SCRIPT,value);
             }
         }
         /// <summary>

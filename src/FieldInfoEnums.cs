@@ -25,7 +25,7 @@ namespace AlnoNo
 		FORMAT_STRING = APConstants.APTK_prop_FI_S_FormatString,
 		JAVASCRIPT = APConstants.APTK_prop_FI_S_JavaScript,
 		DESCRIPTION = APConstants.APTK_prop_FI_S_Description,
-		ACTION_SCRITPT = APConstants.APTK_prop_FI_S_actionScript,
+		ACTION_SCRIPT = APConstants.APTK_prop_FI_S_actionScript,
 		DEFAULT_VALUE = APConstants.APTK_prop_FI_S_defaultValue,
 		NAME = APConstants.APTK_prop_FI_S_Name,
 		HIDDEN = APConstants.APTK_prop_FI_L_IsHidden,
