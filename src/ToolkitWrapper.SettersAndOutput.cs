@@ -470,15 +470,15 @@ namespace AlnoNo
             if (APTK_RestoreFile == null)
                 return 0;
 
-            IntPtr hGlobal1 = Marshal.StringToHGlobalUni(InputFile);
-            IntPtr hGlobal2 = Marshal.StringToHGlobalUni(OutputFile);
+            IntPtr inputNameHGlobal = Marshal.StringToHGlobalUni(InputFile);
+            IntPtr outputNameHGlobal = Marshal.StringToHGlobalUni(OutputFile);
             // The second argument is always false here, whatever encoding the caller has in mind;
             // both paths are sent as UTF-16.
-            int result = APTK_RestoreFile(zToolkit, false, hGlobal1, hGlobal2, Version);
+            int result = APTK_RestoreFile(zToolkit, false, inputNameHGlobal, outputNameHGlobal, Version);
             // Both path buffers are freed only after the result has been taken, and that result is
             // returned unchanged.
-            Marshal.FreeHGlobal(hGlobal1);
-            Marshal.FreeHGlobal(hGlobal2);
+            Marshal.FreeHGlobal(inputNameHGlobal);
+            Marshal.FreeHGlobal(outputNameHGlobal);
             return result;
         }
 
@@ -576,14 +576,14 @@ namespace AlnoNo
                 return;
 
             // A null location, reason or contactInfo becomes IntPtr.Zero.
-            IntPtr hGlobal1 = Marshal.StringToHGlobalUni(location);
-            IntPtr hGlobal2 = Marshal.StringToHGlobalUni(reason);
-            IntPtr hGlobal3 = Marshal.StringToHGlobalUni(contactInfo);
-            APTK_SignOutputFile(zToolkit, isAnsi, sigNumber, hGlobal1, hGlobal2, hGlobal3, encoding);
+            IntPtr locationHGlobal = Marshal.StringToHGlobalUni(location);
+            IntPtr reasonHGlobal = Marshal.StringToHGlobalUni(reason);
+            IntPtr contactInfoHGlobal = Marshal.StringToHGlobalUni(contactInfo);
+            APTK_SignOutputFile(zToolkit, isAnsi, sigNumber, locationHGlobal, reasonHGlobal, contactInfoHGlobal, encoding);
             // All three buffers are freed only after the native call has returned.
-            Marshal.FreeHGlobal(hGlobal1);
-            Marshal.FreeHGlobal(hGlobal2);
-            Marshal.FreeHGlobal(hGlobal3);
+            Marshal.FreeHGlobal(locationHGlobal);
+            Marshal.FreeHGlobal(reasonHGlobal);
+            Marshal.FreeHGlobal(contactInfoHGlobal);
         }
 
         // Add the UTF-16 string to the cover page stream. If PageNumber >= 0, add the cover page after the first PageNumber pages
@@ -753,14 +753,14 @@ namespace AlnoNo
             if (APTK_ExportFormAsXML == null)
                 return IntPtr.Zero;
 
-            IntPtr hGlobal1 = Marshal.StringToHGlobalUni(TopElement);
-            IntPtr hGlobal2 = Marshal.StringToHGlobalUni(DefaultSeparator);
+            IntPtr topElementHGlobal = Marshal.StringToHGlobalUni(TopElement);
+            IntPtr separatorHGlobal = Marshal.StringToHGlobalUni(DefaultSeparator);
             // The returned pointer comes from the native side and is handed back as it is; it is
             // not freed or copied here, unlike the two input buffers.
-            IntPtr result = APTK_ExportFormAsXML(zToolkit, isAnsi, hGlobal1, hGlobal2);
+            IntPtr result = APTK_ExportFormAsXML(zToolkit, isAnsi, topElementHGlobal, separatorHGlobal);
             // Only the two input strings are freed here; the result pointer is left as it is.
-            Marshal.FreeHGlobal(hGlobal1);
-            Marshal.FreeHGlobal(hGlobal2);
+            Marshal.FreeHGlobal(topElementHGlobal);
+            Marshal.FreeHGlobal(separatorHGlobal);
             return result;
         }
 

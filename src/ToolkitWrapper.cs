@@ -308,7 +308,7 @@ namespace AlnoNo
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private delegate short fpAPTK_GetPropertyShort(IntPtr zToolkit, IntPtr zPointer, int propType);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-        private delegate IntPtr fpAPTK_ExportFormAsXML(IntPtr zToolkit, bool isAnsi, IntPtr hGlobal1, IntPtr hGlobal2);
+        private delegate IntPtr fpAPTK_ExportFormAsXML(IntPtr zToolkit, bool isAnsi, IntPtr topElementHGlobal, IntPtr separatorHGlobal);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private delegate int fpAPTK_SetFormStream(IntPtr zToolkit, bool isAnsi, IntPtr sXMLData, int Options, int DefaultFlag, IntPtr sDefaultSeparator, int StreamType);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
@@ -425,9 +425,9 @@ namespace AlnoNo
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private delegate void fpAPTK_NewPage(IntPtr zToolkit, float Width, float Height, short Rotation);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-        private delegate int fpAPTK_RestoreFile(IntPtr zToolkit, bool flag, IntPtr hGlobal1, IntPtr hGlobal2, int Version);
+        private delegate int fpAPTK_RestoreFile(IntPtr zToolkit, bool isAnsi, IntPtr inputNameHGlobal, IntPtr outputNameHGlobal, int Version);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-        private delegate int fpAPTK_OpenOutputFile(IntPtr zToolkit, bool flag, IntPtr hGlobal, int iAppend);
+        private delegate int fpAPTK_OpenOutputFile(IntPtr zToolkit, bool isAnsi, IntPtr hGlobal, int iAppend);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private delegate int fpAPTK_SetViewerPreferences(IntPtr zToolkit, bool hideToolbar, bool hideMenubar, bool hideWindowUI, bool fitWindow, bool centerWindow);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
@@ -445,7 +445,7 @@ namespace AlnoNo
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private delegate int fpAPTK_SignExistingField(IntPtr zToolkit, bool isAnsi, int sigNumber, IntPtr fileNameHGlobal, IntPtr outputHGlobal, IntPtr fieldHGlobal, IntPtr locationHGlobal, IntPtr reasonHGlobal, IntPtr contactHGlobal, IntPtr appearanceHGlobal, int flags, IntPtr altTxtHGlobal, IntPtr altTxtFontHGlobal, float altTextFontSize, int encoding);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-        private delegate int fpAPTK_SignOutputFile(IntPtr zToolkit, bool isAnsi, int sigNumber, IntPtr hGlobal1, IntPtr hGlobal2, IntPtr hGlobal3, int encoding);
+        private delegate int fpAPTK_SignOutputFile(IntPtr zToolkit, bool isAnsi, int sigNumber, IntPtr locationHGlobal, IntPtr reasonHGlobal, IntPtr contactInfoHGlobal, int encoding);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private delegate short fpAPTK_StitchPDF(IntPtr zToolkit, bool isAnsi, IntPtr p_FileName, int pageNumber, float X, float Y, float width, float height, short rotation, int pageNbr);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
@@ -508,9 +508,9 @@ namespace AlnoNo
         private delegate IntPtr fpAPTK_GetXMPFieldInfo(IntPtr zXMP, IntPtr sFieldNamePointer, IntPtr sFieldInstancePointer);
 
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-        private delegate IntPtr fpAPTK_GetBookmark(IntPtr zBookmarkManager, IntPtr zStartBookmark, bool flag, IntPtr sTitle_, int propType, int nId);
+        private delegate IntPtr fpAPTK_GetBookmark(IntPtr zBookmarkManager, IntPtr zStartBookmark, bool isAnsi, IntPtr sTitle_, int propType, int nId);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-        private delegate IntPtr fpAPTK_NewBookmark(IntPtr zBookmarkManager, IntPtr zBookmark, bool flag, IntPtr sTitle_, IntPtr sColor_, int t_Style, int t_Property);
+        private delegate IntPtr fpAPTK_NewBookmark(IntPtr zBookmarkManager, IntPtr zBookmark, bool isAnsi, IntPtr sTitle_, IntPtr sColor_, int t_Style, int t_Property);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
         private delegate void fpAPTK_SetBookmarksStyle(IntPtr zBookmarkManager, IntPtr zBookmark, int t_Style);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
