@@ -1044,14 +1044,13 @@ namespace AlnoNo
         public Byte[] BinaryImage()
         {
             // The native output is copied byte for byte, so it is not changed by any encoding.
-            System.Text.Encoding encoding = System.Text.Encoding.Default;
             IntPtr memory;
             int size;
             memory = m_InternalWrapper.Int_APTK_GetOutputFileMemory(ToolkitPointer(), out size);
             // A null output pointer gives an empty array.
             if (memory == (System.IntPtr)0)
             {
-                return encoding.GetBytes("");
+                return new Byte[0];
             }
 
             Byte[] byteArray = new Byte[size];
